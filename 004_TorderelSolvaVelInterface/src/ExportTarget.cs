@@ -1,0 +1,25 @@
+namespace Torderel.SolvaVel.Interface {
+    /// <summary>
+    /// The export targets.
+    /// </summary>
+    public enum ExportTarget {
+        /// <summary>
+        /// The torderel format
+        /// </summary>
+        TorderelFormat = 0,
+        /// <summary>
+        /// The torderel XML
+        /// </summary>
+        // ReSharper disable once InconsistentNaming
+        TorderelXml,
+        /// <summary>
+        /// The ASCII
+        /// </summary>
+        // ReSharper disable once InconsistentNaming
+        Ascii,
+        /// <summary>
+        /// The export excel
+        /// </summary>
+        ExportExcel
+    }
+}
