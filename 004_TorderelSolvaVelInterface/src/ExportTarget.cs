@@ -20,6 +20,11 @@ namespace Torderel.SolvaVel.Interface {
         /// <summary>
         /// The export excel
         /// </summary>
-        ExportExcel
+        ExportExcel,
+        /// <summary>
+        /// Master data of the client (Mandantenverwaltungsdaten); cancelled and already exported
+        /// rows are taken as well
+        /// </summary>
+        MdtVerwaltungsdaten
     }
 }

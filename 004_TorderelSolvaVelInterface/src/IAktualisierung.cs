@@ -1,4 +1,3 @@
-using Torderel.Framework.EventModel;
 
 namespace Torderel.SolvaVel.Interface {
     /// <summary>

@@ -31,7 +31,7 @@ namespace Torderel.SolvaVel.Interface {
         /// </summary>
         /// <param name="key">The key.</param>
         /// <returns></returns>
-        object GetSetting(string key);
+        dynamic GetSetting(string key);
 
         /// <summary>
         /// Sets the setting identified by key to value.

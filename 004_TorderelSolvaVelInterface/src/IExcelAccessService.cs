@@ -54,7 +54,7 @@ namespace Torderel.SolvaVel.Interface {
         /// <summary>
         /// Creates a new document from the file name.
         /// </summary>
-        object CreateDocument(string strFilename, UIWorkItem workItem);
+        dynamic CreateDocument(string strFilename, UIWorkItem workItem);
 
         void WriteBusinessObject(IExcelBusinessObject excelBusinessObject, object contextWorkbook,
             UIWorkItem writeSettingsWorkItem);

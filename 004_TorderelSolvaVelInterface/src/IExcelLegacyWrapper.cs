@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.PresentationModel;
 
 namespace Torderel.SolvaVel.Interface
 {
@@ -50,6 +49,11 @@ namespace Torderel.SolvaVel.Interface
         object NewWorkbook( Settings settings, string strFilename );
 
         /// <summary>
+        /// Adds a new empty workbook to the wrapper's Excel application.
+        /// </summary>
+        object NewWorkbook();
+
+        /// <summary>
         /// Sets the application.
         /// </summary>
         /// <param name="application">The application.</param>
@@ -58,14 +62,14 @@ namespace Torderel.SolvaVel.Interface
         /// <summary>
         /// Reads an Excel Application member by name, late-bound.
         /// </summary>
-        object GetApplicationMember(string member);
+        dynamic GetApplicationMember(string member);
 
         /// <summary>
         /// Sets the screen updating.
         /// </summary>
         /// <param name="value">if set to <c>true</c> [value].</param>
         /// <returns>previous value</returns>
-        bool SetScreenUpdating( bool value, object application);
+        bool SetScreenUpdating( bool value, object application = null);
 
         /// <summary>
         /// Releases the specified object.
@@ -85,7 +89,7 @@ namespace Torderel.SolvaVel.Interface
         /// </summary>
         /// <param name="b">if set to <c>true</c> [b].</param>
         /// <returns>previous value</returns>
-        bool SetEnableEvents(bool b, object application);
+        bool SetEnableEvents(bool b, object application = null);
 
         /// <summary>
         /// Protection depends on GoBD support, so the same flag must be passed to UnprotectSheet
@@ -98,7 +102,7 @@ namespace Torderel.SolvaVel.Interface
         /// </summary>
         void ProtectSheet(object sheet, bool supportsGobD);
 
-        object GetApplication();
+        dynamic GetApplication();
 
         /// <summary>
         /// Returns null when no sheet with that name exists.

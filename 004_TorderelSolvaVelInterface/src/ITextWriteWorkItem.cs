@@ -1,4 +1,3 @@
-using Torderel.SolvaVel.Interface.DataObjects;
 
 namespace Torderel.SolvaVel.Interface {
     /// <summary>

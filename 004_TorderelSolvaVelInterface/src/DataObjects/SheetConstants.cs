@@ -148,7 +148,7 @@ namespace Torderel.SolvaVel.Interface.DataObjects {
 			}
 
 			// Any country other than DE gets the AT prefix.
-			TOOLPREFIX = stammdaten.Land == Einstelllungen.Anwenderoberflaeche.Land.DE ? TOOLPREFIX_DE : TOOLPREFIX_AT;
+			TOOLPREFIX = stammdaten.Land == LandEnum.Deutschland ? TOOLPREFIX_DE : TOOLPREFIX_AT;
 		}
 
 		public string TOOLCOMPID { get; set; }

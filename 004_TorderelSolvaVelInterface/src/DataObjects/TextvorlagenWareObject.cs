@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Torderel.SolvaVel.Interface;
 
 namespace Torderel.SolvaVel.Interface.DataObjects {
   public sealed class TextvorlagenWareObject : ISelectorObject {

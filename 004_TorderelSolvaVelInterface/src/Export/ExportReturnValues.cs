@@ -2,8 +2,8 @@ namespace Torderel.SolvaVel.Interface.Export
 {
     /// <summary>
     /// Result codes for the export calls; zero is the only success value. The codes fall into
-    /// groups: general file and group or key states from 1 to 15, write errors from 50 and read
-    /// errors from 60. Values 16 to 49 and 56 to 59 are unassigned, so a new code should go into
+    /// groups: general file and group or key states from 1 to 16, write errors from 50 and read
+    /// errors from 60. Values 17 to 49 and 57 to 59 are unassigned, so a new code should go into
     /// its group's range. Existing numbers must not change, because callers may store or compare
     /// the raw integers. Name and key errors (9 to 11) are distinct from lookup results (6, 12).
     /// </summary>
@@ -85,6 +85,11 @@ namespace Torderel.SolvaVel.Interface.Export
         /// </summary>
         SELF_DEST_INVALID = 15,
 
+        /// <summary>
+        /// The function cannot be carried out with the given arguments (e.g. unknown set kind)
+        /// </summary>
+        FunctionExecuteError = 16,
+
 
         /// <summary>
         /// cannot open file for writing: file exists
@@ -115,6 +120,11 @@ namespace Torderel.SolvaVel.Interface.Export
         /// Error while writing file
         /// </summary>
         SELF_WRITE_IO_ERROR = 55,
+
+        /// <summary>
+        /// The export file is in the wrong state for the call (e.g. a previous set still open)
+        /// </summary>
+        ExportFileError = 56,
 
         /// <summary>
         /// Error while calling one of the add functions: No file opended for read

@@ -1,4 +1,3 @@
-using Torderel.Framework.PresentationModel;
 using System.Collections.Generic;
 
 
@@ -99,7 +98,7 @@ namespace Torderel.SolvaVel.Interface.Export
         /// Returns a short status code; the values in ExportReturnValues look intended for it, with
         /// zero meaning success.
         /// </summary>
-        short Open(string destinationPath, string destinationFile);
+        short Open(string destinationPath, string destinationFile = null);
 
         /// <summary>
         /// Header schreiben

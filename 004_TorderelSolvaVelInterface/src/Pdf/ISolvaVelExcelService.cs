@@ -1,4 +1,3 @@
-using Torderel.Framework.PresentationModel;
 using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.SolvaVel.Interface.Pdf

@@ -1,5 +1,4 @@
 namespace Torderel.SolvaVel.Interface.DataObjects.Export {
-  using System;
   using System.Collections.Generic;
 
   public abstract class BaseExportOutput {
