@@ -1,3 +1,4 @@
+// Stand-in for the Excel host: a border of a range (Excel's interface, moved here from part 003).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -8,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Only LineStyle is declared. Add members with their exact DispIds, because calls are
     /// dispatched by ID, not by name.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020854-0000-0000-C000-000000000046"), TypeIdentifier]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020854-0000-0000-C000-000000000046")]
     public interface Border
     {
         /// <summary>

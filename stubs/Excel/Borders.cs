@@ -1,3 +1,4 @@
+// Stand-in for the Excel host: the borders of a range (Excel's interface, moved here from part 003).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -9,7 +10,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Embedded type-equivalent declaration. The GUID must match the Excel type library, or casts
     /// from the live object fail.
     /// </summary>
-    [ComImport, Guid("00020855-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeIdentifier]
+    [ComImport, Guid("00020855-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Borders : IEnumerable
     {
         /// <summary>

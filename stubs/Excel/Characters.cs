@@ -1,3 +1,4 @@
+// Stand-in for the Excel host: characters of a text frame (Excel's interface, moved here from part 003).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -7,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// Only Font is declared on this interface. Calls go through IDispatch with DispId 0x92.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020878-0000-0000-C000-000000000046"), TypeIdentifier]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020878-0000-0000-C000-000000000046")]
     public interface Characters
     {
         [DispId(0x92)]

@@ -1,3 +1,4 @@
+// Stand-in for the Excel host: a cell comment (Excel's interface, moved here from part 003).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -7,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// The interface keeps only Shape and Text. Any member added must use Excel's own DispId.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024427-0000-0000-C000-000000000046"), TypeIdentifier]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024427-0000-0000-C000-000000000046")]
     public interface Comment
     {
         [DispId(1582)]

@@ -1,3 +1,4 @@
+// Stand-in for the Excel host: a font (Excel's interface, moved here from part 003).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -8,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Only Bold is declared. DispId 96 on the property and 0x60 on the accessors are the same
     /// value.
     /// </summary>
-    [ComImport, Guid("0002084D-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeIdentifier]
+    [ComImport, Guid("0002084D-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Font
     {
         /// <summary>

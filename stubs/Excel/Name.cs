@@ -1,3 +1,4 @@
+// Stand-in for the Excel host: a defined name (Excel's interface, moved here from part 003).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -9,7 +10,7 @@ namespace Microsoft.Office.Interop.Excel
     /// DefaultMember points at _Default (DispId 0). This makes the name object's default value
     /// reachable through the indexer or default call.
     /// </summary>
-    [ComImport, DefaultMember("_Default"), Guid("000208B9-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeIdentifier]
+    [ComImport, DefaultMember("_Default"), Guid("000208B9-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Name
     {
         [DispId(0)]

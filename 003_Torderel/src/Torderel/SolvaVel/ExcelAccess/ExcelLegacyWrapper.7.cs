@@ -58,7 +58,7 @@ namespace Torderel.SolvaVel.ExcelAccess
             return workbook;
         }
 
-        private object NewWorkbook()
+        public object NewWorkbook()
         {
             var workbooks = excelApplication.Workbooks;
             try
