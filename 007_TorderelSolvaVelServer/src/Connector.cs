@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using Torderel.Framework.ApplicationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Messages;
@@ -133,8 +132,8 @@ namespace Torderel.SolvaVel.Server
         internal void DoPermLog(string module, int threadID, string line)
         {
             CheckLogging();
-            // Permanent log lines are written at Error level so they are still recorded once
-            // CheckLogging has limited tracing to errors.
+            // Permanent log lines are written at Error level, which every trace level but Off
+            // records.
             Tracer.Error("SolvaVel", "{0};{1};{2}", module, threadID, line);
         }
 
@@ -380,7 +379,7 @@ namespace Torderel.SolvaVel.Server
                 // obtained here is released explicitly once Output returns.
                 dynamic parent = rangeSelection.Parent;
                 Output(parent);
-                Marshal.ReleaseComObject(parent);
+                Services.Get<IExcelAccessService>(true).Release(parent);
             }
         }
 
@@ -489,12 +488,12 @@ namespace Torderel.SolvaVel.Server
                 try
                 {
                     IEnvironmentService service = Services.Get<IEnvironmentService>(true);
-                    // The trace level is raised to Error only when logging is switched on in the
-                    // environment and the level is not already Error. Without a trace manager,
+                    // The trace level is raised to Data only when logging is switched on in the
+                    // environment and the level is not already Data. Without a trace manager,
                     // nothing changes.
-                    if (Tracer.TraceManager == null || !service.IsLoggingActive() || Tracer.TraceManager.TraceLevel == Level.Error)
+                    if (Tracer.TraceManager == null || !service.IsLoggingActive() || Tracer.TraceManager.TraceLevel == Level.Data)
                         return;
-                    Tracer.TraceManager.TraceLevel = Level.Error;
+                    Tracer.TraceManager.TraceLevel = Level.Data;
                 }
                 catch (ServiceMissingException)
                 {

@@ -8,9 +8,7 @@ using Torderel.Framework.ApplicationModel;
 using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.Smart;
 using Torderel.Framework.WorkItemModel;
-using Torderel.SolvaVel.Diagnostics;
 
 namespace Torderel.SolvaVel.Server
 {

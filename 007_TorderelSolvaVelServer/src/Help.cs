@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 using Torderel.Framework.Diagnostics;
 
-using Torderel.SolvaVel.Diagnostics;
 
 namespace Torderel.SolvaVel.Server
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.Smart;
 
 namespace Torderel.SolvaVel.Server
 {
@@ -67,7 +66,7 @@ namespace Torderel.SolvaVel.Server
         {
             using (var connector = new Connector())
             {
-                return connector.Update(XlWorkbook, silent);
+                return connector.Update(XlWorkbook, silent) ? 0 : 1;
             }
         }
 

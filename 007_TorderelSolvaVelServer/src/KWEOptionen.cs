@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.Smart;
 
 namespace Torderel.SolvaVel.Server
 {

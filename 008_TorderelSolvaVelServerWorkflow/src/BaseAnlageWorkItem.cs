@@ -294,7 +294,7 @@ namespace Torderel.SolvaVel.Server.Workflow
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
                     GC.Collect();
-                    Marshal.ReleaseComObject(this.applicationTarget);
+                    Services.Get<IExcelAccessService>(true).Release(this.applicationTarget);
 
                     this.applicationTarget = null;
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Torderel.Framework.ApplicationLifecycle;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PresentationModel;

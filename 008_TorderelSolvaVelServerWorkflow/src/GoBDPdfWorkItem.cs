@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.Interface;
 using Torderel.Framework.PresentationModel;
 using Torderel.SolvaVel.Excel.Interfaces;
 using Torderel.SolvaVel.Interface.Pdf;

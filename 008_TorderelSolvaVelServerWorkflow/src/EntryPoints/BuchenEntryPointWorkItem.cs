@@ -6,7 +6,6 @@ using Torderel.Framework.Collections;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.ServiceAgents;
 using Torderel.Framework.StateModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
@@ -505,6 +504,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                     {
                         DeleteOldRow(sw);
                     }
+                    Success = true;
                 }
                 finally
                 {

@@ -5,18 +5,15 @@ using System.IO;
 using System.Globalization;
 
 using Torderel.Framework;
-using Torderel.Framework.Controls;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
-using Torderel.Framework.Object;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.StateModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Server.Workflow.Steps.ImportText;
-using System.Runtime.InteropServices;
 
 namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 {
@@ -123,7 +120,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             }
             finally
             {
-                Marshal.ReleaseComObject(excel);
+                ExcelAccessService.Release(excel);
             }
         }
 
@@ -199,13 +196,13 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 
                 switch (source)
                 {
-                    case ImportSourceKostenstellenTextvorlagenTyp.Textdatei:
+                    case ImportSourceKostenstellenTextvorlagenTyp.ImportFile:
                         textzeilen = ImportTextfile();
                         break;
-                    case ImportSourceKostenstellenTextvorlagenTyp.Excel:
+                    case ImportSourceKostenstellenTextvorlagenTyp.ImportExcel:
                         textzeilen = ImportExcel();
                         break;
-                    case ImportSourceKostenstellenTextvorlagenTyp.Rechnungswesen:
+                    case ImportSourceKostenstellenTextvorlagenTyp.ImportRechnungswesen:
                         textzeilen = ImportRechnungswesen();
                         break;
                 }
@@ -216,6 +213,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                 {
                     var ret = MergeZeilen(textzeilen);
                     ShowSuccessMessage(ret);
+                    Result = true;
                 }
 
                 ExcelAccessService.BringToFront(Context.Workbook);

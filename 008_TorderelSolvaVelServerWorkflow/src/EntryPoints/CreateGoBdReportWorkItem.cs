@@ -94,7 +94,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                             // Marking the workbook saved stops the spreadsheet program from asking
                             // to save when it closes.
                             workbook.Saved = true; // kein Speichern zur Nachfrage
-                            Context.ExcelLegacyWrapper.CloseWorkbook(excel, workbook, false);
+                            Context.ExcelLegacyWrapper.CloseWorkbook(workbook, false, true);
 
                             // Bericht alter Monat freigeben
                             mr.ClearWorkbook();

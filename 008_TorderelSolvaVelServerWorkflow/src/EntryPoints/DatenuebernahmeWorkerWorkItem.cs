@@ -9,7 +9,6 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Server.Workflow.Steps;
-using Torderel.SolvaVel.Utilities;
 using System.Text.RegularExpressions;
 
 namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
@@ -81,7 +80,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             {
                 // If the running context cannot be set, the run ends as a silent, cancelled
                 // success after showing message KB10078, so callers do not report a second error.
-                this.SetRunningContext(this, this.Workbook, true);
+                this.SetRunningContext(this.Workbook, true);
             }
             catch (SolvaVelException exception)
             {

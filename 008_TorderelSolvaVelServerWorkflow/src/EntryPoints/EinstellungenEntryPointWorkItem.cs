@@ -1,14 +1,12 @@
 #region Using Directives
 
 using System;
-using System.Runtime.InteropServices;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.MicroParts.SettingsDialog;
 using Torderel.SolvaVel.Server.Workflow.Steps;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Interface.DataObjects;
-using Torderel.Framework.MicroKernel;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.PresentationModel.Help;
 using Torderel.Framework.ServiceModel;
@@ -59,7 +57,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			dynamic workItem = Worksheet.Parent;
 			try
 			{
-				SetRunningContext(this, workItem, true);
+				SetRunningContext(workItem, true);
 				ShowDialog();
 			}
 			catch (Exception ex)
@@ -69,7 +67,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			}
 			finally
 			{
-                Marshal.ReleaseComObject(workItem);
+                ExcelAccessService.Release(workItem);
 			}
 		}
 
@@ -125,7 +123,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			{
 				// The sort column is read from the sheet's header cell. If the cell is empty, the
 				// workbook default SKey1 is used.
-				int sortColKey = (int) (currentWorksheet.GetValue(Context.Constants.ROW_HD_SORT, Context.Constants.COL_HD_SORTNUM) ?? Context.WorkbookSettings.SKey1);
+				int sortColKey = Convert.ToInt32(currentWorksheet.GetValue(Context.Constants.ROW_HD_SORT, Context.Constants.COL_HD_SORTNUM) ?? Context.WorkbookSettings.SKey1);
 				// This stays null when no sort settings exist or no entry matches the column
 				// number.
 				sortSetting = (SortSetting)((NeuanlageContext)Context).SortSettings?.List.Find(item => item.Spalte == sortColKey);

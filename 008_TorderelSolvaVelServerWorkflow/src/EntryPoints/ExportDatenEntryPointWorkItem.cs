@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.WorkItemModel;
-using Torderel.Framework.WorkItemModel.Attributes;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Server.Workflow.Base;
 using Torderel.SolvaVel.Server.Workflow.Steps;
 using Torderel.SolvaVel.Server.Workflow.Steps.Export;
 using Torderel.SolvaVel.Interface.DataObjects.Export;
 using Torderel.Framework.Messages;
-using Torderel.SolvaVel.Cache;
 using System.IO;
 
 namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
@@ -76,6 +73,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
           if (ret != null)
           {
             StartExport(ret);
+            Result = true;
           }
         }
       }
@@ -92,7 +90,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             break;
           // With GoBD support a reset goes through the normal export path, so the files and report
           // are written again; otherwise the earlier export is only reset.
-          case ExportAction.Reset:
+          case ExportAction.RedoExport:
             if (Context.MdtStammdaten.SupportGoBd)
             {
               DoExport(result as ExportOutput);
@@ -102,7 +100,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
               Reset(result as ExportOutput);
             }
             break;
-          case ExportAction.CreateEmail:
+          case ExportAction.SendExistingEmail:
             CreateEmail(result);
             break;
         }
@@ -172,7 +170,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
         {
           ShowSuccessMessageAscii(result);
         }
-        else if (result.Target == ExportTarget.Excel)
+        else if (result.Target == ExportTarget.ExportExcel)
         {
           ShowSuccessMessageExcel(result);
         }
@@ -236,7 +234,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 
         if (Context.MdtStammdaten.SupportGoBd)
         {
-          if (result.Target == ExportTarget.SolvaVel || result.Target == ExportTarget.UntSolvaVel)
+          if (result.Target == ExportTarget.TorderelFormat || result.Target == ExportTarget.TorderelXml)
           {
             // A redo export writes the compliance report only when GobdReport is set, and ASCII
             // targets never get one.
@@ -290,7 +288,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
         // just written.
         gobd.ExportFile = new[]
         {
-          result.Target == ExportTarget.SolvaVel ? "Export im TORDEREL-Format" : "Export für Unternehmen online",
+          result.Target == ExportTarget.TorderelFormat ? "Export im TORDEREL-Format" : "Export für Unternehmen online",
           exportFile
         };
         gobd.Run();

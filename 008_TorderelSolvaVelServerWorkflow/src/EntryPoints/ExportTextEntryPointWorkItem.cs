@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Messages;
 using Torderel.Framework.ServiceModel;
@@ -78,7 +77,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 					var fileName = (State["Filename"] ?? "").ToString().Replace("__", "_");
 
 					// Exportobjekt ermitteln
-					var objType = target.ExportTyp == ExportZielKostenstellenTextvorlagenTyp.PlainTextFile
+					var objType = target.ExportTyp == ExportZielKostenstellenTextvorlagenTyp.ExportFile
 						? typeof(TextvorlagenKostenstellenTextExporterWorkItem)
 						: typeof(TextvorlagenKostenstellenExcelExporterWorkItem);
 					using (var export =
@@ -106,6 +105,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 						{
 							// A non-empty Error takes precedence; only otherwise is the exported
 							// count reported.
+							Result = true;
 							MessageManager.Show<MessageResult>("KB10045", export.Count);
 						}
 					}
@@ -120,7 +120,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			{
 				// Runs even after an error or early return, so the workbook reference taken in
 				// SetRunningContext is released exactly once per run.
-				Marshal.ReleaseComObject(Context.Workbook);
+				ExcelAccessService.Release(Context.Workbook);
 			}
 		}
 

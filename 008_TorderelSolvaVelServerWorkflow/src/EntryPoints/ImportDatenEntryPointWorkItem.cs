@@ -67,7 +67,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			var onlySheet = (bool)State["OnlySheet"];
 			var overwrite = (bool)State["Overwrite"];
 
-			if (selectedSource == ImportSourceKostenstellenTextvorlagenTyp.Ascii)
+			if (selectedSource == ImportSourceKostenstellenTextvorlagenTyp.ImportFile)
 			{
 				// ASCII Import
 				using (var workItem = WorkItems.AddNew<ImportDataAsciiWorkItem>())
@@ -78,6 +78,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 					workItem.ValidDateOnly = onlySheet;
 					workItem.Sheet = Worksheet.Name;
 					workItem.Run();
+					Result = workItem.Success;
 				}
 			}
 			else
@@ -144,6 +145,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 						workItem.SourceWorksheet = sheetInstance.Name;
 						workItem.SourceContext = sourceContext;
 						workItem.Run();
+					Result = workItem.Success;
 					}
 				}
 
@@ -164,6 +166,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 						workItem.SourceWorksheet = sheetInstance.Name;
 						workItem.SourceContext = sourceContext;
 						workItem.Run();
+					Result = workItem.Success;
 					}
 				}
 			}

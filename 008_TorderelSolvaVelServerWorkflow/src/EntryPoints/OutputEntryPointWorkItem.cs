@@ -268,7 +268,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
         ReportItem report = (ReportItem)State["Report"];
         switch (report)
         {
-          case ReportItem.DayReport:
+          case ReportItem.Day:
             DayReportWorkItem dayReport = WorkItems.AddNew<DayReportWorkItem>();
             dayReport.Sheet = (string)this.Worksheet.Name;
             dayReport.FromDate = (DateTime)State["VonDate"];
@@ -276,7 +276,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             workItem = dayReport;
             break;
 
-          case ReportItem.MonthReport:
+          case ReportItem.Month:
             MonthReportWorkItem monthReport = WorkItems.AddNew<MonthReportWorkItem>();
             monthReport.Page = (State["Month"] ?? "").ToString();
             monthReport.PageModus = !(bool)State["IsMonth"];
@@ -285,7 +285,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             workItem = monthReport;
             break;
 
-          case ReportItem.YearReport:
+          case ReportItem.Year:
             YearReportWorkItem yearReport = WorkItems.AddNew<YearReportWorkItem>();
             yearReport.WjBeginn = (DateTime)State["WjBeginn"];
             yearReport.WjEnde = (DateTime)State["WjEnde"];

@@ -8,8 +8,8 @@ using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 {
-    [UsedImplicitly]
-    internal sealed class PrintInputEntryPointWorkItem : ContextBasedEntrypointBase
+    [UsedImplicitly, WorkItem(typeof(IPrint))]
+    internal sealed class PrintInputEntryPointWorkItem : ContextBasedEntrypointBase, IPrint
     {
         public dynamic Worksheet { get; set; }
         public dynamic Workbook { get; set; }

@@ -93,17 +93,17 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             {
                 if (Worksheet != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(Worksheet);
+                    ExcelAccessService.Release(Worksheet);
                 }
                 // The check reads Context.Workbook but releases the local workbook reference,
                 // which is the one taken from Worksheet.Parent.
                 if (Context.Workbook != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+                    ExcelAccessService.Release(workbook);
                 }
             }
 
-
+            Result = Successfully;
             base.OnRunStarted();
         }
 

@@ -102,12 +102,12 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                 // success and failure.
                 if (this.Worksheet != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Worksheet);
+                    ExcelAccessService.Release(this.Worksheet);
                 }
 
                 if (this.Context.Workbook != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Context.Workbook);
+                    ExcelAccessService.Release(this.Context.Workbook);
                 }
             }
         }

@@ -1,21 +1,15 @@
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.WorkItemModel.Attributes;
 using Torderel.SolvaVel.Interface;
-using Torderel.SolvaVel.Interface.NonPoco;
 using Torderel.SolvaVel.Server.Workflow.Base;
 using Torderel.SolvaVel.Server.Workflow.Steps;
-using Torderel.SolvaVel.Cache;
-using Torderel.Framework.ExcelDocumentStorage;
 using Torderel.Framework.Messages;
-using Torderel.Framework.MicroKernel;
-using Torderel.Framework.Progress;
 using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 {
   /// <summary>
-  /// Workflow item with progress support; the shown code holds only the releaseApplication flag and
-  /// does nothing else with it.
+  /// Workflow item with progress support; applies the changed columns to the month sheets through
+  /// UpdateStatusColumnWorkItem.
   /// </summary>
   internal class UpdateSettingsProgressWorkItem : ProgressServerWorkflowWorkItem
   {
@@ -23,5 +17,16 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
     /// Defaults to false and is never assigned in the code shown here.
     /// </summary>
     private bool releaseApplication;
+
+    protected override void DoWork()
+    {
+      using (Tracer.TraceMethod("SolvaVel", this))
+      using (var item = WorkItems.AddNew<UpdateStatusColumnWorkItem>())
+      {
+        item.Context = Context;
+        item.Progress = this;
+        item.Run();
+      }
+    }
   }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
-using Torderel.Framework.MicroKernel;
 using Torderel.Framework.Messages;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
@@ -52,7 +50,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             {
                 // Released in finally so the workbook COM reference is freed even after an error
                 // or the version notice.
-                Marshal.ReleaseComObject(Context.Workbook);
+                ExcelAccessService.Release(Context.Workbook);
             }
         }
 

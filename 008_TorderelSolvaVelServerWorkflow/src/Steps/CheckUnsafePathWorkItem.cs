@@ -1,4 +1,3 @@
-using Torderel.Framework.CompositeUI;
 using Torderel.Framework.PresentationModel;
 using Torderel.SolvaVel.Interface;
 

@@ -29,7 +29,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps {
 				// false.
 				settings.WarenEingang = !settings.ToolKasse && stammdaten.Eingang == true;
 				// Every country other than DACH maps to AT.
-				settings.ToolCountry = stammdaten.Land == LandEnum.DACH ? "DE" : "AT";
+				settings.ToolCountry = stammdaten.Land == LandEnum.Deutschland ? "DE" : "AT";
 				settings.BNR = stammdaten.Berater;
 				settings.MNR = stammdaten.Mandant;
 				settings.MName = stammdaten.Name;

@@ -1,4 +1,3 @@
-using Torderel.Framework.Interface;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Server.Workflow.Base;
 using System.Text.RegularExpressions;

@@ -71,17 +71,17 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
         {
             switch (Anlage)
             {
-                case AnlageTyp.BarpapierEuro:
+                case AnlageTyp.Kasse:
                     return "dvkabuch.xltm";
-                case AnlageTyp.BarpapierWaehrung:
+                case AnlageTyp.Ware:
                     return "dvWaBuch.xltm";
-                case AnlageTyp.Kassie:
+                case AnlageTyp.EinnahmenAusgaben:
                     return "dvkasse.xltm";
-                case AnlageTyp.KasseGemischt:
+                case AnlageTyp.Kassenerfassung:
                     return "dvkasse.xltm";
 
-                case AnlageTyp.BarKontiert:
-                case AnlageTyp.WarenVerkauf:
+                case AnlageTyp.Rechnung:
+                case AnlageTyp.Warenerfassung:
                     return "dvware.xltm";
             }
             return String.Empty;

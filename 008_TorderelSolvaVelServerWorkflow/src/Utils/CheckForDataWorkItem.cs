@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Torderel.Framework.ApplicationLifecycle;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PresentationModel;
 using Torderel.SolvaVel.Interface;

@@ -49,6 +49,9 @@ namespace Torderel.Framework.Diagnostics
         public static IMethodTrace TraceMethod(object instance) => Begin(null, instance, null);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public static IMethodTrace TraceMethod(object instance, params object[] args) => Begin(null, instance, args);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IMethodTrace TraceMethod(string category, object instance, params object[] args) => Begin(category, instance, args);
 
         public static void Write(Level level, string category, string format, params object[] args) => Manager.Write(level, category, format, args);

@@ -641,7 +641,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 
             // An empty text is only replaced for the Kassenbuch target; for other targets it stays
             // empty.
-            if (buchungstext.Length == 0 && this.ExportSettings.Target == ExportTarget.Kassenbuch)
+            if (buchungstext.Length == 0 && this.ExportSettings.Target == ExportTarget.TorderelXml)
             {
                 this.rowExport.AddWarning("Es wurde kein Buchungstext übergeben. Für einen erfolgreichen Import in Kassenbuch online, ist ein Text erforderlich. Es wird der Text '<kein Buchungstext>' verwendet.", 
                                     "KB98005");

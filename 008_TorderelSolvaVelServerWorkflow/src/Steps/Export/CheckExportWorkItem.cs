@@ -110,14 +110,14 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			    Object[,] lRawData = null;
 				switch (ExportSettings.Target)
 				{
-					case ExportTarget.TORDEREL:
-					case ExportTarget.COMMA:
+					case ExportTarget.TorderelFormat:
+					case ExportTarget.TorderelXml:
 						lRawData = TakeData();
 						break;
-					case ExportTarget.ASCII:
+					case ExportTarget.Ascii:
 						lRawData = TakeDataAscii();
 						break;
-					case ExportTarget.EXCEL:
+					case ExportTarget.ExportExcel:
 						lRawData = TakeDataExcel();
 						break;
 				}
@@ -175,7 +175,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		/// </summary>
 		private void CheckDates(Object[,] rawData)
 		{
-			if (ExportSettings.Target == ExportTarget.ASCII)
+			if (ExportSettings.Target == ExportTarget.Ascii)
 			{
 				return;
 			}
@@ -221,7 +221,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 					Boolean lIsProtected = ws.UnprotectSheet(Context.MdtStammdaten.SupportGoBd);
 
 					// Read Balance Start
-					if (Context.MdtStammdaten.IsKasse || ExportSettings.Target == ExportTarget.ASCII)
+					if (Context.MdtStammdaten.IsKasse || ExportSettings.Target == ExportTarget.Ascii)
 					{
 						Tracer.Write(Torderel.Framework.Diagnostics.Level.Warning, "SolvaVel", "GetBestand");
 						Item.Anfangsbestand = ws.GetValue(Context.Constants.ROW_HD_SALDO, Context.Constants.COL_HD_SALDO);
@@ -273,7 +273,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 					Boolean lIsProtected = ws.UnprotectSheet(Context.MdtStammdaten.SupportGoBd);
 
 					// Read Balance Start
-					if (Context.MdtStammdaten.IsKasse || ExportSettings.Target == ExportTarget.ASCII)
+					if (Context.MdtStammdaten.IsKasse || ExportSettings.Target == ExportTarget.Ascii)
 					{
 						Item.Anfangsbestand = ws.GetValue(Context.Constants.ROW_HD_SALDO, Context.Constants.COL_HD_SALDO);
 						Item.EndBestand = ws.GetValue(Context.Constants.ROW_HD_SALDO, Context.Constants.COL_HD_SALDOEND);

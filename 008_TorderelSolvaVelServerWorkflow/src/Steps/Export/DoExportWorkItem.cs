@@ -113,7 +113,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 
                         break;
 
-                    case ExportTarget.AsciiFile:
+                    case ExportTarget.Ascii:
                         export = exportService.GetAsciiExport();
 
                         if (Context.MdtStammdaten.SupportGoBd)
@@ -135,15 +135,15 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 
                         export.Open( ExportSettings.ExportFile );
 
-                        FillHeader( ExportTarget.AsciiFile );
+                        FillHeader( ExportTarget.Ascii );
 
                         export.WriteHeader( Item.HeaderInfo );
 
                         break;
 
-                    case ExportTarget.Excel:
+                    case ExportTarget.ExportExcel:
                     default:
-                        FillHeader( ExportTarget.Excel );
+                        FillHeader( ExportTarget.ExportExcel );
 
                         // The Excel target has no export object to close, so the run ends here and
                         // Success is set unconditionally.
@@ -222,14 +222,14 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             var nachricht = bl.GetNachricht();
             if (!String.IsNullOrEmpty( nachricht ))
             {
-                var f1 = FieldNames.ZusatzinfoArt2;
-                var f2 = FieldNames.ZusatzinfoInhalt2;
+                var f1 = FieldNames.beleginfoart2;
+                var f2 = FieldNames.beleginfoinhalt2;
 
 
                 if (row.ContainsKey( f1 ))
                 {
-                    f1 = FieldNames.ZusatzinfoArt3;
-                    f2 = FieldNames.ZusatzinfoInhalt3;
+                    f1 = FieldNames.beleginfoart3;
+                    f2 = FieldNames.beleginfoinhalt3;
                 }
                 row.Add( f1, "D_Nachricht" );
                 row.Add( f2, nachricht );
@@ -258,7 +258,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
         {
             using (Tracer.TraceMethod( "SolvaVel", export ))
             {
-                if (ExportSettings.Target == ExportTarget.Excel)
+                if (ExportSettings.Target == ExportTarget.ExportExcel)
                 {
                     return;
                 }
@@ -267,7 +267,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 // marked NoExport or Ignore get a status and are not written.
                 foreach (var rowExport in Item.Rows)
                 {
-                    if (ExportSettings.Target == ExportTarget.AsciiFile)
+                    if (ExportSettings.Target == ExportTarget.Ascii)
                     {
                         WriteAsciiLine( rowExport, export );
                     }
@@ -298,8 +298,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                         SetKonto( rowExport, row );
                         // KostAlsStueck switches the first cost column to the piece-based field.
                         // SetKostMenge follows the same switch.
-                        SetKost( ExportSettings.SpalteKost1, row, rowExport, (Context.WorkbookSettings.KostAlsStueck ?? false) ? FieldNames.KostStueck : FieldNames.Kostteil1 );
-                        SetKost( ExportSettings.SpalteKost2, row, rowExport, FieldNames.Kostteil2 );
+                        SetKost( ExportSettings.SpalteKost1, row, rowExport, (Context.WorkbookSettings.KostAlsStueck ?? false) ? FieldNames.stueck : FieldNames.kost1 );
+                        SetKost( ExportSettings.SpalteKost2, row, rowExport, FieldNames.kost2 );
                         SetKostMenge( rowExport, row );
                         SetSkonto( rowExport, row, bl );
                         SetBuchungstext( rowExport, row, bl );
@@ -316,14 +316,14 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                                 SetZusatzInfos( rowExport, bl );
                                 WriteZusatzInfos( bl, row );
                                 break;
-                            case ExportTarget.AsciiFile:
+                            case ExportTarget.Ascii:
                                 // no additional stuff for torderel-format written
                                 break;
                         }
 
                         // Rows are marked exported only when WriteRow reports success. Plain text
                         // files never mark rows.
-                        if (export.WriteRow( row ) && ExportSettings.Target != ExportTarget.AsciiFile)
+                        if (export.WriteRow( row ) && ExportSettings.Target != ExportTarget.Ascii)
                         {
                             rowExport.Exported = true;
                             // A redo leaves the first export date and the status in the sheet
@@ -356,7 +356,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 
         private void SetCurrency( Dictionary< FieldNames, string > row, string currency )
         {
-            row.Add( FieldNames.Waehrungskennung, currency );
+            row.Add( FieldNames.waehrungskennungbw, currency );
         }
 
         /// <summary>
@@ -379,43 +379,43 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             {
                 Item.HeaderInfo = new SortedList< FieldNames, string >();
             }
-            Item.HeaderInfo.Add( FieldNames.Berater, Context.MdtStammdaten.Berater.ToString() );
-            Item.HeaderInfo.Add( FieldNames.Mandant, Context.MdtStammdaten.Mandant.ToString() );
-            Item.HeaderInfo.Add( FieldNames.Wirtschaftsjahr, Context.MdtStammdaten.WjBeginn.GetValueOrDefault().ToString( "yyyyMMdd" ) );
+            Item.HeaderInfo.Add( FieldNames.berater, Context.MdtStammdaten.Berater.ToString() );
+            Item.HeaderInfo.Add( FieldNames.mandant, Context.MdtStammdaten.Mandant.ToString() );
+            Item.HeaderInfo.Add( FieldNames.wjbeginn, Context.MdtStammdaten.WjBeginn.GetValueOrDefault().ToString( "yyyyMMdd" ) );
             // The account length defaults to 4 when KtoLaenge is not set.
-            Item.HeaderInfo.Add( FieldNames.Sachkontochennummer, Context.MdtStammdaten.KtoLaenge.GetValueOrDefault( 4 ).ToString() );
-            Item.HeaderInfo.Add( FieldNames.DatumVon, GetDatumVon() );
-            Item.HeaderInfo.Add( FieldNames.DatumBis, GetDatumBis() );
-            Item.HeaderInfo.Add( FieldNames.BezeichnungSW, GetBeschreibung() );
-            Item.HeaderInfo.Add( FieldNames.Diktatkuezel, ExportSettings.Diktatkuerzel );
-            Item.HeaderInfo.Add( FieldNames.Festschreibekennung, ExportSettings.Festschreibekennung.GetValueOrDefault() ? "1" : "0" );
-            Item.HeaderInfo.Add( FieldNames.Anweisungsinformationen, GetAnwInfo() );
-            Item.HeaderInfo.Add( FieldNames.Waehrung, Context.MdtStammdaten.Waehrung );
+            Item.HeaderInfo.Add( FieldNames.sachkontenlaenge, Context.MdtStammdaten.KtoLaenge.GetValueOrDefault( 4 ).ToString() );
+            Item.HeaderInfo.Add( FieldNames.datumvon, GetDatumVon() );
+            Item.HeaderInfo.Add( FieldNames.datumbis, GetDatumBis() );
+            Item.HeaderInfo.Add( FieldNames.beschreibung, GetBeschreibung() );
+            Item.HeaderInfo.Add( FieldNames.diktatkuerzel, ExportSettings.Diktatkuerzel );
+            Item.HeaderInfo.Add( FieldNames.festschreibung, ExportSettings.Festschreibekennung.GetValueOrDefault() ? "1" : "0" );
+            Item.HeaderInfo.Add( FieldNames.anwendungsinfo, GetAnwInfo() );
+            Item.HeaderInfo.Add( FieldNames.wkz, Context.MdtStammdaten.Waehrung );
         }
 
         private void FillHeaderTorderelXml()
         {
-            Item.HeaderInfo.Add( FieldNames.Berater, Context.MdtStammdaten.Berater.ToString() );
-            Item.HeaderInfo.Add( FieldNames.Mandant, Context.MdtStammdaten.Mandant.ToString() );
-            Item.HeaderInfo.Add( FieldNames.DatumVon, GetDatumVon( true ) );
-            Item.HeaderInfo.Add( FieldNames.DatumBis, GetDatumBis( true ) );
+            Item.HeaderInfo.Add( FieldNames.berater, Context.MdtStammdaten.Berater.ToString() );
+            Item.HeaderInfo.Add( FieldNames.mandant, Context.MdtStammdaten.Mandant.ToString() );
+            Item.HeaderInfo.Add( FieldNames.datumvon, GetDatumVon( true ) );
+            Item.HeaderInfo.Add( FieldNames.datumbis, GetDatumBis( true ) );
             // MandantInfoPeriode carries the year and month of the period end ("yyyy-MM").
-            Item.HeaderInfo.Add( FieldNames.MandantInfoPeriode, GetDatumBis( true, true ) );
+            Item.HeaderInfo.Add( FieldNames.zeitraum, GetDatumBis( true, true ) );
         }
 
         private void FillHeaderAscii()
         {
-            Item.HeaderInfo.Add( FieldNames.Berater, Context.MdtStammdaten.Berater.ToString() );
-            Item.HeaderInfo.Add( FieldNames.Mandant, Context.MdtStammdaten.Mandant.ToString() );
-            Item.HeaderInfo.Add( FieldNames.MandantName1, Context.MdtStammdaten.Name );
+            Item.HeaderInfo.Add( FieldNames.berater, Context.MdtStammdaten.Berater.ToString() );
+            Item.HeaderInfo.Add( FieldNames.mandant, Context.MdtStammdaten.Mandant.ToString() );
+            Item.HeaderInfo.Add( FieldNames.mandantenbezeichnung, Context.MdtStammdaten.Name );
             if (Context.MdtStammdaten.WjBeginn != null)
-                Item.HeaderInfo.Add( FieldNames.Wirtschaftsjahr, Context.MdtStammdaten.WjBeginn.GetValueOrDefault().ToString( "dd.MM.yyyy" ) );
+                Item.HeaderInfo.Add( FieldNames.wjbeginn, Context.MdtStammdaten.WjBeginn.GetValueOrDefault().ToString( "dd.MM.yyyy" ) );
             // The plain text header repeats the sheet name, i.e. the "month.year" period.
-            Item.HeaderInfo.Add( FieldNames.MandantInfoPeriode, Item.SheetName );
-            Item.HeaderInfo.Add( FieldNames.MandantInfoAnfBestand, Item.Anfangsbestand.ToString( "F2" ) );
-            Item.HeaderInfo.Add( FieldNames.MandantInfoEndbestand, Item.EndBestand.ToString( "F2" ) );
+            Item.HeaderInfo.Add( FieldNames.zeitraum, Item.SheetName );
+            Item.HeaderInfo.Add( FieldNames.ab, Item.Anfangsbestand.ToString( "F2" ) );
+            Item.HeaderInfo.Add( FieldNames.eb, Item.EndBestand.ToString( "F2" ) );
             // "N0" formats with the current culture's group separators and no decimals.
-            Item.HeaderInfo.Add( FieldNames.MandantInfoLfdBuchung, Item.LfdNr.ToString( "N0" ) );
+            Item.HeaderInfo.Add( FieldNames.lfdNr, Item.LfdNr.ToString( "N0" ) );
         }
 
         private void FillHeaderExcel()
@@ -473,10 +473,10 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 case ExportTarget.TorderelXml:
                     FillHeaderTorderelXml();
                     break;
-                case ExportTarget.AsciiFile:
+                case ExportTarget.Ascii:
                     FillHeaderAscii();
                     break;
-                case ExportTarget.Excel:
+                case ExportTarget.ExportExcel:
                     FillHeaderExcel();
                     break;
             }
@@ -597,7 +597,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 // Entferne Sonderzeichen, um Fehler beim Torderel-Upload zu vermeiden: Zulässig sind nur alphanumerische Zeichen sowie die folgenden Zeichen: $, +, -, &, %, /
                 purified = Regex.Replace( purified, @"[^a-zA-Z0-9äöüÄÖÜß\$\+\-\&%/]", "%" );
             }
-            row.Add( FieldNames.BelegfeldNummer1, purified );
+            row.Add( FieldNames.belegfeld1, purified );
             info.AddField( BelegInfoField.ReNr, "Re.Nr. \"\"" + raw + "\"\" " );
         }
 
@@ -624,7 +624,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 purified = Regex.Replace( purified, @"[^a-zA-Z0-9äöüÄÖÜß\$\+\-\&%/]", "%" );
             }
 
-            row.Add( FieldNames.BelegfeldNummer2, purified );
+            row.Add( FieldNames.belegfeld2, purified );
             bl.AddField( BelegInfoField.BelNr, "Bel.Nr. \"\"" + raw + "\"\" " );
         }
 
@@ -634,7 +634,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             // "" wrapping in the note.
             var str = SetString( rowExport.Buchungstext );
 
-            row.Add( FieldNames.BuchungstextMittel, str );
+            row.Add( FieldNames.text, str );
             bl.AddField( BelegInfoField.Text, "Text \"\"" + str + "\"\" " );
         }
 
@@ -660,7 +660,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             var buSchluessel = bSchl * 10 + uSchl;
             if (buSchluessel > 0)
             {
-                row.Add( FieldNames.BuSchluessel, buSchluessel.ToString( CultureInfo.CurrentCulture ) );
+                row.Add( FieldNames.buschluessel, buSchluessel.ToString( CultureInfo.CurrentCulture ) );
             }
         }
 
@@ -683,7 +683,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             {
                 dt = Convert.ToDateTime( val.ToString() );
             }
-            row.Add( FieldNames.Datum, dt.ToString( "ddMM" ) );
+            row.Add( FieldNames.datum, dt.ToString( "ddMM" ) );
             bl.AddField( BelegInfoField.Datum, string.Format( "Datum {0:dd.MM.yyyy} ", dt ) );
         }
 
@@ -724,16 +724,16 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 {
                     string bezLang = bezeichner;
                     bezeichner = bezLang.Substring( bezLang.Length - ((Context.MdtStammdaten.KtoLaenge ?? 4) + 1) );
-                    if (!row.ContainsKey( FieldNames.BuSchluessel ))
+                    if (!row.ContainsKey( FieldNames.buschluessel ))
                     {
                         var altkto = (bezLang.Substring( 0, bezLang.Length - ((Context.MdtStammdaten.KtoLaenge ?? 4) + 1) ));
-                        row.Add( FieldNames.BuSchluessel, altkto.ToString( CultureInfo.CurrentCulture ) );
+                        row.Add( FieldNames.buschluessel, altkto.ToString( CultureInfo.CurrentCulture ) );
                     }
                 }
             }
 
             // Leading zeros are dropped, so "001200" is written as "1200".
-            row.Add( FieldNames.Konto, bezeichner.TrimStart( ('0') ) );
+            row.Add( FieldNames.konto, bezeichner.TrimStart( ('0') ) );
         }
 
         private void SetKonto( RowExport rowExport, Dictionary< FieldNames, String > row )
@@ -753,7 +753,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                         konto = ((ExportSettings.Konto ?? 0)).ToString();
                 }
             }
-            row.Add( FieldNames.Gegenkonto, konto );
+            row.Add( FieldNames.gegenkonto, konto );
         }
 
         /// <summary>
@@ -802,7 +802,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 // The quantity is written in hundredths and truncated, so 1.5 gives 150 and 0.015
                 // gives 1. Values that do not parse as a double are skipped.
                 var m = (long)(i * 100);
-                row.Add( (Context.WorkbookSettings.KostAlsStueck ?? false) ? FieldNames.KostmengeStueck : FieldNames.Kostmenge, m.ToString() );
+                row.Add( (Context.WorkbookSettings.KostAlsStueck ?? false) ? FieldNames.gewicht : FieldNames.kostmenge, m.ToString() );
             }
         }
 
@@ -842,7 +842,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 if (decimal.TryParse( str, out skonto ))
                 {
                     var i = (skonto * 100);
-                    row.Add( FieldNames.Skontoabzug, i.ToString( "N0" ) );
+                    row.Add( FieldNames.skonto, i.ToString( "N0" ) );
                     bl.AddField( BelegInfoField.Skonto, skonto.ToString( "N2" ) + " " );
                 }
             }
@@ -860,8 +860,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
         private void SetUmsatz( RowExport rowExport, Dictionary< FieldNames, String > row, BelegInfo bl )
         {
             decimal umsatz = rowExport.Umsatz;
-            row.Add( FieldNames.Umsatz, (umsatz * 100).ToString( CultureInfo.CurrentCulture ) );
-            row.Add( FieldNames.ArtDerWaehrung, Context.MdtStammdaten.Waehrung );
+            row.Add( FieldNames.umsatz, (umsatz * 100).ToString( CultureInfo.CurrentCulture ) );
+            row.Add( FieldNames.waehrungskennung, Context.MdtStammdaten.Waehrung );
             var bDecVal = string.Format( CultureInfo.CurrentCulture, "{0:N2} ", Math.Abs( umsatz ) );
 
             if (Context.MdtStammdaten.IsKasse)
@@ -907,7 +907,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                     {
                         // For XML only the rate is written, times 100 with four decimals, so 19
                         // gives "1,900.0000" in the "N4" format of the current culture.
-                        row.Add( FieldNames.EuSteuersatz, (Math.Round( steuer * 100, 4 )).ToString( "N4" ) );
+                        row.Add( FieldNames.steuersatz, (Math.Round( steuer * 100, 4 )).ToString( "N4" ) );
                     }
                     else
                     {
@@ -993,7 +993,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
         /// </summary>
         private void WriteAsciiLine( RowExport rowExport, IExport export )
         {
-            var row = new Dictionary< FieldNames, String >( 1 ) { { FieldNames.BuchungstextMittel, (rowExport.Data[0] ?? "").ToString() } };
+            var row = new Dictionary< FieldNames, String >( 1 ) { { FieldNames.text, (rowExport.Data[0] ?? "").ToString() } };
 
             export.WriteRow( row );
         }
@@ -1002,7 +1002,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
         {
             using (Tracer.TraceMethod( "SolvaVel", this ))
             {
-                if (ExportSettings.Target == ExportTarget.AsciiFile)
+                if (ExportSettings.Target == ExportTarget.Ascii)
                 {
                     return;
                 }
@@ -1043,14 +1043,14 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
         private void WriteZusatzKasse( BelegInfo bl, Dictionary< FieldNames, String > row )
         {
             var belegInfoKasse = bl.GetBelegInfoKasse();
-            row.Add( FieldNames.ZusatzinfoArt1, "D_Kasse" );
-            row.Add( FieldNames.ZusatzinfoInhalt1, belegInfoKasse );
+            row.Add( FieldNames.beleginfoart1, "D_Kasse" );
+            row.Add( FieldNames.beleginfoinhalt1, belegInfoKasse );
 
             belegInfoKasse = bl.GetBelegInfo2Kasse();
             if (!String.IsNullOrEmpty( belegInfoKasse ))
             {
-                row.Add( FieldNames.ZusatzinfoArt2, "D_Kasse2" );
-                row.Add( FieldNames.ZusatzinfoInhalt2, belegInfoKasse );
+                row.Add( FieldNames.beleginfoart2, "D_Kasse2" );
+                row.Add( FieldNames.beleginfoinhalt2, belegInfoKasse );
             }
         }
 
@@ -1061,14 +1061,14 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
         private void WriteZusatzWare( BelegInfo bl, Dictionary< FieldNames, String > row )
         {
             var belegInfoWare = bl.GetBelegInfoWare();
-            row.Add( FieldNames.ZusatzinfoArt1, "D_Rechnung" );
-            row.Add( FieldNames.ZusatzinfoInhalt1, belegInfoWare );
+            row.Add( FieldNames.beleginfoart1, "D_Rechnung" );
+            row.Add( FieldNames.beleginfoinhalt1, belegInfoWare );
 
             belegInfoWare = bl.GetRechnungspositionen();
             if (!String.IsNullOrEmpty( belegInfoWare ))
             {
-                row.Add( FieldNames.ZusatzinfoArt2, "D_RechPositionen" );
-                row.Add( FieldNames.ZusatzinfoInhalt2, belegInfoWare );
+                row.Add( FieldNames.beleginfoart2, "D_RechPositionen" );
+                row.Add( FieldNames.beleginfoinhalt2, belegInfoWare );
             }
         }
     }

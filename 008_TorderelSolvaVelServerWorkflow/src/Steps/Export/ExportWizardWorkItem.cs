@@ -22,7 +22,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		/// only when the client supports GoBD. Redo without GoBD only resets export flags and
 		/// counts as not exporting.
 		/// </summary>
-		public bool IsExport => Item.Action == ExportAction.Export || Item.Action == ExportAction.Redo && IsGobd;
+		public bool IsExport => Item.Action == ExportAction.Export || Item.Action == ExportAction.RedoExport && IsGobd;
 
 		public bool IsGobd { get; set; }
 
@@ -223,7 +223,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		{
 			// Export and Redo produce an export order, and every other action produces an e-mail
 			// order.
-			if (Item.Action == ExportAction.Export || Item.Action == ExportAction.Redo)
+			if (Item.Action == ExportAction.Export || Item.Action == ExportAction.RedoExport)
 			{
 				return FillExportOutput();
 			}
@@ -233,7 +233,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		private EmailOutput FillEmailOutput()
 		{
 			EmailOutput result = new EmailOutput();
-			result.Action = ExportAction.Email;
+			result.Action = ExportAction.SendExistingEmail;
 			result.Attachements = Item.EMailAttachment;
 			result.SelectedEmail = Item.EMail;
 			return result;
@@ -256,9 +256,9 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			// ASCII and Excel targets have no redo page, so a leftover Redo action becomes a plain
 			// Export. This also rewrites Item.Action, but the output object above already took the
 			// old action.
-			if (Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExcelSheet)
+			if (Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExportExcel)
 			{
-				if (Item.Action == ExportAction.Redo)
+				if (Item.Action == ExportAction.RedoExport)
 				{
 					Item.Action = ExportAction.Export;
 				}
@@ -267,7 +267,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			{
 				result.Target = Item.Target;
 				result.JoinExport = false;
-				if (Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExcelSheet)
+				if (Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExportExcel)
 				{
 					// File and spreadsheet exports always write exactly one target, named after
 					// the table, whatever months are selected.
@@ -292,7 +292,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 				{
 					result.ExportFile = Item.ExportFile;
 				}
-				if (Item.Target == ExportTarget.ExcelSheet)
+				if (Item.Target == ExportTarget.ExportExcel)
 				{
 					result.NewWorkbook = Item.NewWorkbook;
 					result.SelectedWorkbook = Item.SelectedWorkbook;
@@ -300,7 +300,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 					result.Overwrite = Item.OverwriteExisting;
 				}
 			}
-			else if (Item.Action == ExportAction.Redo)
+			else if (Item.Action == ExportAction.RedoExport)
 			{
 				result.Target = Item.Target;
 				if (IsGobd)
@@ -354,7 +354,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			WizardNodeState wizardNodeState = exportSettings.Node.State;
 			// The general settings page shows only for an export whose target is neither ASCII nor
 			// Excel. Those two targets use their own settings pages below.
-			WizardNodeState wizardNodeState2 = ((!IsExport || Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExcelSheet) ? WizardNodeState.Hidden : WizardNodeState.Ok);
+			WizardNodeState wizardNodeState2 = ((!IsExport || Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExportExcel) ? WizardNodeState.Hidden : WizardNodeState.Ok);
 			if (wizardNodeState != wizardNodeState2)
 			{
 				flag = true;
@@ -368,14 +368,14 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 				exportAsciiSettings.Node.State = wizardNodeState2;
 			}
 			WizardNodeState wizardNodeState4 = exportExcelSettings.Node.State;
-			wizardNodeState2 = ((!IsExport || Item.Target != ExportTarget.ExcelSheet) ? WizardNodeState.Hidden : WizardNodeState.Ok);
+			wizardNodeState2 = ((!IsExport || Item.Target != ExportTarget.ExportExcel) ? WizardNodeState.Hidden : WizardNodeState.Ok);
 			if (wizardNodeState4 != wizardNodeState2)
 			{
 				flag = true;
 				exportExcelSettings.Node.State = wizardNodeState2;
 			}
 			WizardNodeState wizardNodeState5 = emailWorkItem.Node.State;
-			wizardNodeState2 = ((Item.Action != ExportAction.Email) ? WizardNodeState.Hidden : WizardNodeState.Ok);
+			wizardNodeState2 = ((Item.Action != ExportAction.SendExistingEmail) ? WizardNodeState.Hidden : WizardNodeState.Ok);
 			if (wizardNodeState5 != wizardNodeState2)
 			{
 				flag = true;
@@ -390,7 +390,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			WizardNodeState wizardNodeState = exportMonths.Node.State;
 			// The month page shows only for a true Export to a target other than ASCII or Excel.
 			// Redo and Email always hide it.
-			WizardNodeState wizardNodeState2 = ((Item.Action != ExportAction.Export || (IsExport && Item.Target == ExportTarget.Ascii) || (IsExport && Item.Target == ExportTarget.ExcelSheet)) ? WizardNodeState.Hidden : WizardNodeState.Ok);
+			WizardNodeState wizardNodeState2 = ((Item.Action != ExportAction.Export || (IsExport && Item.Target == ExportTarget.Ascii) || (IsExport && Item.Target == ExportTarget.ExportExcel)) ? WizardNodeState.Hidden : WizardNodeState.Ok);
 			if (wizardNodeState != wizardNodeState2)
 			{
 				flag = true;
@@ -399,7 +399,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			if (exportRedo != null)
 			{
 				WizardNodeState wizardNodeState3 = exportRedo.Node.State;
-				wizardNodeState2 = ((Item.Action != ExportAction.Redo || Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExcelSheet) ? WizardNodeState.Hidden : WizardNodeState.Ok);
+				wizardNodeState2 = ((Item.Action != ExportAction.RedoExport || Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExportExcel) ? WizardNodeState.Hidden : WizardNodeState.Ok);
 				if (wizardNodeState3 != wizardNodeState2)
 				{
 					flag = true;

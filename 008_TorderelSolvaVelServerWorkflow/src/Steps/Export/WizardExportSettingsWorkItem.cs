@@ -65,7 +65,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		/// </summary>
 		internal void UpdateSettings()
 		{
-			State["ShowFestschreibung"] = (Item.Target == ExportTarget.Torderel);
+			State["ShowFestschreibung"] = (Item.Target == ExportTarget.TorderelFormat);
 		}
 
     }

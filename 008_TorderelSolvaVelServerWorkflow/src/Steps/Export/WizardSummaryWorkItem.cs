@@ -8,7 +8,6 @@ using Torderel.Framework.StateModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Interface.DataObjects.Export;
-using Torderel.SolvaVel.Server.Workflow.Steps.Addons;
 
 namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 {
@@ -31,18 +30,18 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             string pagename = "";
             switch (Item.Action)
             {
-                case ExportAction.ExportNew:
-                case ExportAction.ExportRedo:
+                case ExportAction.Export:
+                case ExportAction.RedoExport:
                     // A redo without GoBD support only resets earlier exports, so it gets the
                     // reset summary.
-                    if (Item.Action == ExportAction.ExportRedo && !Context.MdtStammdaten.SupportGoBd)
+                    if (Item.Action == ExportAction.RedoExport && !Context.MdtStammdaten.SupportGoBd)
                     {
                         SetReset();
                         pagename = "SummaryResetView";
                     }
                     else
                     {
-                        if (Item.Target == ExportTarget.Excel)
+                        if (Item.Target == ExportTarget.ExportExcel)
                         {
                             SetExcelSettings();
                             pagename = "SummaryExcelView";
@@ -58,7 +57,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                         }
                     }
                         break;
-                case ExportAction.CreateEmail:
+                case ExportAction.SendExistingEmail:
                     {
                         SetEmailSettings();
                         pagename = "SummaryEmailView";
@@ -134,16 +133,16 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			{
 				State["Autobericht"] = Item.UseExportPfad ? Item.ExportPfad : Item.AutoBerichtPfad;
 			}
-			State["ShowJoin"] = Item.Action == ExportAction.ExportRedo;
+			State["ShowJoin"] = Item.Action == ExportAction.RedoExport;
 			// New exports show no join value; a redo shows Ja or Nein.
-			State["Join"] = Item.Action == ExportAction.ExportNew ? "" : (Item.JoinExport ? "Ja" : "Nein");
+			State["Join"] = Item.Action == ExportAction.Export ? "" : (Item.JoinExport ? "Ja" : "Nein");
 			// New exports always report Ja; a redo follows the user's choice.
-			State["CreateGobd"] = Item.Action == ExportAction.ExportNew || Item.GobdReport ? "Ja" : "Nein";
+			State["CreateGobd"] = Item.Action == ExportAction.Export || Item.GobdReport ? "Ja" : "Nein";
 		}
 
 	    private void SetMonate()
         {
-            if (Item.Action == ExportAction.ExportNew)
+            if (Item.Action == ExportAction.Export)
             {
                 Item.SelectedMonthsForExport.Sort();
 				State["Monate"] = string.Join(", ", Item.SelectedMonthsForExport);
@@ -169,7 +168,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			var verrechnung = Context.MdtStammdaten.Verrechnungskonto != null && Context.MdtStammdaten.Verrechnungskonto > 0;
 			State["Verrechnung"] = !verrechnung ? " - " : $"Verrechnungskonto '{Context.MdtStammdaten.Verrechnungskonto.Value}' wird für Buchungsvorschläge ohne Gegenkonto verwendet. ";
 		    State["Festschreibekennung"] = Item.Festschreibekennung.GetValueOrDefault() ? "ja" : "nein" ;
-		    State["ShowFestschreibekennung"] = Item.Target == ExportTarget.Torderel;
+		    State["ShowFestschreibekennung"] = Item.Target == ExportTarget.TorderelFormat;
 		}
 	}
 }

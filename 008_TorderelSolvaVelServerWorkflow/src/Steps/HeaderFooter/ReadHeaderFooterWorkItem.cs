@@ -25,12 +25,12 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.HeaderFooter
       var row = PrintType == PrintTypeEnum.Erfassung ? Context.Constants.ROW_PRINTSET_ERFASSUNG : Context.Constants.ROW_PRINTSET_BERICHT;
       var col = Context.Constants.COL_PRINTSET_TEXT;
 
-      object[,] values = SheetPrintSettings.GetRangeData(reference: Context.MdtStammdaten.SupportGoBd,
-        row: row,
-        col: col,
-        rowEnd: row + 5,
-        colEnd: col,
-        transpose: false);
+      object[,] values = SheetPrintSettings.GetRangeData(password: Context.MdtStammdaten.SupportGoBd,
+        rowstart: row,
+        colstart: col,
+        rowend: row + 5,
+        colend: col,
+        formular: false);
 
       var firstRow = values.GetLowerBound(0);
       var firstCol = values.GetLowerBound(1);

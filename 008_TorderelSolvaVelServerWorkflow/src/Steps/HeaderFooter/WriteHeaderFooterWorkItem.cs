@@ -23,12 +23,12 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.HeaderFooter
             using (ISheetWrapper printsetSheetWrapper = Context.ExcelLegacyWrapper.FindSheet("Druckeinstellungen", Context.Workbook))
             {
                 object[,] values = printsetSheetWrapper.GetRangeData(
-                    reference: Context.MdtStammdaten.SupportGoBd, 
-                    row: row, 
-                    col: col,
-                    rowEnd: row + 5, 
-                    colEnd: col, 
-                    transpose: false);
+                    password: Context.MdtStammdaten.SupportGoBd, 
+                    rowstart: row, 
+                    colstart: col,
+                    rowend: row + 5, 
+                    colend: col, 
+                    formular: false);
                 
                 var firstRow = values.GetLowerBound(0);
                 var firstCol = values.GetLowerBound(1);

@@ -1,12 +1,8 @@
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Messages;
-using Torderel.Framework.Microkernel;
-using Torderel.Framework.Utility;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
-using Torderel.SolvaVel.Interface.Utilities;
 using Torderel.SolvaVel.Server.Workflow.Base;
-using Torderel.SolvaVel.Server.Workflow.IO;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -180,6 +176,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportData
         MessageManager.Show<MessageResult>("KB10031", new object[0]);
         return;
       }
+      Success = true;
       int rowCount = ImportDataItem.RawData.Count;
       string rowText = (rowCount != 1) ? $"wurden {rowCount} Zeilen" : "wurde 1 Datenzeile";
       string importedText = (ImportDataItem.Importet != 1) ? $"{ImportDataItem.Importet} Zeilen wurden" : "1 Zeile wurde";

@@ -147,7 +147,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
                 // Das Objekt muss freigegeben werden, damit der Cleanup für PostMessages eine gelegenheit hat die falschen
                 // Werten in der Excel vor dem Aufruf von Application.Quit() zurückzusetzen weil sonst die App in den Back-State bleibt.
                 // DP 1022917
-                Marshal.ReleaseComObject(excel);
+                Services.Get<IExcelAccessService>(true).Release(excel);
             }
         }
         #endregion
@@ -279,7 +279,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
                 // Das Objekt muss freigegeben werden, damit der Cleanup für PostMessages eine gelegenheit hat die falschen
                 // Werten in der Excel vor dem Aufruf von Application.Quit() zurückzusetzen weil sonst die App in den Back-State bleibt.
                 // DP 1022917
-                Marshal.ReleaseComObject(xl);
+                Services.Get<IExcelAccessService>(true).Release(xl);
             }
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using Torderel.SolvaVel.Server.Workflow.Base;
+using Torderel.SolvaVel.Server.Workflow.Steps.Export;
 
 namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Torderel.SolvaVel.Interface;
-using Torderel.SolvaVel.Server.Workflow.Base;
+using Torderel.SolvaVel.Server.Workflow.Steps.Export;
 using Torderel.SolvaVel.Server.Workflow.Steps.HeaderFooter;
 
 namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
