@@ -1,9 +1,7 @@
 using Torderel.Framework.ApplicationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PresentationModel;
-using Microsoft.Win32;
 using System;
-using System.IO;
 using System.Reflection;
 
 namespace Torderel.SolvaVel.Laucher

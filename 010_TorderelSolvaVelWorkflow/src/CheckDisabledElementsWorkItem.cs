@@ -1,7 +1,5 @@
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.ServiceModel;
 using Torderel.SolvaVel.Interface;
 using Torderel.Framework.Messages;

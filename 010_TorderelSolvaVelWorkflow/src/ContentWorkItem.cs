@@ -6,15 +6,11 @@ using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Environment;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
-using Torderel.Serviceanwendungen.Kontakt.Interface;
 using Torderel.SolvaVel.Workflow.Neuanlage;
 
 namespace Torderel.SolvaVel.Workflow
@@ -49,7 +45,7 @@ namespace Torderel.SolvaVel.Workflow
 			{
 				using (var item = this.WorkItems.AddNew<NeuanlageWizardWorkItem>())
 				{
-					item.Start();
+					item.Start(null);
 					// Unless the wizard reports success, nothing is created and the shell stays
 					// open.
 					if (item.Succesfully)
@@ -94,8 +90,13 @@ namespace Torderel.SolvaVel.Workflow
         {
             using (Tracer.TraceMethod("SolvaVel", this))
             {
-                // Throws a NullReferenceException when there is not exactly one MandantWorkItem,
-                // because Mandant is then null.
+                // Without a MandantWorkItem yet, one is started on empty master data, so the chosen
+                // client's data has a view to go to.
+                if (Mandant == null)
+                {
+                    State["Stammdaten"] = new Stammdaten();
+                    WorkItems.AddNew<MandantWorkItem>().Run();
+                }
                 Mandant.RwMandantenBrowsing();
             }
         }

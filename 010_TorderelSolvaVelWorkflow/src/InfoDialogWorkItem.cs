@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Environment;
 using Torderel.Framework.Messages;
 using Torderel.Framework.MicroParts.InfoDialog;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 

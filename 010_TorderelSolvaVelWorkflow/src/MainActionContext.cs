@@ -1,11 +1,9 @@
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Environment;
-using Torderel.Framework.Messages;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
 
 namespace Torderel.SolvaVel.Workflow

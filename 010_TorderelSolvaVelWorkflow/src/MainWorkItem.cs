@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.AppLauncher;
-using Torderel.Framework.AppLauncher.Utilities;
 using Torderel.Framework.Collections;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
@@ -14,7 +12,6 @@ using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.Utility;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 

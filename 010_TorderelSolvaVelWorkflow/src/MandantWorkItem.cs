@@ -1,10 +1,7 @@
-using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 
 namespace Torderel.SolvaVel.Workflow
@@ -27,7 +24,7 @@ namespace Torderel.SolvaVel.Workflow
 
       // Kasse and BasisAureg installations get the cash-register form of the client view; every
       // other type gets the general one.
-      var viewName = ((stammdaten.Typ == AnlageTyp.AnlageKasse) || (stammdaten.Typ == AnlageTyp.AnlageBasisAureg))
+      var viewName = ((stammdaten.Typ == AnlageTyp.Kasse) || (stammdaten.Typ == AnlageTyp.EinnahmenAusgaben))
         ? "Torderel.SolvaVel.Presentation.MandantKasseView"
         : "Torderel.SolvaVel.Presentation.MandantView";
 

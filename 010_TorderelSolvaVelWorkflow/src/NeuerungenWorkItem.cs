@@ -1,10 +1,7 @@
 using System;
 using Torderel.Framework.ActionModel;
-using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.ServiceModel;
-using Torderel.Framework.Utility;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 

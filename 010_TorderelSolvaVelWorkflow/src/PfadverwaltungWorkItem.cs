@@ -2,7 +2,6 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 
 namespace Torderel.SolvaVel.Workflow

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Torderel.Framework.Collections;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PresentationModel;
 using Torderel.SolvaVel.Interface;

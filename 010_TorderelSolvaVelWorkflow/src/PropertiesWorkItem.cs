@@ -2,10 +2,8 @@ using Torderel.Framework.MicroParts.SettingsDialog;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
-using Torderel.Framework.Windows.Controls.SettingsDialog;
 using Torderel.SolvaVel.Interface;
 using System;
-using System.Windows.Forms;
 
 namespace Torderel.SolvaVel.Workflow
 {

@@ -1,7 +1,5 @@
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.SolvaVel.Interface;
-using System.Diagnostics;
 using System.IO;
 
 namespace Torderel.SolvaVel.Workflow

@@ -1,7 +1,5 @@
-using Torderel.Framework.Attributes;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
-using Torderel.Framework.PresentationModel;
 using Torderel.Framework.StateModel;
 using Torderel.SolvaVel.Interface;
 using Torderel.SolvaVel.Interface.Workflow;

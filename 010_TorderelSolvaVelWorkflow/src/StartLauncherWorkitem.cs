@@ -2,7 +2,6 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
-using System.ComponentModel.Design;
 
 namespace Torderel.SolvaVel.Workflow
 {

@@ -1,8 +1,6 @@
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Messages;
-using Torderel.Framework.MicroKernel;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.WorkItemModel;
 using System;
 using System.Collections.Generic;
 using Torderel.SolvaVel.Interface;

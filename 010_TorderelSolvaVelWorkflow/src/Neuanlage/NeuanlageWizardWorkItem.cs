@@ -1,15 +1,11 @@
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Messages;
-using Torderel.Framework.MicroKernel;
 using Torderel.Framework.MicroParts.Wizard;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
-using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
-using Torderel.Serviceanwendungen.Kontakt.Interface.Entities;
-using Torderel.Serviceanwendungen.Kontakt.Interface.Services;
 using System;
 
 namespace Torderel.SolvaVel.Workflow.Neuanlage

@@ -58,7 +58,7 @@ namespace Torderel.SolvaVel.Workflow.Neuanlage
             State["IsKtoLaengeVisible"] = !Item.IsKasse;
             State["KtoLaenge"] = Item.KtoLaenge.GetValueOrDefault();
             // Any Land other than De is shown as Österreich.
-            State["Laendereinstellung"] = Item.Land == Interface.LandEnum.De ? "Deutschland" : "Österreich";
+            State["Laendereinstellung"] = Item.Land == Interface.LandEnum.Deutschland ? "Deutschland" : "Österreich";
             // A null currency is displayed as EUR.
             State["Waehrung"] = Item.Waehrung ?? "EUR";
             State["Verrechnungskonto"] = Item.Verrechnungskonto?.ToString() ?? "";

@@ -1,5 +1,3 @@
-using Torderel.Framework.EventModel.Subscriptions;
-using Torderel.Framework.MicroKernel.Services;
 using Torderel.Framework.MicroParts.Wizard;
 using Torderel.Framework.Messages;
 using Torderel.Framework.PresentationModel;

@@ -22,8 +22,8 @@ namespace Torderel.SolvaVel.Workflow.Neuanlage
         /// <returns>True or false</returns>
         public override bool Validate()
         {
-            // Passes as soon as any type is chosen; only Undefined blocks moving on.
-            return Item.Typ != Interface.KasseType.Undefined;
+            // Passes as soon as any type is chosen; only None blocks moving on.
+            return Item.Typ != Interface.AnlageTyp.None;
         }
     }
 }

@@ -400,7 +400,12 @@ namespace Torderel.Framework.ActionModel
             public EventInfo Event;
             public Delegate Handler;
 
-            public void Raise(object sender, EventArgs e) => Source.manager.Execute(Source.ActionId);
+            // A control of an inactive host (e.g. the shell behind a modal window) raises nothing.
+            public void Raise(object sender, EventArgs e)
+            {
+                if (Source.Host == null || Source.Host.IsActive)
+                    Source.manager.Execute(Source.ActionId);
+            }
         }
 
         private sealed class StatusBinding
