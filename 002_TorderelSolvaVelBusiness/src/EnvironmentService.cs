@@ -528,7 +528,7 @@ namespace Torderel.SolvaVel.Business
             {
                 var settings = environmentManager.CurrentApplicationComponent.GetDetailInfo(DetailInfoLocation.BelowHKCU, DetailInfoSection.User,
                     "");
-                List<KeyValuePair<string, string>> pathSettings = settings.Where(item => item.Key.StartsWith("KWEDatenpfad")).ToList();
+                List<KeyValuePair<string, string>> pathSettings = settings.Where(item => item.Key.StartsWith("KWEDatenpfad") && item.Key != "KWEDatenpfad_Aktiv").ToList();
                 var key = string.Empty;
                 string sourcePath = path.Replace("\\\\", "\\");
                 // A stored value matches with or without a trailing backslash, and doubled

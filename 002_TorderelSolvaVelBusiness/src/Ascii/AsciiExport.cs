@@ -55,7 +55,7 @@ namespace Torderel.SolvaVel.Business.Ascii
         {
             // Only the booking text is written. A row without a Buchungstext key throws
             // KeyNotFoundException.
-            string content = row[FieldNames.Buchungstext];
+            string content = row[FieldNames.text];
             sb.AppendLine(content);
             return true;
         }
@@ -66,45 +66,44 @@ namespace Torderel.SolvaVel.Business.Ascii
             sb.AppendLine("Version;1");
 
             // Header lines appear only for the keys that are present, always in this fixed order.
-            // The Wirtschaftsjahr value is written under the label "Monat".
-            if (itemHeaderInfo.ContainsKey(FieldNames.BNR))
+            if (itemHeaderInfo.ContainsKey(FieldNames.berater))
             {
-                sb.AppendLine("BNR;" + itemHeaderInfo[FieldNames.BNR]);
+                sb.AppendLine("BNR;" + itemHeaderInfo[FieldNames.berater]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.MNR))
+            if (itemHeaderInfo.ContainsKey(FieldNames.mandant))
             {
-                sb.AppendLine("MNR;" + itemHeaderInfo[FieldNames.MNR]);
+                sb.AppendLine("MNR;" + itemHeaderInfo[FieldNames.mandant]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.Mandantenname))
+            if (itemHeaderInfo.ContainsKey(FieldNames.mandantenbezeichnung))
             {
-                sb.AppendLine("MName;" + itemHeaderInfo[FieldNames.Mandantenname]);
+                sb.AppendLine("MName;" + itemHeaderInfo[FieldNames.mandantenbezeichnung]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.WJBeginn))
+            if (itemHeaderInfo.ContainsKey(FieldNames.wjbeginn))
             {
-                sb.AppendLine("WJBeginn;" + itemHeaderInfo[FieldNames.WJBeginn]);
+                sb.AppendLine("WJBeginn;" + itemHeaderInfo[FieldNames.wjbeginn]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.Wirtschaftsjahr))
+            if (itemHeaderInfo.ContainsKey(FieldNames.zeitraum))
             {
-                sb.AppendLine("Monat;" + itemHeaderInfo[FieldNames.Wirtschaftsjahr]);
+                sb.AppendLine("Monat;" + itemHeaderInfo[FieldNames.zeitraum]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.Anfangsdatum))
+            if (itemHeaderInfo.ContainsKey(FieldNames.ab))
             {
-                sb.AppendLine("AB;" + itemHeaderInfo[FieldNames.Anfangsdatum]);
+                sb.AppendLine("AB;" + itemHeaderInfo[FieldNames.ab]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.Enddatum))
+            if (itemHeaderInfo.ContainsKey(FieldNames.eb))
             {
-                sb.AppendLine("EB;" + itemHeaderInfo[FieldNames.Enddatum]);
+                sb.AppendLine("EB;" + itemHeaderInfo[FieldNames.eb]);
             }
 
-            if (itemHeaderInfo.ContainsKey(FieldNames.Nummernkreis))
+            if (itemHeaderInfo.ContainsKey(FieldNames.lfdNr))
             {
-                sb.AppendLine("LfdNr;" + itemHeaderInfo[FieldNames.Nummernkreis]);
+                sb.AppendLine("LfdNr;" + itemHeaderInfo[FieldNames.lfdNr]);
             }
 
             sb.AppendLine("[DATA]");

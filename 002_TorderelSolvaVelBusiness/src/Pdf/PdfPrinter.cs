@@ -3,6 +3,7 @@ using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
+using Torderel.SolvaVel.ExcelAccess;
 using Torderel.SolvaVel.Interface.Pdf;
 using Torderel.PDFIntegration.DflService.Interface;
 

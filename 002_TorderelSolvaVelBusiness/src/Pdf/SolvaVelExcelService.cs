@@ -1,6 +1,7 @@
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.WorkItemModel;
+using Torderel.SolvaVel.ExcelAccess;
 using Torderel.SolvaVel.Interface.Pdf;
 
 namespace Torderel.SolvaVel.Business.Pdf

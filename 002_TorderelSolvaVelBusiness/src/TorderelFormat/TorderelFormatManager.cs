@@ -6,6 +6,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
     using System.IO;
     using System.Runtime.InteropServices;
     using Torderel.Framework.Diagnostics;
+    using Torderel.SolvaVel.Business.TorderelXml;
     using Torderel.SolvaVel.Interface.Export;
 
     /// <summary>
@@ -114,11 +115,11 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                 // including null, returns FunctionExecuteError without touching the current state.
                 if (setKind == "Torderel-FBOP-Vollvorlauf-KNE")
                 {
-                    tmpKind = TempSetTypes.TorderelHeader;
+                    tmpKind = TempSetTypes.Vollvorlauf;
                 }
                 else if (setKind == "Torderel-FBOP-Buchungssatz-KNE")
                 {
-                    tmpKind = TempSetTypes.Data;
+                    tmpKind = TempSetTypes.Buchungssatz;
                 }
                 else
                 {
@@ -126,21 +127,21 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                 }
 
                 // nicht vorherigen Temp-Set wieder aufmachen, wenn bereits ein anderer Set angelegt wurde
-                if ((this.aktuellesTempSet != TempSetTypes.Undefined) && (tmpKind != this.aktuellesTempSet))
+                if ((this.aktuellesTempSet != TempSetTypes.None) && (tmpKind != this.aktuellesTempSet))
                 {
                     Tracer.Error("SolvaVel", "Vorheriges TempSet nicht geschlossen oder zurückgesetzt.");
                     return ExportReturnValues.ExportFileError;
                 }
 
                 // kein vorheriger Temp-Set vorhanden oder selber Set nur noch zurückgesetzt
-                if (tmpKind == TempSetTypes.TorderelHeader)
+                if (tmpKind == TempSetTypes.Vollvorlauf)
                 {
                     // A new header always replaces the current content, so bookings added
                     // afterwards belong to this header's content.
                     this.aktuellerContent = new ContentDocument();
                     this.aktuellesTempSet = tmpKind;
                 }
-                else if (tmpKind == TempSetTypes.Data)
+                else if (tmpKind == TempSetTypes.Buchungssatz)
                 {
                     this.aktuelleBuchung = new CashLedger();
                     // Every booking takes the lock flag that the document holds at this moment, so
@@ -150,7 +151,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                     this.aktuellesTempSet = tmpKind;
                 }
 
-                return ExportReturnValues.NoError;
+                return ExportReturnValues.SELF_OK;
             }
         }
         #endregion
@@ -262,10 +263,10 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
             // does not take back the Festschreibung value that CreateTempSet gave it.
             switch (this.aktuellesTempSet)
             {
-                case TempSetTypes.TorderelHeader:
+                case TempSetTypes.Vollvorlauf:
                     this.aktuellerContent = new ContentDocument();
                     break;
-                case TempSetTypes.Data:
+                case TempSetTypes.Buchungssatz:
                     this.aktuelleBuchung = new CashLedger();
                     break;
             }
@@ -298,13 +299,13 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                 Fehler = 0;
                 switch (fieldname)
                 {
-                    case FieldNames.Namenskuerzel:
+                    case FieldNames.diktatkuerzel:
                         this.dokument.Namenskuerzel = Wert;
                         break;
-                    case FieldNames.Bezeichnung:
+                    case FieldNames.beschreibung:
                         this.dokument.Description = Wert;
                         break;
-                    case FieldNames.BNR:
+                    case FieldNames.berater:
                         // Numeric values are written again through int, which drops leading zeros
                         // ("00123" becomes "123"). Values that do not fit an int are kept as text.
                         if (int.TryParse(Wert, out intWert))
@@ -317,7 +318,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                         }
 
                         break;
-                    case FieldNames.MNR:
+                    case FieldNames.mandant:
                         if (int.TryParse(Wert, out intWert))
                         {
                             this.dokument.ClientNumber = intWert.ToString();
@@ -328,13 +329,13 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                         }
 
                         break;
-                    case FieldNames.WJBeginn:
+                    case FieldNames.wjbeginn:
                         this.dokument.WjBeginn = Wert;
                         break;
-                    case FieldNames.Konto:
+                    case FieldNames.konto:
                         // Outside a booking set the account goes to the header content, so a
                         // header needs a content, which CreateTempSet provides.
-                        if ((this.aktuellesTempSet == TempSetTypes.Data) && (this.aktuelleBuchung != null))
+                        if ((this.aktuellesTempSet == TempSetTypes.Buchungssatz) && (this.aktuelleBuchung != null))
                         {
                             this.aktuelleBuchung.Konto = Wert;
                         }
@@ -344,7 +345,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                         }
 
                         break;
-                    case FieldNames.Umsatz:
+                    case FieldNames.umsatz:
                         // The input is read in cents. The sign gives debit (S) for zero or more
                         // and credit (H) for less than zero, and the amount is stored without its
                         // sign. Example: "-1250" becomes H with 12.50, written with the current
@@ -360,96 +361,96 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                         }
                         this.aktuelleBuchung.Amount = System.Math.Abs(tempBetrag).ToString("F2", CultureInfo.CurrentCulture);
                         break;
-                    case FieldNames.AnGegenkonto:
+                    case FieldNames.gegenkonto:
                         this.aktuelleBuchung.AccountNo = Wert;
                         break;
-                    case FieldNames.Buchungsdatum:
+                    case FieldNames.datum:
                         this.aktuelleBuchung.Date = Wert;
                         break;
-                    case FieldNames.Skonto:
+                    case FieldNames.skonto:
                         // These amounts are also read in cents, but unlike Umsatz they keep their
                         // sign.
                         tempBetrag = this.ConvertS2Currency(Wert, 2);
                         this.aktuelleBuchung.DiscountAmount = tempBetrag.ToString("F2", CultureInfo.CurrentCulture);
                         break;
-                    case FieldNames.BuSchluessel:
+                    case FieldNames.buschluessel:
                         this.aktuelleBuchung.BuCode = Wert;
                         break;
-                    case FieldNames.Kostenmenge:
+                    case FieldNames.kostmenge:
                         tempBetrag = this.ConvertS2Currency(Wert, 2);
                         this.aktuelleBuchung.CostAmount = tempBetrag.ToString("F2", CultureInfo.CurrentCulture);
                         break;
-                    case FieldNames.KostenstellenId:
+                    case FieldNames.kost1:
                         this.aktuelleBuchung.CostCategoryId = Wert;
                         break;
-                    case FieldNames.KostentraegerId:
+                    case FieldNames.kost2:
                         this.aktuelleBuchung.CostCategoryId2 = Wert;
                         break;
-                    case FieldNames.Steuerbetrag:
+                    case FieldNames.steuersatz:
                         tempBetrag = this.ConvertS2Currency(Wert, 2);
                         this.aktuelleBuchung.Tax = tempBetrag.ToString("F2", CultureInfo.CurrentCulture);
                         break;
-                    case FieldNames.Buchungstext:
+                    case FieldNames.text:
                         this.aktuelleBuchung.BookingText = Wert;
                         break;
-                    case FieldNames.Waehrungskennzeichen:
+                    case FieldNames.waehrungskennung:
                         this.aktuelleBuchung.CurrencyCode = Wert;
                         break;
-                    case FieldNames.RechnungsId:
+                    case FieldNames.belegfeld1:
                         this.aktuelleBuchung.InvoiceId = Wert;
                         break;
-                    case FieldNames.Rechnungsid2:
+                    case FieldNames.belegfeld2:
                         this.aktuelleBuchung.InvoiceId2 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt1:
+                    case FieldNames.beleginfoart1:
                         this.aktuelleBuchung.BeleginfoArt1 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert1:
+                    case FieldNames.beleginfoinhalt1:
                         this.aktuelleBuchung.BeleginfoInhalt1 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt2:
+                    case FieldNames.beleginfoart2:
                         this.aktuelleBuchung.BeleginfoArt2 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert2:
+                    case FieldNames.beleginfoinhalt2:
                         this.aktuelleBuchung.BeleginfoInhalt2 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt3:
+                    case FieldNames.beleginfoart3:
                         this.aktuelleBuchung.BeleginfoArt3 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert3:
+                    case FieldNames.beleginfoinhalt3:
                         this.aktuelleBuchung.BeleginfoInhalt3 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt4:
+                    case FieldNames.beleginfoart4:
                         this.aktuelleBuchung.BeleginfoArt4 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert4:
+                    case FieldNames.beleginfoinhalt4:
                         this.aktuelleBuchung.BeleginfoInhalt4 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt5:
+                    case FieldNames.beleginfoart5:
                         this.aktuelleBuchung.BeleginfoArt5 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert5:
+                    case FieldNames.beleginfoinhalt5:
                         this.aktuelleBuchung.BeleginfoInhalt5 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt6:
+                    case FieldNames.beleginfoart6:
                         this.aktuelleBuchung.BeleginfoArt6 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert6:
+                    case FieldNames.beleginfoinhalt6:
                         this.aktuelleBuchung.BeleginfoInhalt6 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt7:
+                    case FieldNames.beleginfoart7:
                         this.aktuelleBuchung.BeleginfoArt7 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert7:
+                    case FieldNames.beleginfoinhalt7:
                         this.aktuelleBuchung.BeleginfoInhalt7 = Wert;
                         break;
-                    case FieldNames.BeleginfoArt8:
+                    case FieldNames.beleginfoart8:
                         this.aktuelleBuchung.BeleginfoArt8 = Wert;
                         break;
-                    case FieldNames.BeleginfoWert8:
+                    case FieldNames.beleginfoinhalt8:
                         this.aktuelleBuchung.BeleginfoInhalt8 = Wert;
                         break;
-                    case FieldNames.ZeitraumVon:
+                    case FieldNames.datumvon:
                         // yyyyMMdd is tried first, then ddMMyy. A value that fits neither throws,
                         // and the string overload turns that into code 10.
                         if (DateTime.TryParseExact(Wert, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out tempDate))
@@ -465,7 +466,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                         // ConvertS2Date uses these fields to fill in the year.
                         aktuellerContent.ZeitraumVon = this.dtAnfang.ToString("yyyyMMdd");
                         break;
-                    case FieldNames.ZeitraumBis:
+                    case FieldNames.datumbis:
                         if (DateTime.TryParseExact(Wert, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out tempDate))
                         {
                             this.dtEnde = tempDate; // yyyyMMdd
@@ -477,10 +478,10 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
 
                         aktuellerContent.ZeitraumBis = this.dtEnde.ToString("yyyyMMdd");
                         break;
-                    case FieldNames.Adressennummer:
+                    case FieldNames.anwendungsinfo:
                         this.dokument.Anwendungsinfo = Wert;
                         break;
-                    case FieldNames.SachkontenNr:
+                    case FieldNames.sachkontenlaenge:
                         if (int.TryParse(Wert, out intWert))
                         {
                             this.dokument.Sachkontenlaenge = intWert.ToString();
@@ -491,16 +492,16 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                         }
 
                         break;
-                    case FieldNames.Festschreibung:
+                    case FieldNames.festschreibung:
                         this.dokument.Festschreibung = Wert;
                         break;
-                    case FieldNames.Wkz:
+                    case FieldNames.wkz:
                         this.dokument.Wkz = Wert;
                         break;
-                    case FieldNames.Menge:
+                    case FieldNames.stueck:
                         this.aktuelleBuchung.Stueck = Wert;
                         break;
-                    case FieldNames.Leistungsmenge:
+                    case FieldNames.gewicht:
                         tempBetrag = this.ConvertS2Currency(Wert, 2);
                         this.aktuelleBuchung.Gewicht = tempBetrag.ToString("F2", CultureInfo.CurrentCulture);
                         break;
@@ -602,16 +603,16 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
             Fehler = 0;
             switch (this.aktuellesTempSet)
             {
-                case TempSetTypes.TorderelHeader:
+                case TempSetTypes.Vollvorlauf:
                     if (this.dokument == null)
                     {
                         return 8;
                     }
 
                     this.dokument.AddContent(this.aktuellerContent);
-                    this.aktuellesTempSet = TempSetTypes.Undefined;
+                    this.aktuellesTempSet = TempSetTypes.None;
                     break;
-                case TempSetTypes.Data:
+                case TempSetTypes.Buchungssatz:
                     // A booking needs a header content to attach to, so WriteHeader must run
                     // before WriteRow, otherwise this returns 53 and the set stays pending.
                     if (this.aktuellerContent == null)
@@ -620,7 +621,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                     }
 
                     this.aktuellerContent.AddBuchung(this.aktuelleBuchung);
-                    this.aktuellesTempSet = TempSetTypes.Undefined;
+                    this.aktuellesTempSet = TempSetTypes.None;
                     break;
             }
 

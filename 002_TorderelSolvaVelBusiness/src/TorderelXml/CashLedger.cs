@@ -144,6 +144,30 @@ namespace Torderel.SolvaVel.Business.TorderelXml
             get;
             set;
         }
+
+        // Fields of the TORDEREL format file only (TorderelFormat.Dokument); not part of the XML ledger.
+        [XmlIgnore] public string InvoiceId2 { get; set; }
+        [XmlIgnore] public string Konto { get; set; }
+        [XmlIgnore] public string SollHaben { get; set; }
+        [XmlIgnore] public string Stueck { get; set; }
+        [XmlIgnore] public string Gewicht { get; set; }
+        [XmlIgnore] public string Festschreibung { get; set; }
+        [XmlIgnore] public string BeleginfoArt1 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt1 { get; set; }
+        [XmlIgnore] public string BeleginfoArt2 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt2 { get; set; }
+        [XmlIgnore] public string BeleginfoArt3 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt3 { get; set; }
+        [XmlIgnore] public string BeleginfoArt4 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt4 { get; set; }
+        [XmlIgnore] public string BeleginfoArt5 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt5 { get; set; }
+        [XmlIgnore] public string BeleginfoArt6 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt6 { get; set; }
+        [XmlIgnore] public string BeleginfoArt7 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt7 { get; set; }
+        [XmlIgnore] public string BeleginfoArt8 { get; set; }
+        [XmlIgnore] public string BeleginfoInhalt8 { get; set; }
     }
 
     /// <summary>

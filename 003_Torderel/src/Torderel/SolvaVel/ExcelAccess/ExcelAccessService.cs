@@ -65,19 +65,19 @@ namespace Torderel.SolvaVel.ExcelAccess
                             {
                                 wkbookInstance.Sheets.Add(new WorkbookSheet(worksheet.Name));
                             }
-                            Marshal.ReleaseComObject(worksheet);
+                            Release(worksheet);
                         }
                     }
 
                     list.Add(wkbookInstance);
 
-                    Marshal.ReleaseComObject(sheets);
+                    Release(sheets);
                 }
                 
-                Marshal.ReleaseComObject(wkbook);
+                Release(wkbook);
             }
-            Marshal.ReleaseComObject(workbooks);
-            Marshal.ReleaseComObject(application);
+            Release(workbooks);
+            Release(application);
 
             return list;
         }
@@ -320,7 +320,7 @@ namespace Torderel.SolvaVel.ExcelAccess
             if (!excelWorkbook.Name.Equals(workbook.Name))
             {
                 ActivateWorkbook(workbook, application);
-                Marshal.ReleaseComObject(excelWorkbook);
+                Release(excelWorkbook);
                 excelWorkbook = application.ActiveWorkbook;
             }                        
 
@@ -331,9 +331,9 @@ namespace Torderel.SolvaVel.ExcelAccess
 
             excelSheet.Activate();
 
-            Marshal.ReleaseComObject(excelSheet);
-            Marshal.ReleaseComObject(excelSheets);
-            Marshal.ReleaseComObject(excelWorkbook);
+            Release(excelSheet);
+            Release(excelSheets);
+            Release(excelWorkbook);
         }
 
         /// <summary>
@@ -353,13 +353,13 @@ namespace Torderel.SolvaVel.ExcelAccess
                 if (item.Name == workbook)
                 {
                     item.Activate();
-                    Marshal.ReleaseComObject(item);
+                    Release(item);
                     break;
                 }
 
-                Marshal.ReleaseComObject(item);
+                Release(item);
             }
-            Marshal.ReleaseComObject(excelWorkbooks);
+            Release(excelWorkbooks);
         }
 
         /// <summary>
@@ -378,9 +378,9 @@ namespace Torderel.SolvaVel.ExcelAccess
                     wkbook = item;
                     break;
                 }
-                Marshal.ReleaseComObject(item);
+                Release(item);
             }
-            Marshal.ReleaseComObject(excelWorkbooks);
+            Release(excelWorkbooks);
 
             return wkbook;
         }
@@ -416,7 +416,7 @@ namespace Torderel.SolvaVel.ExcelAccess
                 }
             }
 
-            Marshal.ReleaseComObject(wkbook);
+            Release(wkbook);
 
             return result;
         }
@@ -437,7 +437,7 @@ namespace Torderel.SolvaVel.ExcelAccess
             }
             finally
             {
-                Marshal.ReleaseComObject(rows);
+                Release(rows);
             }
 
             var columns = range.Columns;

@@ -74,7 +74,7 @@ namespace Torderel.SolvaVel.ExcelAccess
         {
             Tracer.Information("SolvaVel", "Erstelle neue ExcelInstanz");
 
-            this.excelApplication = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application")) as Microsoft.Office.Interop.Excel.Application;
+            this.excelApplication = new Microsoft.Office.Interop.Excel.Application();
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace Torderel.SolvaVel.ExcelAccess
                 // Versuche eine laufende Excel - Instanz anzusprechen.
                 this.excelApplication = System.Runtime.InteropServices.Marshal.GetActiveObject("Excel.Application") as Microsoft.Office.Interop.Excel.Application;
             }
-            catch (System.Runtime.InteropServices.COMException)
+            catch (Exception e) when (e is System.Runtime.InteropServices.COMException || e is NotImplementedException)
             {
                 // Hole eine neue Excel - Instanz.
                 try

@@ -3,10 +3,8 @@ using System.Runtime.CompilerServices;
 
 using Torderel.Framework.Diagnostics;
 using Torderel.SolvaVel.Interface;
-using Torderel.SolvaVel.Interface.Classes;
 using Torderel.SolvaVel.Interface.DataObjects;
 
-using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
 
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using Torderel.SolvaVel.Interface;
 using Microsoft.Office.Interop.Excel;
 
@@ -74,7 +73,7 @@ namespace Torderel.SolvaVel.ExcelAccess
             }
             finally
             {
-                Marshal.ReleaseComObject(application);
+                Release(application);
             }
         }
 

@@ -6,11 +6,11 @@ using System.Runtime.InteropServices;
 
 using Torderel.Framework.Diagnostics;
 using Torderel.SolvaVel.Interface;
-using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace Torderel.SolvaVel.ExcelAccess
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     public sealed partial class ExcelLegacyWrapper : IExcelLegacyWrapper, IDisposable
     {
         public void FindNames(Dictionary<string, string> tokens, dynamic workbook, string sheetname)

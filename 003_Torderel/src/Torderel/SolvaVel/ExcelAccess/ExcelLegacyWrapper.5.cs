@@ -1,11 +1,10 @@
 using System;
 using Torderel.SolvaVel.Interface;
 using Microsoft.CSharp.RuntimeBinder;
-using System.Runtime.InteropServices;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Torderel.SolvaVel.ExcelAccess
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     /// <summary>
     /// Handles access to the excel application.
     /// </summary>
@@ -53,7 +52,7 @@ namespace Torderel.SolvaVel.ExcelAccess
 
                     // Each sheet that does not match is released right away, since foreach over
                     // the COM collection hands out a new reference per item.
-                    Marshal.ReleaseComObject(worksheet1);
+                    Release(worksheet1);
                 }
 
                 if (result == null)
@@ -65,7 +64,7 @@ namespace Torderel.SolvaVel.ExcelAccess
 
                 // Only the collection is released here; the matched or newly added sheet stays
                 // referenced and is now owned by the returned SheetWrapper.
-                Marshal.ReleaseComObject(worksheets);
+                Release(worksheets);
             }
             catch
             {

@@ -2,7 +2,6 @@ using System;
 using Torderel.SolvaVel.Interface;
 using Torderel.Framework.Diagnostics;
 using Microsoft.Office.Interop.Excel;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Diagnostics;
 using System.Xml.XPath;
 using System.Reflection;
@@ -11,6 +10,7 @@ using System.Xml.Schema;
 
 namespace Torderel.SolvaVel.ExcelAccess
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     public sealed partial class ExcelLegacyWrapper : IExcelLegacyWrapper, IDisposable
     {        
 
@@ -20,7 +20,13 @@ namespace Torderel.SolvaVel.ExcelAccess
         {
             if (obj != null)
             {
-                Marshal.ReleaseComObject(obj);
+                try
+                {
+                    Marshal.ReleaseComObject(obj);
+                }
+                catch (ArgumentException)
+                {
+                }
             }
         }
 

@@ -1,10 +1,8 @@
 using System;
-using System.Runtime.InteropServices;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
-using Torderel.SolvaVel.Exceptions;
 using Torderel.SolvaVel.Interface;
 using Microsoft.Office.Interop.Excel;
 
@@ -137,7 +135,7 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         // The Application object taken from the workbook is a separate COM reference, so it is
         // released here even if the save throws.
-        Marshal.ReleaseComObject(app);
+        Release(app);
       }
     }
   

@@ -4,6 +4,7 @@ using System.Reflection;
 
 using Torderel.Framework.Diagnostics;
 using Torderel.SolvaVel.Interface;
+using DataObjects = Torderel.SolvaVel.Interface.DataObjects;
 
 namespace Torderel.SolvaVel.ExcelAccess
 {

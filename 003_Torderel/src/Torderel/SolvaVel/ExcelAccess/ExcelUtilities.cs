@@ -4,15 +4,14 @@ using System.Linq;
 using System.Reflection;
 using Torderel.Framework.Diagnostics;
 using Torderel.SolvaVel.Interface;
-using Torderel.SolvaVel.Interface.Pdf;
 using Microsoft.Win32;
 
-namespace Torderel.SolvaVel.Business.Pdf
+namespace Torderel.SolvaVel.ExcelAccess
 {
     /// <summary>
     /// Excel utility functions
     /// </summary>
-    internal sealed class ExcelUtilities
+    public sealed class ExcelUtilities : IExcelUtilities
     {
         /// <summary>
         /// Fixed en-US culture for late-bound COM calls, so member access does not depend on the
@@ -27,6 +26,36 @@ namespace Torderel.SolvaVel.Business.Pdf
         public ExcelUtilities()
         {
             culture = new CultureInfo("en-US");
+        }
+
+        public void Activate(object workbook)
+        {
+            ((dynamic)workbook).Activate();
+        }
+
+        public object[,] ReadSheetData(string sheet, bool formular = false)
+        {
+            // From A1 to the last used cell, so that the array's columns count from column A.
+            var worksheet = ExcelWorkbook.Worksheets[sheet];
+            var used = worksheet.UsedRange;
+            var range = worksheet.Range[worksheet.Cells[1, 1], used.Cells[used.Rows.Count, used.Columns.Count]];
+            return formular ? range.Formula : range.Value;
+        }
+
+        public object[,] ReadRangeData(string sheet, string range)
+        {
+            return ExcelWorkbook.Worksheets[sheet].Range[range].Value;
+        }
+
+        public void WriteCellValue(string sheet, int row, int column, object o)
+        {
+            ExcelWorkbook.Worksheets[sheet].Cells[row, column].Value = o;
+        }
+
+        public void FillSheetData(string sheetSheet, object[,] data)
+        {
+            var worksheet = ExcelWorkbook.Worksheets[sheetSheet];
+            worksheet.Range[worksheet.Cells[1, 1], worksheet.Cells[data.GetLength(0), data.GetLength(1)]].Value = data;
         }
 
         [CanBeNull]
@@ -92,7 +121,7 @@ namespace Torderel.SolvaVel.Business.Pdf
             return null;
         }
 
-        internal void SetWorkbook(object workbook)
+        public void SetWorkbook(object workbook)
         {
             // The Application object is taken from the workbook so macros run in the Excel
             // instance that owns it.

@@ -69,7 +69,13 @@ namespace Torderel.SolvaVel.ExcelAccess
 
         private void ReleaseUnmanagedResources()
         {
-            Marshal.ReleaseComObject(pageSetup);
+            try
+            {
+                Marshal.ReleaseComObject(pageSetup);
+            }
+            catch (ArgumentException)
+            {
+            }
         }
 
         /// <summary>

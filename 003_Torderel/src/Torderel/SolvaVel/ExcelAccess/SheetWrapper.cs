@@ -58,8 +58,8 @@ namespace Torderel.SolvaVel.ExcelAccess
       var lastrow = LastUsedRow(rowstart, column);
       var cells = GetRange(rowstart, column, lastrow, column);
       var count = wsf.CountIf(cells, vergleich);
-      Marshal.ReleaseComObject(cells);
-      Marshal.ReleaseComObject(wsf);
+      Release(cells);
+      Release(wsf);
       // WorksheetFunction returns a double, which is cast to int here.
       return (int)count;
     }
@@ -75,8 +75,8 @@ namespace Torderel.SolvaVel.ExcelAccess
                            Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                            Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                            Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-      Marshal.ReleaseComObject(cells);
-      Marshal.ReleaseComObject(wsf);
+      Release(cells);
+      Release(wsf);
       return (int) count;
     }
 
@@ -84,7 +84,7 @@ namespace Torderel.SolvaVel.ExcelAccess
     {
       var cells = sh.Cells;
       cells.Clear();
-      Marshal.ReleaseComObject(cells);
+      Release(cells);
     }
 
     public void SetInteriorColor(int row, int column, int constantsColorLocked)
@@ -95,9 +95,9 @@ namespace Torderel.SolvaVel.ExcelAccess
       interior.Color = constantsColorLocked;
       // Setting the colour also locks the cell, whatever its state was before.
       cell.Locked = true;
-      Marshal.ReleaseComObject(interior);
-      Marshal.ReleaseComObject(cell);
-      Marshal.ReleaseComObject(cells);
+      Release(interior);
+      Release(cell);
+      Release(cells);
     }
 
     public bool CellLocked(int row, int column)
@@ -105,8 +105,8 @@ namespace Torderel.SolvaVel.ExcelAccess
       var cells = sh.Cells;
       var cell = cells[row, column];
       var locked = (bool)cell.Locked;
-      Marshal.ReleaseComObject(cell);
-      Marshal.ReleaseComObject(cells);
+      Release(cell);
+      Release(cells);
       return locked;
     }
 
@@ -123,9 +123,9 @@ namespace Torderel.SolvaVel.ExcelAccess
         col.ColumnWidth = width;
         changed = true;
       }
-      Marshal.ReleaseComObject(col);
-      Marshal.ReleaseComObject(cell);
-      Marshal.ReleaseComObject(cells);
+      Release(col);
+      Release(cell);
+      Release(cells);
       return changed;
     }
 
@@ -133,7 +133,7 @@ namespace Torderel.SolvaVel.ExcelAccess
     {
       var cells = GetRange(rowstart, colstart, rowend, colend);
       cells.ClearContents();
-      Marshal.ReleaseComObject(cells);
+      Release(cells);
     }
 
     public void DeleteComments(int rowstart, int colstart, int colende)
@@ -152,15 +152,15 @@ namespace Torderel.SolvaVel.ExcelAccess
             if (comment != null)
             {
               comment.Delete();
-              Marshal.ReleaseComObject(comment);
+              Release(comment);
             }
-            Marshal.ReleaseComObject(cell);
+            Release(cell);
           }
           catch (COMException)
           {
           }
         }
-        Marshal.ReleaseComObject(cells);
+        Release(cells);
       }
     }
 
@@ -172,9 +172,9 @@ namespace Torderel.SolvaVel.ExcelAccess
         dynamic cell = cells[row, 1];
         dynamic erow = cell.EntireRow;
         erow.Delete();
-        Marshal.ReleaseComObject(erow);
-        Marshal.ReleaseComObject(cell);
-        Marshal.ReleaseComObject(cells);
+        Release(erow);
+        Release(cell);
+        Release(cells);
       }
     }
 
@@ -243,7 +243,13 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         return;
       }
-      Marshal.ReleaseComObject(cols);
+      try
+      {
+        Marshal.ReleaseComObject(cols);
+      }
+      catch (ArgumentException)
+      {
+      }
     }
     public object GetMax(int row1, int col1, int row2, int col2)
     {
@@ -253,10 +259,10 @@ namespace Torderel.SolvaVel.ExcelAccess
       var wsf = GetWorksheetFunctions();
       // The two cells are passed as two separate arguments, so only those two cells are evaluated.
       dynamic val = wsf.Max(cell1, cell2);
-      Marshal.ReleaseComObject(wsf);
-      Marshal.ReleaseComObject(cell2);
-      Marshal.ReleaseComObject(cell1);
-      Marshal.ReleaseComObject(cells);
+      Release(wsf);
+      Release(cell2);
+      Release(cell1);
+      Release(cells);
       return val;
     }
 
@@ -267,10 +273,10 @@ namespace Torderel.SolvaVel.ExcelAccess
       var cell2 = cells[row2, col2];
       var wsf = GetWorksheetFunctions();
       dynamic val = wsf.Min(cell1, cell2);
-      Marshal.ReleaseComObject(wsf);
-      Marshal.ReleaseComObject(cell2);
-      Marshal.ReleaseComObject(cell1);
-      Marshal.ReleaseComObject(cells);
+      Release(wsf);
+      Release(cell2);
+      Release(cell1);
+      Release(cells);
       return val;
     }
 
@@ -285,7 +291,7 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         var rng = sh.Range[rangename];
         var col = rng.Column;
-        Marshal.ReleaseComObject(rng);
+        Release(rng);
         return col;
       }
     }
@@ -329,7 +335,7 @@ namespace Torderel.SolvaVel.ExcelAccess
         {
           values = formular ? cells.Formula : cells.Value;
         }
-        Marshal.ReleaseComObject(cells);
+        Release(cells);
         if (prot)
         {
           ProtectSheet(password);
@@ -344,7 +350,7 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         var rng = sh.Range[rangename];
         var row = rng.Row;
-        Marshal.ReleaseComObject(rng);
+        Release(rng);
         return row;
       }
     }
@@ -355,7 +361,7 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         var rng = sh.Range[rangename];
         var val = rng.Value;
-        Marshal.ReleaseComObject(rng);
+        Release(rng);
         return val;
       }
     }
@@ -367,8 +373,8 @@ namespace Torderel.SolvaVel.ExcelAccess
         var cells = sh.Cells;
         var cell = cells[row, col];
         var value = cell.Value;
-        Marshal.ReleaseComObject(cell);
-        Marshal.ReleaseComObject(cells);
+        Release(cell);
+        Release(cells);
         return value;
       }
     }
@@ -399,19 +405,19 @@ namespace Torderel.SolvaVel.ExcelAccess
               {
                 lastrow = (int)cell.Row;
               }
-              Marshal.ReleaseComObject(cell);
+              Release(cell);
             }
           }
           finally
           {
-            Marshal.ReleaseComObject(firstcell);
+            Release(firstcell);
           }
         }
         finally
         {
-          Marshal.ReleaseComObject(range);
-          Marshal.ReleaseComObject(rows);
-          Marshal.ReleaseComObject(cells);
+          Release(range);
+          Release(rows);
+          Release(cells);
         }
         return lastrow;
       }
@@ -444,8 +450,8 @@ namespace Torderel.SolvaVel.ExcelAccess
         }
         finally
         {
-          Marshal.ReleaseComObject(cell);
-          Marshal.ReleaseComObject(cells);
+          Release(cell);
+          Release(cells);
         }
       }
     }
@@ -462,8 +468,8 @@ namespace Torderel.SolvaVel.ExcelAccess
         }
         finally
         {
-          Marshal.ReleaseComObject(cell);
-          Marshal.ReleaseComObject(cells);
+          Release(cell);
+          Release(cells);
         }
       }
     }
@@ -480,12 +486,17 @@ namespace Torderel.SolvaVel.ExcelAccess
       var interior = x;
       interior.Color = color;
       range.Locked = locked;
-      Marshal.ReleaseComObject(interior);
-      Marshal.ReleaseComObject(range);
-      Marshal.ReleaseComObject(col2);
-      Marshal.ReleaseComObject(col1);
-      Marshal.ReleaseComObject(rows);
-      Marshal.ReleaseComObject(cells);
+      Release(interior);
+      Release(range);
+      Release(col2);
+      Release(col1);
+      Release(rows);
+      Release(cells);
+    }
+
+    public void SetBorderLineStyle(string range, int border, int bordertype)
+    {
+      sh.Range[range].Borders[(XlBordersIndex)border].LineStyle = bordertype;
     }
 
     public void SetCellColorAndLocked(int rowstart, int column, int color, bool locked)
@@ -497,10 +508,10 @@ namespace Torderel.SolvaVel.ExcelAccess
       var interior = x;
       interior.Color = color;
       cell.Locked = locked;
-      Marshal.ReleaseComObject(interior);
-      Marshal.ReleaseComObject(cell);
-      Marshal.ReleaseComObject(rows);
-      Marshal.ReleaseComObject(cells);
+      Release(interior);
+      Release(cell);
+      Release(rows);
+      Release(cells);
     }
 
     public void SetData(bool supportsGoBd, int rowstart, int colend, object[,] data,
@@ -522,7 +533,7 @@ namespace Torderel.SolvaVel.ExcelAccess
         {
           cells.Value = data;
         }
-        Marshal.ReleaseComObject(cells);
+        Release(cells);
         if (prot)
         {
           ProtectSheet(supportsGoBd);
@@ -538,8 +549,8 @@ namespace Torderel.SolvaVel.ExcelAccess
         var cell = cells[row, col];
         // The formula is expected in R1C1 notation.
         cell.FormulaR1C1 = formula;
-        Marshal.ReleaseComObject(cell);
-        Marshal.ReleaseComObject(cells);
+        Release(cell);
+        Release(cells);
       }
     }
 
@@ -549,7 +560,7 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         var cell = sh.Range[rangename];
         cell.Value = value;
-        Marshal.ReleaseComObject(cell);
+        Release(cell);
       }
     }
 
@@ -567,9 +578,9 @@ namespace Torderel.SolvaVel.ExcelAccess
             // Visible takes an MsoTriState value, not a bool.
             shape.Visible = visible ? ExcelLegacyWrapper.MsoTriStateMsoTrue : ExcelLegacyWrapper.MsoTriStateMsoFalse;
           }
-          Marshal.ReleaseComObject(shape);
+          Release(shape);
         }
-        Marshal.ReleaseComObject(shapes);
+        Release(shapes);
       }
     }
 
@@ -605,12 +616,12 @@ namespace Torderel.SolvaVel.ExcelAccess
             font.Bold = false;
             // Top is set after the text so that the box is anchored at the top of the sheet.
             shape.Top = 0;
-            Marshal.ReleaseComObject(font);
-            Marshal.ReleaseComObject(characters);
-            Marshal.ReleaseComObject(tf);
-            Marshal.ReleaseComObject(shape);
-            Marshal.ReleaseComObject(cmnt);
-            Marshal.ReleaseComObject(cell);
+            Release(font);
+            Release(characters);
+            Release(tf);
+            Release(shape);
+            Release(cmnt);
+            Release(cell);
           }
           catch (InvalidOperationException ex)
           {
@@ -621,7 +632,7 @@ namespace Torderel.SolvaVel.ExcelAccess
             Tracer.Error("SolvaVel", ex);
           }
         }
-        Marshal.ReleaseComObject(cells);
+        Release(cells);
       }
     }
 
@@ -632,8 +643,8 @@ namespace Torderel.SolvaVel.ExcelAccess
         var cells = sh.Cells;
         var cell = cells[row, col];
         cell.Value = value;
-        Marshal.ReleaseComObject(cell);
-        Marshal.ReleaseComObject(cells);
+        Release(cell);
+        Release(cells);
       }
     }
 
@@ -669,7 +680,7 @@ namespace Torderel.SolvaVel.ExcelAccess
           }
           finally
           {
-            Marshal.ReleaseComObject(cells);
+            Release(cells);
           }
         }
         finally
@@ -697,8 +708,8 @@ namespace Torderel.SolvaVel.ExcelAccess
       }
       finally
       {
-        Marshal.ReleaseComObject(cell);
-        Marshal.ReleaseComObject(cells);
+        Release(cell);
+        Release(cells);
       }
     }
 
@@ -748,9 +759,9 @@ namespace Torderel.SolvaVel.ExcelAccess
         var cellStart = cells[rowstart, colstart];
         var cellEnd = cells[rowend, colend];
         Range range = sh.Range[cellStart, cellEnd];
-        Marshal.ReleaseComObject(cells);
-        Marshal.ReleaseComObject(cellStart);
-        Marshal.ReleaseComObject(cellEnd);
+        Release(cells);
+        Release(cellStart);
+        Release(cellEnd);
         return range;
       }
     }
@@ -763,7 +774,7 @@ namespace Torderel.SolvaVel.ExcelAccess
     {
       var app = sh.Application;
       var wf = app.WorksheetFunction;
-      Marshal.ReleaseComObject(app);
+      Release(app);
       return wf;
     }
 
@@ -773,7 +784,7 @@ namespace Torderel.SolvaVel.ExcelAccess
       {
         if (sh != null)
         {
-          Marshal.ReleaseComObject(sh);
+          Release(sh);
         }
       }
     }
