@@ -28,9 +28,9 @@ namespace Torderel.Framework.Messages
                 Controls.Add(new PictureBox { Image = systemIcon.ToBitmap(), Location = new Point(12, 12), Size = new Size(32, 32), Name = "icon" });
                 left = 56;
             }
-            var label = new Label { Name = "text", Text = text, AutoSize = true, MaximumSize = new Size(460, 0), Location = new Point(left, 16) };
-            Controls.Add(label);
             Size textSize = TextRenderer.MeasureText(text ?? "", Font, new Size(460, 0), TextFormatFlags.WordBreak);
+            var label = new Label { Name = "text", Text = text, AutoSize = false, Size = new Size(460, textSize.Height), Location = new Point(left, 16) };
+            Controls.Add(label);
             int y = Math.Max(56, 16 + textSize.Height + 16);
             int width = Math.Max(left + textSize.Width + 24, 300);
 

@@ -18,6 +18,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			// The view adds to Item's own list through this reference, so replacing the list would
 			// lose the selection.
 			State["SelectedMonate"] = Item.SelectedMonthsForExport;
+			State["IsGobd"] = Context.MdtStammdaten.SupportGoBd;
             Page = SmartPartManager.AddNewSmartPart("ExportMonths", "ExportMonths", this);
 		}
 	}
