@@ -31,7 +31,7 @@ namespace Torderel.SolvaVel.Presentation
             Controller.WriteBack();
             // Only a file target that already exists prompts; cancelling sets DialogResult None so
             // the dialog stays open.
-            if (Controller.SelectedExportziel.ExportTyp == ExportZielKostenstellenTextvorlagenTyp.Datei
+            if (Controller.SelectedExportziel.ExportTyp == ExportZielKostenstellenTextvorlagenTyp.ExportFile
                 && File.Exists(Controller.Filename)
                 && Controller.ShowMessage("KB10046", Controller.FilenameWithoutPath) == MessageResult.Cancel)
                 DialogResult = DialogResult.None;
@@ -73,7 +73,7 @@ namespace Torderel.SolvaVel.Presentation
                 return;
             // The file name box is only editable for the file target.
             extendedTextBox1.Enabled
-                = Controller.SelectedExportziel.ExportTyp == ExportZielKostenstellenTextvorlagenTyp.Datei;
+                = Controller.SelectedExportziel.ExportTyp == ExportZielKostenstellenTextvorlagenTyp.ExportFile;
         }
     }
 }

@@ -25,8 +25,8 @@ namespace Torderel.SolvaVel.Presentation
         {
             // Offers exactly two targets, file and clipboard, in that order for the combo box.
             ExportZiele = new List<ExportZielKostenstellenTextvorlagen> {
-                new ExportZielKostenstellenTextvorlagen { ExportTyp = ExportZielKostenstellenTextvorlagenTyp.Datei },
-                new ExportZielKostenstellenTextvorlagen { ExportTyp = ExportZielKostenstellenTextvorlagenTyp.Zwischenablage }};
+                new ExportZielKostenstellenTextvorlagen { ExportTyp = ExportZielKostenstellenTextvorlagenTyp.ExportFile },
+                new ExportZielKostenstellenTextvorlagen { ExportTyp = ExportZielKostenstellenTextvorlagenTyp.ExportExcel }};
         }
 
         /// <summary>

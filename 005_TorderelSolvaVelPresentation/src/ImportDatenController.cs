@@ -43,10 +43,10 @@ namespace Torderel.SolvaVel.Presentation
 		public ImportSourceKostenstellenTextvorlagenTyp SelectedSource { get; set; }
 
 		[UsedImplicitly]
-		public bool ExcelImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.Excel; } }
+		public bool ExcelImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.ImportExcel; } }
 
 		[UsedImplicitly]
-		public bool FileImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.File; } }
+		public bool FileImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.ImportFile; } }
 
 		[StateAttribute("Textvorlagen")]
 		[UsedImplicitly]
@@ -104,8 +104,8 @@ namespace Torderel.SolvaVel.Presentation
 		[UsedImplicitly]
 		internal void Init()
 		{
-			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.File, Data = true });
-			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.Excel, Data = true });
+			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.ImportFile, Data = true });
+			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.ImportExcel, Data = true });
 		}
 
 		internal string FilenameWithoutPath { get; private set; }
@@ -212,10 +212,10 @@ namespace Torderel.SolvaVel.Presentation
 			// their earlier values.
 			switch (SelectedSource)
 			{
-				case ImportSourceKostenstellenTextvorlagenTyp.File:
+				case ImportSourceKostenstellenTextvorlagenTyp.ImportFile:
 					State["Filename"] = Filename;
 					break;
-				case ImportSourceKostenstellenTextvorlagenTyp.Excel:
+				case ImportSourceKostenstellenTextvorlagenTyp.ImportExcel:
 					// With no workbook chosen the first open workbook is taken, or null if the
 					// list is empty; OpenWorkbooks itself must not be null here.
 					State["SelectedWorkbook"] = SelectedWorkbooksExcelInstance ?? (OpenWorkbooks.Count > 0 ? OpenWorkbooks[0] : null);

@@ -4,7 +4,6 @@ namespace Torderel.SolvaVel.Presentation {
 	using Torderel.Framework.Diagnostics;
 	using Torderel.Framework.ObjectBuilder;
 	using Torderel.Framework.PresentationModel.SmartParts;
-	using Torderel.Framework.Workflows;
 	using Torderel.SolvaVel.Interface;
 
 	/// <summary />
@@ -95,6 +94,7 @@ namespace Torderel.SolvaVel.Presentation {
 			extendedOptionSet1.SelectedItemChanged += ExtendedOptionSet1SelectedItemChanged;
 			extendedOptionSet1.DataSource = Controller.ListSources;
 			extendedOptionSet1.DisplayMember = "Text";
+			extendedOptionSet1.ValueMember = "ImportTyp";
 			if (Controller.ListSources.Count > 0) {
 				extendedOptionSet1.SelectedIndex = 0;
 			}

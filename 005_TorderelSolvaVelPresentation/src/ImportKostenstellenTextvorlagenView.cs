@@ -154,6 +154,7 @@ namespace Torderel.SolvaVel.Presentation
       this.extendedOptionSet1.SelectedItemChanged += this.ExtendedOptionSet1SelectedItemChanged;
       this.extendedOptionSet1.DataSource = this.Controller.ListSources;
       this.extendedOptionSet1.DisplayMember = "Text";
+      this.extendedOptionSet1.ValueMember = "ImportTyp";
 
 
       this.kontenBindingSource.DataSource = this.Controller.Konten;

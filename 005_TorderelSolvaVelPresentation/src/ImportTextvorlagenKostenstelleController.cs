@@ -62,10 +62,10 @@ namespace Torderel.SolvaVel.Presentation
 		public long BisSachkonto { get; set; }
 
 		[UsedImplicitly]
-		public bool ExcelImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.Excel; } }
+		public bool ExcelImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.ImportExcel; } }
 
 		[UsedImplicitly]
-		public bool FileImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.File; } }
+		public bool FileImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.ImportFile; } }
 
 		[StateAttribute("ImportFirstRow")]
 		[UsedImplicitly]
@@ -167,7 +167,7 @@ namespace Torderel.SolvaVel.Presentation
 		}
 
 		[UsedImplicitly]
-		public bool ReweImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.Rewe; } }
+		public bool ReweImport { get { return SelectedSource == ImportSourceKostenstellenTextvorlagenTyp.ImportRechnungswesen; } }
 
 		[UsedImplicitly]
 		public KontoTyp SelectedKontentyp { get; set; }
@@ -394,13 +394,13 @@ namespace Torderel.SolvaVel.Presentation
 		[UsedImplicitly]
 		internal void Init()
 		{
-			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.File });
-			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.Excel });
+			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.ImportFile });
+			ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.ImportExcel });
 
 			// The accounting-system source is offered only for text templates and only when the
 			// service reports an interface for this WorkItem.
 			if (IsTextvorlagen && environmentService.ExistsInterface(WorkItem))
-				ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.Rewe });
+				ListSources.Add(new ImportSourceKostenstellenTextvorlagen() { ImportTyp = ImportSourceKostenstellenTextvorlagenTyp.ImportRechnungswesen });
 
 			// Order of the list: all accounts, ledger accounts, person accounts.
 			Konten = new List<KontentypItem>
@@ -492,10 +492,10 @@ namespace Torderel.SolvaVel.Presentation
 			// their earlier values.
 			switch (SelectedSource)
 			{
-				case ImportSourceKostenstellenTextvorlagenTyp.File:
+				case ImportSourceKostenstellenTextvorlagenTyp.ImportFile:
 					State["Filename"] = Filename;
 					break;
-				case ImportSourceKostenstellenTextvorlagenTyp.Excel:
+				case ImportSourceKostenstellenTextvorlagenTyp.ImportExcel:
 					State["ImportFirstRow"] = ImportFirstRow;
 					State["SpalteKonto"] = SpalteKonto;
 					State["SpalteGegenkonto"] = SpalteGegenkonto;
@@ -505,7 +505,7 @@ namespace Torderel.SolvaVel.Presentation
 					State["SpalteWarenart"] = SpalteWarenart;
 					State["WriteColumnsBack"] = WriteColumnsBack;
 					break;
-				case ImportSourceKostenstellenTextvorlagenTyp.Rewe:
+				case ImportSourceKostenstellenTextvorlagenTyp.ImportRechnungswesen:
 					State["KontoVon"] = KontenplanVon;
 					State["KontoBis"] = KontenplanBis;
 					// Alle sets both flags to true; each specific type sets only its own flag.

@@ -23,10 +23,10 @@ namespace Torderel.SolvaVel.Presentation
 				{
 					case AnlageTyp.Kasse:
 						return "Die Führung eines GoBD-konformen Kassenbuchs über Office-Anwendungen ist ohne weitere organisatorische Maßnahmen nicht möglich.";
-					case AnlageTyp.Waren:
+					case AnlageTyp.Ware:
 						return "Die Führung eines GoBD-konformen Warenbuchs über Office-Anwendungen ist ohne weitere organisatorische Maßnahmen nicht möglich.";
-					case AnlageTyp.Einnahmenueberschussrechnung:
-					case AnlageTyp.Eigenbelege:
+					case AnlageTyp.EinnahmenAusgaben:
+					case AnlageTyp.Rechnung:
 						return "Diese Erfassungsvarianten gelten im Sinne der GoBD als Vorerfassungssystem. Auch mit zusätzlichen organisatorischen Maßnahmen ist eine GoBD-konforme Erfassung nicht möglich.";
 				}
 				return string.Empty;
@@ -44,10 +44,10 @@ namespace Torderel.SolvaVel.Presentation
 				{
 					case AnlageTyp.Kasse:
 						return "Kassenbuchs über Office-Anwendungen ist";
-					case AnlageTyp.Waren:
+					case AnlageTyp.Ware:
 						return "Warenbuchs über Office-Anwendungen ist";
-					case AnlageTyp.Einnahmenueberschussrechnung:
-					case AnlageTyp.Eigenbelege:
+					case AnlageTyp.EinnahmenAusgaben:
+					case AnlageTyp.Rechnung:
 						return "GoBD als Vorerfassungssystem. Auch mit";
 				}
 
@@ -63,11 +63,11 @@ namespace Torderel.SolvaVel.Presentation
 				{
 					case AnlageTyp.Kasse:
 						return "Kasse erfassen";
-					case AnlageTyp.Waren:
+					case AnlageTyp.Ware:
 						return "Warenein-/ausgang erfassen";
-					case AnlageTyp.Einnahmenueberschussrechnung:
+					case AnlageTyp.EinnahmenAusgaben:
 						return "Einnahmen / Ausgaben vorerfassen";
-					case AnlageTyp.Eigenbelege:
+					case AnlageTyp.Rechnung:
 						return "Rechnungsein-/-ausgang vorerfassen";
 				}
 
@@ -83,11 +83,11 @@ namespace Torderel.SolvaVel.Presentation
 				{
 					case AnlageTyp.Kasse:
 						return "Hier erfassen Sie tagesbezogene bare Kassenbewegungen.";
-					case AnlageTyp.Waren:
+					case AnlageTyp.Ware:
 						return "Hier dokumentieren Sie Ihre Warenbewegungen (z.B. Erfassung von eingegangenen Waren).";
-					case AnlageTyp.Einnahmenueberschussrechnung:
+					case AnlageTyp.EinnahmenAusgaben:
 						return "Hier erfassen Sie Ihre Geschäftsfälle vor (z.B. Vorerfassung von Bankbewegungen).";
-					case AnlageTyp.Eigenbelege:
+					case AnlageTyp.Rechnung:
 						return "Hier erfassen Sie Ihre Geschäftsfälle vor (z.B. Vorerfassung von Kundenrechnungen).";
 				}
 
@@ -104,11 +104,11 @@ namespace Torderel.SolvaVel.Presentation
 					// Cash book and goods book share one scope text, while the two pre-capture
 					// variants each have their own.
 					case AnlageTyp.Kasse:
-					case AnlageTyp.Waren:
+					case AnlageTyp.Ware:
 						return "Grundlegende Programmänderungen sowie funktionale Einschränkungen zu den bisherigen Versionen der Kassenerfassung enthalten.";
-					case AnlageTyp.Einnahmenueberschussrechnung:
+					case AnlageTyp.EinnahmenAusgaben:
 						return "Der Funktionsumfang entspricht den bisherigen Versionen der Kassenerfassung für Office.";
-					case AnlageTyp.Eigenbelege:
+					case AnlageTyp.Rechnung:
 						return "Der Funktionsumfang entspricht den bisherigen Versionen der Warenerfassung für Office.";
 				}
 

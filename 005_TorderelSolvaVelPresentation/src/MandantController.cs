@@ -127,13 +127,13 @@ namespace Torderel.SolvaVel.Presentation
 			// false for them.
 			switch (Typ)
 			{
-				case AnlageTyp.RechnungswesenKonto:
+				case AnlageTyp.Ware:
 					retval.Add(new ControlEntry(1, "Wareneingang"));
 					retval.Add(new ControlEntry(2, "Warenausgang"));
 					break;
 
-				case AnlageTyp.SolvaVelMandant:
-				case AnlageTyp.RechnungswesenObjekt:
+				case AnlageTyp.Rechnung:
+				case AnlageTyp.Warenerfassung:
 					retval.Add(new ControlEntry(1, "Rechnungseingang"));
 					retval.Add(new ControlEntry(2, "Rechnungsausgang"));
 					break;
@@ -232,7 +232,7 @@ namespace Torderel.SolvaVel.Presentation
 		{
 			get
 			{
-				if (Typ == AnlageTyp.RechnungswesenKonto || Typ == AnlageTyp.SolvaVelMandant || Typ == AnlageTyp.RechnungswesenObjekt)
+				if (Typ == AnlageTyp.Ware || Typ == AnlageTyp.Rechnung || Typ == AnlageTyp.Warenerfassung)
 				{
 					return true;
 				}

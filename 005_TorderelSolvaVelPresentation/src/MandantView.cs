@@ -4,8 +4,6 @@ using System.Data.Sql;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Torderel.Framework.ErrorProvider;
-using Torderel.Framework.Presentation;
 using Torderel.Framework.WorkItemModel;
 using Torderel.SolvaVel.Interface;
 using Torderel.Framework.Windows.Controls;

@@ -5,11 +5,9 @@ using System.Collections.Generic;
 
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ObjectBuilder;
-using Torderel.Framework.Resources;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.EventModel;
-using Torderel.Framework.Support;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -223,7 +221,7 @@ namespace Torderel.SolvaVel.Presentation
 			}
 		}
 
-		[UsedImplicitly, Dependency(NotPresentBehavior = NotPresentBehavior.Ignore)]
+		[UsedImplicitly, Dependency(NotPresentBehavior = NotPresentBehavior.CreateNew)]
 		public RechnungswesenBrowsingController Controller { get; set; }
 
 		#region methode

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Torderel.Framework;
-using Torderel.Framework.UICommands;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
@@ -15,8 +14,6 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.Help;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.StateModel;
-using Torderel.Framework.Windows.Controls.ComplexControls;
-using Torderel.Framework.MicroKernel;
 using Torderel.Framework.Windows.Forms;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.ServiceModel;

@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
-using System.Linq.Expressions;
 using Torderel.Framework.Diagnostics;
 using TORDEREL.Framework.Interop.Office.Goal;
-using TORDEREL.Framework.Interop.Office.Goal.Common;
 using TORDEREL.Framework.Interop.Office.Goal.ComponentInterface;
 using TORDEREL.Framework.Interop.Office.Goal.MSOTypes;
 using Torderel.SolvaVel.Server;

@@ -18,7 +18,12 @@ namespace Microsoft.Office.Interop.Excel
         {
             Workbooks = new Workbooks(this);
             WorksheetFunction = new WorksheetFunction();
+            lock (Running) Running.Add(this);
         }
+
+        // The Excel instances running in this process: what the system's table of running instances (read by
+        // Marshal.GetActiveObject, which Mono lacks) would show a host or a user.
+        public static readonly List<Application> Running = new List<Application>();
 
         public Workbooks Workbooks { get; }
         public WorksheetFunction WorksheetFunction { get; }
@@ -63,6 +68,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 workbook.Close(false);
             }
+            lock (Running) Running.Remove(this);
         }
     }
 

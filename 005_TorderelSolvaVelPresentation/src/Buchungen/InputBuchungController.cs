@@ -1169,7 +1169,7 @@ namespace Torderel.SolvaVel.Presentation.Buchungen
             string correctBeleg;
             if (!Utilities.CheckBelegfeld(belegfeld1, out correctBeleg))
             {
-                var result = messageManager.Show<MessageResult>("KB10067", b ? @"Belegfeld 1" : @"Belegfeld2", belegfeld1,
+                var result = messageManager.Show<MessageResult>("KB10079", b ? @"Belegfeld 1" : @"Belegfeld2", belegfeld1,
                     correctBeleg);
                 if (result == MessageResult.Yes)
                 {

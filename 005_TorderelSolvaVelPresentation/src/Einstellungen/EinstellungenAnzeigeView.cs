@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Torderel.Framework.MicroKernel;
 using Torderel.Framework.Windows.Controls;
-using Torderel.Framework.Windows.Controls.ExtendedControls;
-using Torderel.Framework.Windows.Controls.ExtendedGrid;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.Windows.Controls.SettingsDialog;
 using Torderel.Framework.PresentationModel.Help;

@@ -38,7 +38,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
                 // Name/Ort wins over Waren-Art, and if neither flag is set the result is Beides.
                 // Once a value other than Undefined is cached, later changes to
                 // EinstellungenSettings are not picked up again.
-                if (selectedBuchungstext == Buchungstext.Undefined && this.EinstellungenSettings != null)
+                if (selectedBuchungstext == Buchungstext.None && this.EinstellungenSettings != null)
                 {
                     if (this.EinstellungenSettings.TextNameOrt)
                     {

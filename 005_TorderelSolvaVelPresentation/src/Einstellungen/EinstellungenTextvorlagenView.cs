@@ -8,7 +8,6 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.SettingsModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.Windows.Controls.SettingsDialog;
-using Torderel.SolvaVel.Interface.Einstellungen;
 
 namespace Torderel.SolvaVel.Presentation.Einstellungen
 {

@@ -48,9 +48,11 @@ namespace Torderel.SolvaVel.Presentation.Export
                 Padding = new Padding(0);
             }
 
-            // The designer binds only to the EMailController type. This assigns the live instance,
-            // which also feeds the Files list through filesBindingSource.
+            // The designer binds only to the EMailController type. This assigns the live instance;
+            // filesBindingSource is pointed straight at its Files list, as Mono drops the designer's
+            // DataMember "Files" of a source chained to another.
             eMailControllerBindingSource.DataSource = Controller;
+            filesBindingSource.DataSource = Controller.Files;
 
             extendedGrid1.GetColumn(0, 0).Caption = "Dateiname";
             Controller.SetEmail();
@@ -137,7 +139,7 @@ namespace Torderel.SolvaVel.Presentation.Export
             // 
             tableLayoutPanel1.ColumnCount = 3;
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 114F));
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
             tableLayoutPanel1.Controls.Add(extendedTextBox1, 0, 0);
             tableLayoutPanel1.Controls.Add(extendedTextBox2, 0, 1);

@@ -23,12 +23,12 @@ namespace Torderel.SolvaVel.Presentation.Export
                 {
                     case ExportAction.Export:
                         return "Export von Belegdaten";
-                    case ExportAction.Redo:
+                    case ExportAction.RedoExport:
                         // Redo is one action under two captions. It reads "repeat" with GoBD
                         // support and "reset" without, and ExportMonthsController's hint uses the
                         // same wording.
                         return supportsGobd ? "Export wiederholen" : "Export zurücksetzen";
-                    case ExportAction.Stack:
+                    case ExportAction.SendExistingEmail:
                         return "Bereits exportierte Belegstapel per E-Mail versenden";
                     default:
                         // An action not listed here gets an empty caption.

@@ -455,7 +455,7 @@ namespace Torderel.SolvaVel.Presentation.Export
             {
                 switch (Target)
                 {
-                    case ExportTarget.Torderel:
+                    case ExportTarget.TorderelFormat:
                         return "... für Rechnungswesen im TORDEREL-Format";
 
                     case ExportTarget.TorderelXml:
@@ -464,7 +464,7 @@ namespace Torderel.SolvaVel.Presentation.Export
                     case ExportTarget.Ascii:
                         return "... als ASCII-Datei (auch für Kassenbuch-Online)";
 
-                    case ExportTarget.Excel:
+                    case ExportTarget.ExportExcel:
                         return "... nach Excel";
 
                     default:

@@ -27,10 +27,7 @@ namespace Torderel.SolvaVel.Presentation.Export
         [State("Exportpfad")]
         public string Exportpfad { get; set; }
 
-        /// <summary>
-        /// The state key is "AutoBericht", spelled differently from the property name Autobericht.
-        /// </summary>
-        [State("AutoBericht")]
+        [State("Autobericht")]
         public string Autobericht { get; set; }
 
         private bool sendEmail;
@@ -62,10 +59,7 @@ namespace Torderel.SolvaVel.Presentation.Export
         [State("Join")]
         public string Join { get; set; }
 
-        /// <summary>
-        /// The state key "CreateGoBd" differs in case from the property name CreateGobd.
-        /// </summary>
-        [State("CreateGoBd")]
+        [State("CreateGobd")]
         public string CreateGobd { get; set; }
 
 

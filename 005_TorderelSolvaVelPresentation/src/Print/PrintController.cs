@@ -48,7 +48,7 @@ namespace Torderel.SolvaVel.Presentation.Print
 			{
 				new ReportTarget(ReportItem.Day),
 				new ReportTarget(ReportItem.Month),
-				new ReportTarget(ReportItem.Bewegungsliste)
+				new ReportTarget(ReportItem.Year)
 			};
 
             // Assigned through the property so the dependent visibility flags are raised.
@@ -323,7 +323,7 @@ namespace Torderel.SolvaVel.Presentation.Print
         {
             get
             {
-                return this.ReportVisible && this.SelectedReportTarget == ReportItem.Bewegungsliste;
+                return this.ReportVisible && this.SelectedReportTarget == ReportItem.Year;
             }
         }
 
@@ -345,7 +345,7 @@ namespace Torderel.SolvaVel.Presentation.Print
             {
                 this.State["Report"] = this.SelectedReportTarget;
 
-				// Bewegungsliste has no case, so only "Report" is written for it.
+				// Year has no case, so only "Report" is written for it.
 				switch(this.SelectedReportTarget)
 				{
 					case ReportItem.Day:
