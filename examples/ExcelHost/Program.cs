@@ -1,0 +1,71 @@
+// Example: Excel's part in the jobs the workbooks' macros start. It opens a workbook in the Excel stand-in, calls one
+// method of a COM class of part 007 the way the macro does, prints what the method returns and saves the workbooks.
+//
+//   ExcelHost <workbook> <Class.Method> [argument ...]
+//
+// An argument "sheet:<name>" is that worksheet of the workbook, "range:<sheet>!<address>" a range of it, "workbook"
+// the workbook itself; any other argument is converted to the method's parameter type (number, True/False, text).
+// Example: ExcelHost Kasse.xlsm KWEBuchen.Buchen sheet:01.2025 13 False
+using System;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Office.Interop.Excel;
+
+internal static class Program
+{
+    [STAThread]
+    private static int Main(string[] args)
+    {
+        if (args.Length < 2)
+        {
+            Console.Error.WriteLine("ExcelHost <workbook> <Class.Method> [argument ...]");
+            return 2;
+        }
+        var excel = new Application();
+        Workbook workbook = excel.Workbooks.Open(System.IO.Path.GetFullPath(args[0]));
+        string[] name = args[1].Split('.');
+        Type type = typeof(Torderel.SolvaVel.Server.Connector).Assembly.GetType("Torderel.SolvaVel.Server." + name[0], true);
+        string[] values = args.Skip(2).ToArray();
+        MethodInfo method = type.GetMethods().First(m => m.Name == name[1] && m.GetParameters().Length == values.Length);
+        object[] arguments = method.GetParameters().Select((p, i) => Argument(workbook, values[i], p.ParameterType)).ToArray();
+        object com = Activator.CreateInstance(type);
+        try
+        {
+            object result = method.Invoke(com, arguments);
+            Console.WriteLine("{0} = {1}", args[1], method.ReturnType == typeof(void) ? "(void)" : result);
+            foreach (ParameterInfo parameter in method.GetParameters().Where(p => p.IsOut))
+                Console.WriteLine("{0} = {1}", parameter.Name, arguments[parameter.Position]);
+        }
+        finally
+        {
+            (com as IDisposable)?.Dispose();
+        }
+        // As the user would in Excel: save the workbook, and the new ones the job opened, beside it.
+        foreach (Workbook open in Application.Running.ToList().SelectMany(a => a.Workbooks.Cast<Workbook>()).ToList())
+        {
+            if (open != workbook && string.IsNullOrEmpty(open.Path))
+                open.SaveAs(System.IO.Path.Combine(workbook.Path, open.Name + ".xlsm"), XlFileFormat.xlOpenXMLWorkbookMacroEnabled);
+            else
+                open.Save();
+            Console.WriteLine("saved: {0}", open.FullName);
+        }
+        foreach (Application running in Application.Running.ToList())
+            running.Quit();
+        return 0;
+    }
+
+    private static object Argument(Workbook workbook, string value, Type type)
+    {
+        if (value == "workbook")
+            return workbook;
+        if (value.StartsWith("sheet:"))
+            return workbook.Worksheets[value.Substring(6)];
+        if (value.StartsWith("range:"))
+        {
+            string[] parts = value.Substring(6).Split('!');
+            return ((Worksheet)workbook.Worksheets[parts[0]]).Range[parts[1]];
+        }
+        Type target = type.IsByRef ? type.GetElementType() : type;
+        return target == typeof(object) ? value : Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
+    }
+}
