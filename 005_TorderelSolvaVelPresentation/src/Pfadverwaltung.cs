@@ -54,8 +54,7 @@ namespace Torderel.SolvaVel.Presentation
 
 		private void Reload()
 		{
-			Pfade = EnvironmentService.ReadPfade();
-			workItem.State["Pfade"] = Pfade;
+			workItem.State["Pfade"] = Pfade = EnvironmentService.ReadPfade();
 			ShowPfade();
 		}
 
