@@ -43,7 +43,7 @@ namespace Torderel.SolvaVel.Tests
             try
             {
                 user?.Invoke(new User(done));
-                if (!done.Wait(TimeSpan.FromMinutes(3)))
+                if (!done.Wait(TimeSpan.FromSeconds(user == null ? 60 : 180)))
                     throw new TimeoutException("The program did not finish; open: " + User.Describe());
             }
             finally

@@ -51,7 +51,9 @@ namespace Torderel.Framework.ObjectBuilder
                 return attribute.CreateParameter(parameter.ParameterType).GetValue(context);
             if (parameter.HasDefaultValue)
                 return context.WorkItem.Services.Get(parameter.ParameterType, false) ?? parameter.DefaultValue;
-            return context.WorkItem.Services.Get(parameter.ParameterType, true);
+            // A parameter without an attribute is a dependency: a service or an item of the work item, else a new one.
+            return context.WorkItem.Services.Get(parameter.ParameterType, false)
+                ?? ResolveDependency(context.WorkItem, parameter.ParameterType, NotPresentBehavior.CreateNew);
         }
 
         public static object ResolveDependency(WorkItem workItem, Type type, NotPresentBehavior behavior)
