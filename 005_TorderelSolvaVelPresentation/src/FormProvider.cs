@@ -98,8 +98,8 @@ namespace Torderel.SolvaVel.Presentation
         // new result.
         form.DialogResult = DialogResult.None;
         // The native handle only sets the owner, so the form stays above that window; Show returns
-        // at once without waiting.
-        form.Show(new NativeWindowWrapper(hwnd));
+        // at once without waiting. Without a window (handle 0) the form has no owner.
+        form.Show(hwnd == 0 ? null : new NativeWindowWrapper(hwnd));
       }
 
       #endregion Method Show

@@ -29,7 +29,7 @@ namespace Torderel.SolvaVel.Presentation
             // One row per coin and note value, 0,01 € to 500 €.
             for (int i = 0; i < RowCount; i++)
             {
-                int y = 105 + i * 24;
+                int y = 108 + i * 24;
                 lblWert[i] = new Label { Name = "lblWert" + i, Location = new Point(15, y + 3), Size = new Size(80, 18), TextAlign = ContentAlignment.TopRight };
                 txtAnzahl[i] = new ExtendedTextBox { Name = "txtAnzahl" + i, Location = new Point(105, y), Size = new Size(60, 21), AutoSetCaption = false, InputMask = "#####", TabIndex = 10 + i };
                 lblSumme[i] = new Label { Name = "lblSumme" + i, Location = new Point(175, y + 3), Size = new Size(110, 18), TextAlign = ContentAlignment.TopRight };
