@@ -129,7 +129,7 @@ namespace Torderel.SolvaVel.Business
         {
             using (Tracer.TraceMethod("SolvaVel", this))
             {
-                dynamic workingFolder = GetSetting("GetImportPath");
+                dynamic workingFolder = GetSetting("ImportVerzeichnis");
                 if (workingFolder == null || !Directory.Exists(workingFolder))
                 {
                     workingFolder = GetActiveDataPath();

@@ -260,7 +260,7 @@ namespace Torderel.SolvaVel.Business
 							if (DateTime.Now > pdDate.AddDays(1))
 							{
 								environmentService.SetSetting("LogDatum", "");
-								environmentService.SetSetting("Logging", 1);
+								environmentService.SetSetting("Logging", 0);
 								settings.Protokollierung = false;
 							}
 						}

@@ -23,7 +23,7 @@ namespace Torderel.SolvaVel.Presentation
 
         public ExportKostenstellenTextvorlagenController()
         {
-            // Offers exactly two targets, file and clipboard, in that order for the combo box.
+            // Offers exactly two targets, file and new workbook, in that order for the combo box.
             ExportZiele = new List<ExportZielKostenstellenTextvorlagen> {
                 new ExportZielKostenstellenTextvorlagen { ExportTyp = ExportZielKostenstellenTextvorlagenTyp.ExportFile },
                 new ExportZielKostenstellenTextvorlagen { ExportTyp = ExportZielKostenstellenTextvorlagenTyp.ExportExcel }};

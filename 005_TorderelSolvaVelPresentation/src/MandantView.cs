@@ -50,7 +50,6 @@ namespace Torderel.SolvaVel.Presentation
         /// Ruft den RW-Bestand-Button ab.
         /// </summary>
         /// <value>The rw button.</value>
-        [Torderel.Framework.ActionModel.ActionSource("Main.RwDaten", "Click", Executable = "Visible")]
         public global::System.Windows.Forms.Button RwButton
         {
             get

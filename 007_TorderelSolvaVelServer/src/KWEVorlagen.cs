@@ -28,7 +28,7 @@ namespace Torderel.SolvaVel.Server
         {
             using (var conn = new Connector())
             {
-                return conn.AuswahlTexte(range, true);
+                return conn.AuswahlTexte(range, false);
             }
         }
 

@@ -13,9 +13,8 @@ namespace Torderel.SolvaVel.Server
         [UsedImplicitly()]
         public string CreatePdfA3Document(object workbook, string pdfPath, string pdffilename, object extensions)
         {
-            // Any extensions value that is not a string[] becomes null, and that null is passed on
-            // to PrintPdf.
-            string[] exts = extensions as string[];
+            // A macro's Variant array arrives as object[]; a string[] is one as well.
+            object[] exts = extensions as object[];
             using (var conn = new Connector())
             {
                 return conn.PrintPdf(workbook, pdfPath, pdffilename, exts);

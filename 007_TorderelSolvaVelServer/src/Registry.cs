@@ -12,10 +12,10 @@ namespace Torderel.SolvaVel.Server
     public sealed class Registry
     {
         /// <summary>
-        /// 0x80000000 fits in long as a positive value; in a 32-bit int it would be negative.
-        /// HKEY_CURRENT_USER returns it unchanged.
+        /// The Win32 value of HKEY_CURRENT_USER; it fits in long as a positive value, in a 32-bit
+        /// int it would be negative. HKEY_CURRENT_USER returns it unchanged.
         /// </summary>
-        private const long root = 0x80000000;
+        private const long root = 0x80000001;
 
         [UsedImplicitly]
         public long HKEY_CURRENT_USER

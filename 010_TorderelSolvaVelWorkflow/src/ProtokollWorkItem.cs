@@ -21,7 +21,7 @@ namespace Torderel.SolvaVel.Workflow
                 {
                 }
             }
-            System.Diagnostics.Process.Start(logfile,"open");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(logfile) { Verb = "open" });
         }
     }
 }

@@ -29,12 +29,17 @@ internal static class Program
         MethodInfo method = type.GetMethods().First(m => m.Name == name[1] && m.GetParameters().Length == values.Length);
         object[] arguments = method.GetParameters().Select((p, i) => Argument(workbook, values[i], p.ParameterType)).ToArray();
         object com = Activator.CreateInstance(type);
+        // As the macro does before calling KWEDokument or KWEBericht: it hands over its workbook and Excel.
+        type.GetProperty("XlWorkbook")?.SetValue(com, workbook);
+        type.GetProperty("XlApplication")?.SetValue(com, excel);
         try
         {
             object result = method.Invoke(com, arguments);
             Console.WriteLine("{0} = {1}", args[1], method.ReturnType == typeof(void) ? "(void)" : result);
             foreach (ParameterInfo parameter in method.GetParameters().Where(p => p.IsOut))
                 Console.WriteLine("{0} = {1}", parameter.Name, arguments[parameter.Position]);
+            if (type.GetProperty("LastError") != null)
+                Console.WriteLine("LastError = {0}", type.GetProperty("LastError").GetValue(com));
         }
         finally
         {

@@ -68,6 +68,11 @@ namespace Microsoft.Office.Interop.Excel
             {
                 file += Xl.Is(FileFormat, 52) ? ".xlsm" : Xl.Is(FileFormat, 53) ? ".xltm" : Xl.Is(FileFormat, 54) ? ".xltx" : ".xlsx";
             }
+            // As Excel, the file keeps which sheet is active, and opens with it.
+            foreach (var sheet in X.Worksheets)
+            {
+                sheet.TabActive = sheet.TabSelected = sheet == ActiveSheet.X;
+            }
             X.SaveAs(file);
             name = System.IO.Path.GetFileName(file);
             folder = System.IO.Path.GetDirectoryName(file);

@@ -12,7 +12,6 @@ namespace Microsoft.Office.Interop.Excel
         internal const int MaxRows = 1048576, MaxColumns = 16384;
         internal readonly IXLWorksheet X;
         internal Range Selection;
-        private PageSetup pageSetup;
 
         internal Worksheet(Workbook workbook, IXLWorksheet x)
         {
@@ -96,7 +95,7 @@ namespace Microsoft.Office.Interop.Excel
         {
         }
 
-        public PageSetup PageSetup => pageSetup ?? (pageSetup = new PageSetup());
+        public PageSetup PageSetup => new PageSetup(this);
 
         public Shapes Shapes => new Shapes(this);
 
@@ -133,15 +132,32 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    // Headers and footers, kept in memory with the sheet.
+    // Headers and footers, kept in the sheet's page setup and so saved with the workbook (the same text on every page).
     public class PageSetup
     {
-        public string LeftHeader { get; set; } = "";
-        public string CenterHeader { get; set; } = "";
-        public string RightHeader { get; set; } = "";
-        public string LeftFooter { get; set; } = "";
-        public string CenterFooter { get; set; } = "";
-        public string RightFooter { get; set; } = "";
+        private readonly Worksheet sheet;
+
+        internal PageSetup(Worksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public string LeftHeader { get => Get(sheet.X.PageSetup.Header.Left); set => Set(sheet.X.PageSetup.Header.Left, value); }
+        public string CenterHeader { get => Get(sheet.X.PageSetup.Header.Center); set => Set(sheet.X.PageSetup.Header.Center, value); }
+        public string RightHeader { get => Get(sheet.X.PageSetup.Header.Right); set => Set(sheet.X.PageSetup.Header.Right, value); }
+        public string LeftFooter { get => Get(sheet.X.PageSetup.Footer.Left); set => Set(sheet.X.PageSetup.Footer.Left, value); }
+        public string CenterFooter { get => Get(sheet.X.PageSetup.Footer.Center); set => Set(sheet.X.PageSetup.Footer.Center, value); }
+        public string RightFooter { get => Get(sheet.X.PageSetup.Footer.Right); set => Set(sheet.X.PageSetup.Footer.Right, value); }
+
+        private static string Get(IXLHFItem item) => item.GetText(XLHFOccurrence.OddPages);
+
+        private void Set(IXLHFItem item, string value)
+        {
+            item.Clear();
+            if (!string.IsNullOrEmpty(value))
+                item.AddText(value);
+            sheet.Parent.Changed();
+        }
     }
 
     // The drawing objects of a sheet; the stand-in has only the boxes of cell comments.

@@ -44,7 +44,8 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        // Range.Value (dates as DateTime) or Range.Value2 (dates as serial numbers); a formula gives its result.
+        // Range.Value (dates as DateTime, amounts in a currency format as Currency, i.e. decimal) or Range.Value2 (both as
+        // doubles); a formula gives its result.
         internal static object Get(IXLCell cell, bool value)
         {
             XLCellValue v;
@@ -64,7 +65,8 @@ namespace Microsoft.Office.Interop.Excel
                 case XLDataType.Error: return unchecked((int)0x800A0000) + ErrorNumbers[(int)v.GetError()];
                 case XLDataType.DateTime: return value ? (object)v.GetDateTime() : v.GetDateTime().ToOADate();
                 case XLDataType.TimeSpan: return v.GetTimeSpan().TotalDays;
-                default: return value && IsDateFormat(cell) ? (object)DateTime.FromOADate(v.GetNumber()) : v.GetNumber();
+                default: return value && IsDateFormat(cell) ? (object)DateTime.FromOADate(v.GetNumber())
+                    : value && IsCurrencyFormat(cell) ? (object)decimal.Round((decimal)v.GetNumber(), 4) : v.GetNumber();
             }
         }
 
@@ -111,6 +113,14 @@ namespace Microsoft.Office.Interop.Excel
             if (bool.TryParse(t, out var b)) return b;
             var error = Array.IndexOf(ErrorTexts, t.ToUpperInvariant());
             return error >= 0 ? (XLCellValue)(XLError)error : s;
+        }
+
+        // Excel's currency formats: the built-in ones (5-8) and any that show a currency sign ([$-407] is a locale, no sign).
+        private static bool IsCurrencyFormat(IXLCell cell)
+        {
+            var format = cell.Style.NumberFormat;
+            return format.NumberFormatId >= 5 && format.NumberFormatId <= 8
+                || !string.IsNullOrEmpty(format.Format) && format.Format.Replace("[$-", "[").IndexOfAny(new[] { '€', '$', '£', '¥' }) >= 0;
         }
 
         private static bool IsDateFormat(IXLCell cell)

@@ -176,7 +176,9 @@ namespace Torderel.Framework.MicroParts.Wizard
 
         private void MoveTo(WizardNode target)
         {
-            if (target == null || target == current || !ValidateChildren() || !wizard.MayMove(current, target))
+            // Only the page shown is validated: the pages shown before stay in the deck behind it, bound to the same data.
+            var page = pageHost.Controls.Count > 0 ? pageHost.Controls[0] as ContainerControl : null;
+            if (target == null || target == current || page != null && !page.ValidateChildren() || !wizard.MayMove(current, target))
                 return;
             Show(target);
         }

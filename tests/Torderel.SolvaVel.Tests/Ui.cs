@@ -79,7 +79,7 @@ namespace Torderel.SolvaVel.Tests
             while (DateTime.Now < end)
             {
                 Form found = Forms().LastOrDefault(f => f.GetType().Name == form || f.Name == form || f.Text == form);
-                if (found != null && found.IsHandleCreated && On(found, () => found.Visible))
+                if (found != null && found.IsHandleCreated && On(found, () => found.Visible && Loaded(found)))
                     return found;
                 if (done.IsSet)
                     throw new InvalidOperationException($"The program ended without showing {form}.");
@@ -94,6 +94,8 @@ namespace Torderel.SolvaVel.Tests
             Form message = Wait("MessageForm");
             string text = On(message, () => Find(message, "text").Text);
             Click(message, "button" + button);
+            // A next message is looked for only once this one is gone.
+            SpinWait.SpinUntil(() => message.IsDisposed || !message.Visible, TimeSpan.FromSeconds(10));
             return text;
         }
 
@@ -128,7 +130,21 @@ namespace Torderel.SolvaVel.Tests
         });
 
         /// <summary>Does anything else on the UI thread, e.g. picking a list entry.</summary>
-        public T On<T>(Control control, Func<T> action) => (T)control.Invoke(action);
+        public T On<T>(Control control, Func<T> action) => (T)control.Invoke(InUiCulture(action));
+
+        /// <summary>Presses the button and goes on at once, for a button that opens a message or a modal dialog.</summary>
+        public void Press(Control root, string name) => root.BeginInvoke(InUiCulture(() => { ((Button)Find(root, name)).PerformClick(); return 0; }));
+
+        // Mono runs an invoked delegate in the caller's execution context, culture included: the UI's is set.
+        private static Func<T> InUiCulture<T>(Func<T> action) => () =>
+        {
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+            return action();
+        };
+
+        // Mono makes a form visible, and runs invoked calls, before its Load handler has filled it.
+        private static bool Loaded(Form form) => !(typeof(Form).GetField("is_loaded",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) is false);
 
         internal static Form[] Forms()
         {

@@ -329,8 +329,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                 rangeData[1, Context.Constants.COL_BS_KOST2] = data.Kost2;
             }
 
-            // The cost quantity is written under HasKost1, the same flag as Kost1.
-            if (data.HasKost1)
+            if (data.HasKostMenge)
             {
                 rangeData[1, Context.Constants.COL_BS_KOSTMENGE] = data.KostMenge;
             }
@@ -480,7 +479,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                     // and DeleteOldRow removes the row instead.
                     if (Split && Context.MdtStammdaten.SupportGoBd)
                     {
-                        dateTimestring = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss");
+                        dateTimestring = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                         guid = Guid.NewGuid();
                         // The original running number is read before any row is written. New rows
                         // only go below the last used row, so Row still points at the original

@@ -354,12 +354,12 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                     return null;
                 }
 
-                // Only the directory's Name is stored, not its full path. Directory is null for a
-                // root-less file name, in which case nothing is stored.
+                // The folder is stored for the next import. Directory is null for a root-less file
+                // name, in which case nothing is stored.
                 var path = new FileInfo(item.Filename).Directory;
                 if (path != null)
                 {
-                    environmentService.SetSetting("ImportVerzeichnis", path.Name);
+                    environmentService.SetSetting("ImportVerzeichnis", path.FullName);
                 }
 
                 return item.ReturnValue;
@@ -401,9 +401,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             {
                 State["SpalteKonto"] = environmentService.GetSetting("KST_ImportSpalteKonto") ?? 1;
                 State["SpalteText"] = environmentService.GetSetting("KST_ImportSpalteText") ?? 2;
-                // ImportFirstRow is read from the KST_ImportSpalteText key, the same key used for
-                // SpalteText.
-                State["ImportFirstRow"] = environmentService.GetSetting("KST_ImportSpalteText") ?? 2;
+                State["ImportFirstRow"] = environmentService.GetSetting("KST_ImportErsteZeile") ?? 2;
             }
         }
 

@@ -125,7 +125,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                             // after export, so the application is always closed and released, even
                             // when the setting keeps the workbook open.
                             Context.ExcelLegacyWrapper.CloseApplication(excel);
-                            Marshal.ReleaseComObject(excel);
+                            Context.ExcelLegacyWrapper.Release(excel);
                         }
                         catch (Exception ex)
                         {

@@ -59,7 +59,8 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
         if (ShowDialog())
         {
           // Print 0 prints the entry page, 1 builds a report, and any other value prints the count
-          // sheet.
+          // sheet; the report and the count print set Result themselves.
+          Result = true;
           switch ((int)State["Print"])
           {
             case 0:
@@ -80,7 +81,6 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
           Result = false;
           return;
         }
-        Result = true;
       }
     }
 
@@ -293,8 +293,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             break;
         }
 
-        // An unknown report choice leaves Result unset here, and OnRunStarted then sets it to
-        // true.
+        // An unknown report choice leaves Result as OnRunStarted set it: true.
         if (workItem == null)
         {
           return;

@@ -240,7 +240,9 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                 if (selectedTextRow == null) return; //dlg wurde abgebrochen
 
                 // The cost-centre path always writes in mode 2. Since modi is not 1, only the
-                // single selected value is written and no row object is passed.
+                // single selected value is written, into the clicked cell, and no row object is
+                // passed.
+                textColumn = Range.Column;
                 WriteValues(2, null, selectedTextRow.ToString());
             }
         }

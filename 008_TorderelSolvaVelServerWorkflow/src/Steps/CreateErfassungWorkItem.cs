@@ -114,7 +114,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
                                         ? "=KtoSaldoStart"
                                         : "='" + prevSheetName + "'!RC[2]");
                                 newSheet.SetValue(constantsCellIndices.ROW_DAT_END, constantsCellIndices.COL_DAT_CURRENT,
-                                    m == 13 ? (object)fiscalYearEnd : GetLastDayOf(monthStart));
+                                    m == monthsToCreate ? (object)fiscalYearEnd : GetLastDayOf(monthStart));
                                 newSheet.SetValue(constantsCellIndices.ROW_DAT_START, constantsCellIndices.COL_DAT_CURRENT, monthStart);
                                 newSheet.SetValue(constantsCellIndices.ROW_DAT_START, constantsCellIndices.COL_DAT_PREVIOUS, lastDateOfPrevSheet);
                                 newSheet.SetValue(constantsCellIndices.ROW_DAT_MONATJAHR, constantsCellIndices.COL_DAT_MONAT, date.Month.ToString("D2"));

@@ -189,7 +189,7 @@ namespace Torderel.SolvaVel.Workflow.Neuanlage
 		}
 
 		/// <summary>
-		/// Moving back to the capture variant never validates. Leaving it stores the chosen variant
+		/// Moving back to the capture variant never validates. Leaving it needs a chosen variant
 		/// and preloads the next master-data step. Leaving a master-data step cancels the move when
 		/// validation fails.
 		/// </summary>
@@ -199,8 +199,8 @@ namespace Torderel.SolvaVel.Workflow.Neuanlage
 			{
 				if (e.CurrentNode == wizardTargetWorkItem.Node)
 				{
-					// Wert übernehmen
-					wizardTargetWorkItem.Validate();
+					// Ohne gewählte Variante geht es nicht weiter
+					e.Cancel = !wizardTargetWorkItem.Validate();
 
 					// Vorladen
 					if (e.NodeToSelect == wizardStammKasseWorkItem.Node)

@@ -22,7 +22,6 @@ namespace Torderel.Framework.Windows.Controls
         private string valueMember;
         private int selectedIndex = -1;
         private object pendingValue;
-        private bool rebuilding;
 
         public ExtendedOptionSet()
         {
@@ -112,11 +111,11 @@ namespace Torderel.Framework.Windows.Controls
             return item is ControlEntry entry ? entry.Value : item;
         }
 
+        // As a list control does: an item without the DisplayMember property shows its ToString().
         private string TextOf(object item)
         {
-            if (!string.IsNullOrEmpty(displayMember))
-                return Convert.ToString(TypeDescriptor.GetProperties(item).Find(displayMember, true)?.GetValue(item));
-            return Convert.ToString(item);
+            var property = string.IsNullOrEmpty(displayMember) ? null : TypeDescriptor.GetProperties(item).Find(displayMember, true);
+            return Convert.ToString(property != null ? property.GetValue(item) : item);
         }
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
@@ -127,7 +126,6 @@ namespace Torderel.Framework.Windows.Controls
 
         internal void Rebuild()
         {
-            rebuilding = true;
             panel.SuspendLayout();
             foreach (Control c in panel.Controls.Cast<Control>().ToList())
                 c.Dispose();
@@ -135,12 +133,12 @@ namespace Torderel.Framework.Windows.Controls
             for (int i = 0; i < entries.Count; i++)
             {
                 int index = i;
-                var radio = new RadioButton { Text = TextOf(entries[i]), AutoSize = true, Margin = new Padding(3, 2, 12, 2), Checked = i == selectedIndex };
-                radio.CheckedChanged += (s, e) => { if (!rebuilding && ((RadioButton)s).Checked) Select(index); };
+                // Only the user's choice selects an option (Mono's radio buttons would check themselves on focus).
+                var radio = new RadioButton { Text = TextOf(entries[i]), AutoSize = true, Margin = new Padding(3, 2, 12, 2), Checked = i == selectedIndex, AutoCheck = false };
+                radio.Click += (s, e) => Select(index);
                 panel.Controls.Add(radio);
             }
             panel.ResumeLayout();
-            rebuilding = false;
             if (selectedIndex >= entries.Count)
                 Select(-1);
             else if (pendingValue != null)
@@ -152,10 +150,8 @@ namespace Torderel.Framework.Windows.Controls
             if (index == selectedIndex)
                 return;
             selectedIndex = index;
-            rebuilding = true;
             for (int i = 0; i < panel.Controls.Count; i++)
                 ((RadioButton)panel.Controls[i]).Checked = i == index;
-            rebuilding = false;
             SelectedItemChanged?.Invoke(this, EventArgs.Empty);
             SelectedValueChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -30,6 +30,14 @@ namespace Torderel.Framework.Windows.Forms
             ("Help", new[] { "Help.Info", "Help.Service", "Help.ServiceTan" }),
         };
 
+        // Captions of the framework's own actions and menu groups, where the application's resources have none.
+        private static readonly Dictionary<string, string> StandardTexts = new Dictionary<string, string>
+        {
+            ["File.Group"] = "Datei", ["Others.Group"] = "Extras", ["Help.Group"] = "Hilfe",
+            ["File.Exit"] = "Beenden", ["Others.Settings"] = "Einstellungen", ["Help.Info"] = "Info",
+            ["Help.Service"] = "Servicekontakt", ["Help.ServiceTan"] = "Service-TAN",
+        };
+
         private static readonly string[] ButtonActions = { "Main.Neuanlage", "Main.Verwaltung", "Verwaltung.Open", "Verwaltung.Verwalten", "Verwaltung.Uebernahme", "Verwaltung.Delete" };
 
         private readonly WorkItem root;
@@ -112,13 +120,13 @@ namespace Torderel.Framework.Windows.Forms
                     }
                     if (actions.GetAction(id) == null)
                         continue;
-                    var item = new ToolStripMenuItem(Presentations.Text(root, id) ?? id, Presentations.Image(root, id)) { Name = id };
+                    var item = new ToolStripMenuItem(Caption(id), Presentations.Image(root, id)) { Name = id };
                     Bind(actions, id, item, "Available");
                     entries.Add(item);
                 }
                 if (entries.Count == 0 || entries.All(e => e is ToolStripSeparator))
                     continue;
-                var top = new ToolStripMenuItem(Presentations.Text(root, group + ".Group") ?? group) { Name = group };
+                var top = new ToolStripMenuItem(Caption(group + ".Group")) { Name = group };
                 top.DropDownItems.AddRange(entries.ToArray());
                 menu.Items.Add(top);
             }
@@ -128,7 +136,7 @@ namespace Torderel.Framework.Windows.Forms
                 var button = new Button
                 {
                     Name = id,
-                    Text = Presentations.Text(root, id) ?? id,
+                    Text = Caption(id),
                     Image = image,
                     TextImageRelation = TextImageRelation.ImageAboveText,
                     AutoSize = true,
@@ -141,6 +149,8 @@ namespace Torderel.Framework.Windows.Forms
             buttonBar.Visible = buttonBar.Controls.Count > 0;
             actions.QueryStatus();
         }
+
+        private string Caption(string id) => Presentations.Text(root, id) ?? (StandardTexts.TryGetValue(id, out string text) ? text : id);
 
         private void Bind(IActionManager actions, string id, object control, string visibleProperty)
         {

@@ -32,7 +32,8 @@ namespace Torderel.Framework.Messages
             var label = new Label { Name = "text", Text = text, AutoSize = false, Size = new Size(460, textSize.Height), Location = new Point(left, 16) };
             Controls.Add(label);
             int y = Math.Max(56, 16 + textSize.Height + 16);
-            int width = Math.Max(left + textSize.Width + 24, 300);
+            // The form fits the whole label: Mono draws a label's lines wider than TextRenderer measures them.
+            int width = Math.Max(left + label.Width + 24, 300);
 
             if (details != null)
             {

@@ -86,6 +86,10 @@ namespace Torderel.Framework.ObjectBuilder
                 object value = injection.Attribute.CreateParameter(injection.Property.PropertyType).GetValue(context);
                 if (value == null && injection.Property.PropertyType.IsValueType && Nullable.GetUnderlyingType(injection.Property.PropertyType) == null)
                     continue;
+                Type type = Nullable.GetUnderlyingType(injection.Property.PropertyType) ?? injection.Property.PropertyType;
+                // A number kept as another number type (settings come as uint) is injected converted.
+                if (value != null && !type.IsInstanceOfType(value) && type.IsPrimitive && value.GetType().IsPrimitive)
+                    value = Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
                 if (value != null && !injection.Property.PropertyType.IsInstanceOfType(value))
                     continue;
                 Invoke(() => injection.Property.GetSetMethod(true).Invoke(item, new[] { value }));

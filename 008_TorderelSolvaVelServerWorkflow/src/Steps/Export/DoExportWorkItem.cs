@@ -62,7 +62,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                             // With GoBD support the prefixes are KB_/WE_/WA_, otherwise
                             // KE_/RE_/RA_. The Berater number is padded to 7 digits and the
                             // Mandant number to 5, with 0 used when either is missing.
-                            Item.File = string.Format( "DTVF_{0}{1:D7}_{2:D5}_{3}_{4}_{5}{6:yyyy-MM-dd_hhmmss}",
+                            Item.File = string.Format( "DTVF_{0}{1:D7}_{2:D5}_{3}_{4}_{5}{6:yyyy-MM-dd_HHmmss}",
                                                         Context.MdtStammdaten.IsKasse ? "KB_" : (Context.MdtStammdaten.IsWareneingang ? "WE_" : "WA_"),
                                                         Context.MdtStammdaten.Berater ?? 0,
                                                         Context.MdtStammdaten.Mandant ?? 0,
@@ -73,7 +73,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                         }
                         else
                         {
-                            Item.File = string.Format( "DTVF_{0}{1:D7}_{2:D5}_{3}_{4}_{5}{6:yyyy-MM-dd_hhmmss}",
+                            Item.File = string.Format( "DTVF_{0}{1:D7}_{2:D5}_{3}_{4}_{5}{6:yyyy-MM-dd_HHmmss}",
                                                         Context.MdtStammdaten.IsKasse ? "KE_" : (Context.MdtStammdaten.IsWareneingang ? "RE_" : "RA_"),
                                                         Context.MdtStammdaten.Berater ?? 0,
                                                         Context.MdtStammdaten.Mandant ?? 0,
@@ -104,7 +104,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 
                         // The XML package is first written to a fresh folder under the temp path.
                         // After a successful close it is copied to ExportPfad.
-                        var dir = Directory.CreateDirectory( Path.Combine(Path.GetTempPath(),"KaWa"+DateTime.Now.ToString("yyyyMMdd_hhMMss")));
+                        var dir = Directory.CreateDirectory( Path.Combine(Path.GetTempPath(),"KaWa"+DateTime.Now.ToString("yyyyMMdd_HHmmss")));
                         export.Open( dir.FullName, Item.File );
 
                         FillHeader( ExportTarget.TorderelXml );
@@ -1018,7 +1018,15 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                     worksheetContainer.SetValue2Data( Context.MdtStammdaten.SupportGoBd, Context.Constants.ROW_BS_START, Context.Constants.COL_AW_EXPORTSTATUS, Item.ExportStatusColumn );
 
                     Tracer.Write( Level.Debug, "SolvaVel", "UpdateStatusColumn" );
-                    Context.ExcelLegacyWrapper.UpdateStatusColumn( Context.Workbook, worksheetContainer );
+                    try
+                    {
+                        Context.ExcelLegacyWrapper.UpdateStatusColumn( Context.Workbook, worksheetContainer );
+                    }
+                    catch (System.Runtime.InteropServices.COMException ex)
+                    {
+                        // As after an import (CopyBlocksWorkItem): a workbook whose macro can't run keeps the dates and statuses written above.
+                        Tracer.Error( "SolvaVel", ex );
+                    }
                 }
             }
         }

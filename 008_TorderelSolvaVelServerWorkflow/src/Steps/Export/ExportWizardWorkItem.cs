@@ -269,11 +269,11 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 				result.JoinExport = false;
 				if (Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExportExcel)
 				{
-					// File and spreadsheet exports always write exactly one target, named after
-					// the table, whatever months are selected.
+					// File and spreadsheet exports always write exactly one target, the active
+					// month sheet, whatever months are selected (Tablename is the Excel target's sheet).
 					result.Targets.Add(new ExportOutputTarget
 					{
-						SheetName = Item.Tablename
+						SheetName = Input.SheetName
 					});
 				}
 				else

@@ -79,7 +79,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                                     using (var lockliner = WorkItems.AddNew<LockLineWorkItem>())
                                     {
                                         lockliner.Context = Context;
-                                        lockliner.Row = Context.Constants.ROW_BS_START + i;
+                                        lockliner.Row = Context.Constants.ROW_BS_START + (i - data.GetLowerBound(0));
                                         lockliner.SheetName = etarget.SheetName;
                                         lockliner.Run();
                                     }

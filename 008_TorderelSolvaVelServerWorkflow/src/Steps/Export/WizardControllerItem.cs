@@ -27,12 +27,6 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 	    public bool UseExportPfad { get; set; }
 	    public string AutoBerichtPfad { get; set; }
 
-	    /// <summary>
-	    /// Only this class's assembly can set JoinExport, while the redo page fills JoinExports;
-	    /// the summary reads JoinExport.
-	    /// </summary>
-	    public bool JoinExport { get; internal set; }
-
 	    public System.Collections.Generic.List<RedoExport> ExportDates { get; set; }
 
 	    public string ExportFile { get; set; }

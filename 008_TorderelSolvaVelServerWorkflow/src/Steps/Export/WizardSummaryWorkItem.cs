@@ -52,7 +52,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                             SetMonate();
                             SetExport();
                             pagename = Item.Target == ExportTarget.Ascii
-                                ? "SummayAsciiView"
+                                ? "SummaryAsciiView"
                                 : "SummaryTorderelFormatView"; 
                         }
                     }
@@ -135,7 +135,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			}
 			State["ShowJoin"] = Item.Action == ExportAction.RedoExport;
 			// New exports show no join value; a redo shows Ja or Nein.
-			State["Join"] = Item.Action == ExportAction.Export ? "" : (Item.JoinExport ? "Ja" : "Nein");
+			State["Join"] = Item.Action == ExportAction.Export ? "" : (Item.JoinExports ? "Ja" : "Nein");
 			// New exports always report Ja; a redo follows the user's choice.
 			State["CreateGobd"] = Item.Action == ExportAction.Export || Item.GobdReport ? "Ja" : "Nein";
 		}

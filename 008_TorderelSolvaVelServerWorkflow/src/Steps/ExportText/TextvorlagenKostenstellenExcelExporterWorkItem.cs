@@ -43,6 +43,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ExportText
 					}
 
 					sheet.SetData(false, 1, toSet.GetUpperBound(1), toSet, false);
+					Count = data.GetLength(0);
 				}
 			}
 			finally
@@ -69,9 +70,6 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ExportText
 				if (header.Length == count)
 					break;
 			}
-
-			// Count ends up as the number of header names written, not the number of data rows.
-			Count = count;
 		}
 	}
 }

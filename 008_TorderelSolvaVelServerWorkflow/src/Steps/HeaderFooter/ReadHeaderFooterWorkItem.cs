@@ -39,7 +39,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.HeaderFooter
       Result.HeaderLeft = (values[firstRow, firstCol] ?? "").ToString();
       Result.HeaderCenter = (values[firstRow + 1, firstCol] ?? "").ToString();
       Result.HeaderRight = (values[firstRow + 2, firstCol] ?? "").ToString();
-      // Row offset 3 (left footer) is read, but FooterLeft is never assigned, so it stays null.
+      Result.FooterLeft = (values[firstRow + 3, firstCol] ?? "").ToString();
       Result.FooterCenter = (values[firstRow + 4, firstCol] ?? "").ToString();
       Result.FooterRight = (values[firstRow + 5, firstCol] ?? "").ToString();
     }

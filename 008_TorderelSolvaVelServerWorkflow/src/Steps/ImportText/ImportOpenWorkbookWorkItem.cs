@@ -117,7 +117,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportText
 				env.SetSetting("KST_ImportSpalteText", SpalteText);
 
 				if (RowStart > 0)
-					env.SetSetting("KST_ImportSpalteText", RowStart);
+					env.SetSetting("KST_ImportErsteZeile", RowStart);
 
 				return;
 			}

@@ -35,8 +35,10 @@ namespace Torderel.SolvaVel.ExcelAccess
 
         public object[,] ReadSheetData(string sheet, bool formular = false)
         {
-            // From A1 to the last used cell, so that the array's columns count from column A.
-            var worksheet = ExcelWorkbook.Worksheets[sheet];
+            // From A1 to the last used cell, so that the array's columns count from column A. Looked up late-bound like the
+            // other members: a workbook without that sheet gives a TargetInvocationException, which the object layer expects.
+            var worksheets = ExcelWorkbook.Worksheets;
+            dynamic worksheet = worksheets.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, worksheets, new object[] { sheet }, culture);
             var used = worksheet.UsedRange;
             var range = worksheet.Range[worksheet.Cells[1, 1], used.Cells[used.Rows.Count, used.Columns.Count]];
             return formular ? range.Formula : range.Value;

@@ -1,0 +1,330 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Torderel.SolvaVel.Interface;
+using Torderel.SolvaVel.Server;
+using Xunit;
+
+namespace Torderel.SolvaVel.Tests.Jobs.Book
+{
+    using Excel = Microsoft.Office.Interop.Excel;
+
+    /// <summary>
+    /// The jobs the book's own buttons start (J16–J20, J23), called as the workbook's macros call them, on a cash
+    /// book made from the shipped template. Columns of the cash book (GoBD): B Lfd. Nr., E Einnahmen, F Ausgaben,
+    /// J Gegenkonto, K Belegfeld 1, M Datum, P Kost-Menge, R Text; AZ/BA/BB split id, split number, split time.
+    /// </summary>
+    public class BookTests
+    {
+        [Fact]
+        public void BuchenWritesTheBookedRowsIntoTheMonthSheet()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Setting(book, "OptSpalteKostMenge").Value2 = true; // Kost-Menge shown, KOST1 not
+                Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                bool booked = Ui.Run(() => new KWEBuchen().Buchen(sheet, 13, false), user =>
+                {
+                    Form form = user.Wait("InputBuchungForm");
+                    user.Type(form, "txtDatum", "15"); // a day alone is that day of the sheet's month
+                    user.Type(form, "cbEinnahmeAusgabe", "E");
+                    user.Type(form, "txtUmsatz", "100,50");
+                    user.Type(form, "txtGegenkonto", "8400");
+                    user.Type(form, "txtBelegfeld1", "RE-0099");
+                    user.Type(form, "txtKostMenge", "3");
+                    user.Type(form, "txtBuchungstext", "Einnahme");
+                    user.Click(form, "chkCarryAutoIncrement");
+                    user.Click(form, "btUebernehmen");
+                    // The next booking keeps the date (SchleppenDatum) and counts Belegfeld 1 on.
+                    Assert.Equal(new[] { "15.01.2025", "RE-0100" }, user.On(form, () => new[] { User.Find(form, "txtDatum").Text, User.Find(form, "txtBelegfeld1").Text }));
+                    user.Type(form, "cbEinnahmeAusgabe", "A");
+                    user.Type(form, "txtUmsatz", "39,90");
+                    user.Type(form, "txtGegenkonto", "4930");
+                    user.Type(form, "txtBuchungstext", "Bürobedarf");
+                    user.Click(form, "btUebernehmen");
+                    user.Click(form, "btOk");
+                });
+
+                Assert.True(booked);
+                sheet = Books.Sheet(book = Books.Reopen(book), "01.2025");
+                Assert.Equal(new[] { "100.5", "", "8400", "RE-0099", "15.01.", "3", "Einnahme" }, Cells(sheet, 13, 5, 6, 10, 11, 13, 16, 18));
+                Assert.Equal(new[] { "", "39.9", "4930", "RE-0100", "15.01.", "", "Bürobedarf" }, Cells(sheet, 14, 5, 6, 10, 11, 13, 16, 18));
+                book.Application.Quit();
+            }
+        }
+
+        [Fact]
+        public void AufteilenSplitsABookingIntoStampedPartsThatAddUpToIt()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                foreach (var cell in new (int Column, object Value)[] { (2, 17), (5, 100.5), (10, "8400"), (11, "RE-0099"), (13, "15.01."), (18, "Einnahme") })
+                    ((Excel.Range)sheet.Cells[13, cell.Column]).Value2 = cell.Value;
+                bool booked = Ui.Run(() => new KWEBuchen().Buchen(sheet, 13, true), user =>
+                {
+                    Form form = user.Wait("InputBuchungForm");
+                    Assert.Equal(new[] { "100,50", "RE-0099", "Einnahme" }, Texts(user, form, "txtUmsatz", "txtBelegfeld1", "txtBuchungstext"));
+                    user.Type(form, "txtUmsatz", "60");
+                    user.Type(form, "txtBuchungstext", "Teil 1");
+                    user.Click(form, "btUebernehmen");
+                    // What is left is offered; the split can't be booked before the parts add up.
+                    Assert.Equal(new[] { "40,50", "E", "Restbetrag: 40,50 E" }, Texts(user, form, "txtUmsatz", "cbEinnahmeAusgabe", "lblRest"));
+                    Assert.False(user.On(form, () => User.Find(form, "btOk").Enabled));
+                    user.Type(form, "txtUmsatz", "50");
+                    user.Type(form, "txtBuchungstext", "Teil 2");
+                    user.Click(form, "btUebernehmen");
+                    // A part beyond the rest turns the rest to the other side.
+                    Assert.Equal(new[] { "9,50", "A", "Restbetrag: 9,50 A" }, Texts(user, form, "txtUmsatz", "cbEinnahmeAusgabe", "lblRest"));
+                    user.Type(form, "txtBuchungstext", "Rückgabe");
+                    user.Press(form, "btUebernehmen");
+                    Assert.Contains("vollständig aufgeteilt", user.Answer("Yes"));
+                });
+
+                Assert.True(booked);
+                sheet = Books.Sheet(book = Books.Reopen(book), "01.2025");
+                // GoBD: the original stays, marked; the parts follow it with the split id, number and time.
+                Assert.Equal(new[] { "100.5", "", "Einnahme", "" }, Cells(sheet, 13, 5, 6, 18, 53));
+                Assert.Equal(new[] { "60", "", "Teil 1", "17.1" }, Cells(sheet, 14, 5, 6, 18, 53));
+                Assert.Equal(new[] { "50", "", "Teil 2", "17.2" }, Cells(sheet, 15, 5, 6, 18, 53));
+                Assert.Equal(new[] { "", "9.5", "Rückgabe", "17.3" }, Cells(sheet, 16, 5, 6, 18, 53));
+                string[] split = Cells(sheet, 13, 52, 54);
+                for (int row = 14; row <= 16; row++)
+                    Assert.Equal(split, Cells(sheet, row, 52, 54));
+                Assert.True(Guid.TryParse(split[0], out _));
+                Assert.InRange(DateTime.ParseExact(split[1], "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), DateTime.Now.AddMinutes(-5), DateTime.Now); // 24-hour clock
+                book.Application.Quit();
+            }
+        }
+
+        [Fact]
+        public void BuchungsdialogListsMissingFieldsAndCorrectsDocumentNumbers()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                Ui.Run(() => new KWEBuchen().Buchen(sheet, 13, false), user =>
+                {
+                    Form form = user.Wait("InputBuchungForm");
+                    user.Press(form, "btUebernehmen");
+                    string missing = user.Answer();
+                    Assert.Contains("Einnahme oder eine Ausgabe", missing);
+                    Assert.Contains("Datum", missing);
+                    Assert.Contains("Belegfeld 1", missing); // NeedsSpalteBeleg1
+                    user.Type(form, "txtDatum", "3");
+                    user.Type(form, "cbEinnahmeAusgabe", "a");
+                    user.Type(form, "txtUmsatz", "12");
+                    user.Type(form, "txtBelegfeld1", "RE 7#");
+                    user.Press(form, "btUebernehmen");
+                    Assert.Contains("'RE%7%'", user.Answer("Yes")); // only characters the export takes
+                    Assert.Equal("Gesamtbetrag: 12,00 A", Eventually(user, form, "lblGesamt", "Gesamtbetrag: 12,00 A"));
+                    user.Type(form, "txtUmsatz", "5");
+                    user.Press(form, "btCancel");
+                    Assert.Contains("noch nicht übernommen", user.Answer("Yes"));
+                });
+
+                Assert.Equal(new[] { "", "", "" }, Cells(sheet, 13, 6, 11, 13)); // cancelled: nothing booked
+                book.Application.Quit();
+            }
+        }
+
+        [Fact]
+        public void SpeichernSavesUnderTheGeneratedNameInTheDataPath()
+        {
+            using (var store = new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                string generated = book.FullName;
+                string template = Path.Combine(store.Folder, "Vorlage.xlsm");
+                book.Application.Quit();
+                File.Move(generated, template);
+                // A new workbook, never saved, made from the book.
+                Excel.Workbook workbook = new Excel.Application().Workbooks.Add(template);
+                var dokument = new KWEDokument { XlWorkbook = workbook };
+
+                Assert.Equal(dokument.FILESAVE_OK, Ui.Run(() => dokument.Speichern(false), user => user.Answer("Yes"))); // outside 'Dokumente'
+                Assert.Equal(Path.Combine(store.Folder, "Daten", "T0000180", "KB_0029098_01000_2025_EUR.xlsm"), workbook.FullName);
+                Assert.Equal(generated, workbook.FullName);
+                // Saved again in place, without a question.
+                Setting(workbook, "MName").Value2 = "Gespeichert";
+                Assert.Equal(dokument.FILESAVE_OK, Ui.Run(() => dokument.Speichern(false)));
+                Assert.Equal("", dokument.LastError);
+                // Speichern unter proposes the open file itself: choosing no other name cancels.
+                Assert.Equal(dokument.FILESAVE_CANCEL, Ui.Run(() => dokument.Speichern(true), user =>
+                {
+                    user.Answer("Yes");
+                    Assert.Contains("zurzeit geöffnet", user.Answer("No"));
+                }));
+                workbook.Application.Quit();
+                Excel.Workbook saved = new Excel.Application().Workbooks.Open(generated);
+                Assert.Equal("Gespeichert", Setting(saved, "MName").Value2);
+                saved.Application.Quit();
+
+                var none = new KWEDokument();
+                Assert.Equal(none.FILESAVE_ERROR, Ui.Run(() => none.Speichern(false)));
+                Assert.NotEmpty(none.LastError);
+            }
+        }
+
+        [Fact]
+        public void StammdatenWritesTheEditedMasterDataToEintragungen()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Ui.Run(() => new KWEDokument { XlWorkbook = book }.Stammdaten(), user =>
+                {
+                    Form form = user.Wait("StammdatenView");
+                    user.Type(form, "txtName", "Neu GmbH");
+                    user.Type(form, "txtSaldo", "750,25");
+                    user.Click(form, "OK");
+                });
+
+                book = Books.Reopen(book);
+                Assert.Equal("Neu GmbH", Setting(book, "MName").Value2);
+                Assert.Equal(750.25, Convert.ToDouble(Setting(book, "KtoSaldoStart").Value2));
+                // A book whose Neuanlage is not finished is not edited.
+                Setting(book, "Angelegt").Value2 = false;
+                Ui.Run(() => new KWEDokument { XlWorkbook = book }.Stammdaten(), user => Assert.Contains("noch nicht vollständig angelegt", user.Answer()));
+                book.Application.Quit();
+            }
+        }
+
+        [Fact]
+        public void EinstellungenSavesThePagesAndAppliesTheColumnsToTheMonthSheets()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                int result = Ui.Run(() => new KWEOptionen().Einstellungen(sheet), user =>
+                {
+                    Form form = user.Wait("Einstellungen Servicetool");
+                    TreeView pages = user.On(form, () => Controls(form).OfType<TreeView>().Single());
+                    Action<string> page = title => user.On(form, () => pages.SelectedNode = pages.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == title));
+                    Assert.Equal(9, user.On(form, () => pages.Nodes[0].Nodes.Count));
+                    page("Sortierung");
+                    user.On(form, () => Controls(User.Find(form, "ddSpalten")).OfType<ComboBox>().Single().SelectedIndex = 5); // Belegfeld 1
+                    page("Spalten");
+                    user.Click(form, "cbOptKostmenge");
+                    page("E-Mail");
+                    user.Click(form, "linkLabelAdd");
+                    user.Type(form, "extendedTextBox2", "kanzlei@example.com");
+                    user.Click(form, "cbAktiv");
+                    user.Click(form, "Daten übernehmen");
+                    user.Click(form, "OK");
+                });
+
+                Assert.Equal(1, result);
+                Assert.Equal(true, Setting(book, "OptSpalteKostMenge").Value2);
+                // Kost-Menge shown on every month sheet; the Skonto column gives way to it, its saldo captions move there.
+                foreach (string month in new[] { "01.2025", "12.2025" })
+                {
+                    Excel.Worksheet monthSheet = Books.Sheet(book, month);
+                    Assert.Equal(0, (double)((Excel.Range)monthSheet.Columns[17]).ColumnWidth);
+                    Assert.Equal("Anfangssaldo ", Cells(monthSheet, 7, 16)[0]);
+                }
+                Assert.Equal("11", Cells(sheet, 7, 31)[0]); // the sheet's sort column: Belegfeld 1
+                using (var host = new Business.ServiceHost())
+                    Assert.Equal("kanzlei@example.com", host.Get<ISettingsService>().ReadEmailSettings().AktivEMail.Empfaenger);
+                book.Application.Quit();
+            }
+        }
+
+        [Fact]
+        public void DruckenSetsTheHeadersAndFootersOfDruckeinstellungen()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                ((Excel.Range)Books.Sheet(book, "Druckeinstellungen").Cells[10, 3]).Value2 = "Stand: [MName]"; // Fußzeile links
+                var dokument = new KWEDokument { XlWorkbook = book };
+
+                Assert.True(Ui.Run(() => dokument.Drucken(null)));
+                dokument.XlWorkbook = book = Books.Reopen(book);
+                foreach (string name in new[] { "01.2025", "12.2025", "Textvorlagen", "Kostenstellen" })
+                    Assert.Equal("Muster GmbH|&A|&D|Stand: Muster GmbH|Seite &P von &N|", HeaderFooter(Books.Sheet(book, name)));
+                Assert.Equal("|||||", HeaderFooter(Books.Sheet(book, "Eintragungen")));
+                // Given a sheet, only that one.
+                ((Excel.Range)Books.Sheet(book, "Druckeinstellungen").Cells[8, 3]).Value2 = "Kasse";
+                Assert.True(Ui.Run(() => dokument.Drucken(Books.Sheet(book, "02.2025"))));
+                Assert.Equal("Muster GmbH|Kasse|&D|Stand: Muster GmbH|Seite &P von &N|", HeaderFooter(Books.Sheet(book, "02.2025")));
+                Assert.Equal("&A", Books.Sheet(book, "03.2025").PageSetup.CenterHeader);
+                // The report preparation of older books is retired.
+                Ui.Run(() => new KweBericht().SetupHeaderFoorter(), user => Assert.Contains("nicht mehr unterstützt", user.Answer()));
+                book.Application.Quit();
+            }
+        }
+
+        [Fact]
+        public void AktualisierenMakesAnUpdatedWorkbookWithTheDataCarriedOver()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Setting(book, "ToolStand").Value2 = 42;
+                Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                ((Excel.Range)sheet.Cells[13, 5]).Value2 = 100.5;
+                ((Excel.Range)sheet.Cells[13, 13]).Value2 = "15.01.";
+                ((Excel.Range)sheet.Cells[13, 18]).Value2 = "Einnahme";
+                int result = Ui.Run(() => new KWEDokument { XlWorkbook = book }.Aktualisieren(true), user =>
+                {
+                    Assert.Contains("mit einer älteren Programmversion erstellt", user.Answer("Yes"));
+                    Form form = user.Wait("JahresDatenUebernahmeView");
+                    user.Click(form, "rbDatenuebernahme");
+                    user.Click(form, "btOk");
+                    Assert.StartsWith("Die Übernahme wurde erfolgreich abgeschlossen.", user.Answer());
+                });
+
+                Assert.Equal(0, result);
+                Excel.Workbook updated = Excel.Application.Running.ToList().Where(a => a != book.Application)
+                    .SelectMany(a => a.Workbooks.Cast<Excel.Workbook>()).Single();
+                Assert.Equal(43d, Convert.ToDouble(Setting(updated, "ToolStand").Value2));
+                Assert.Equal("Muster GmbH", Setting(updated, "MName").Value2);
+                Assert.Equal(new[] { "100.5", "15.01.", "Einnahme" }, Cells(Books.Sheet(updated, "01.2025"), 13, 5, 13, 18));
+                // A current book needs no update: a silent call asks nothing.
+                Assert.Equal(0, Ui.Run(() => new KWEDokument { XlWorkbook = updated }.Aktualisieren(true)));
+                Assert.Single(Excel.Application.Running.ToList().Where(a => a != book.Application));
+                foreach (Excel.Application excel in Excel.Application.Running.ToList())
+                    excel.Quit();
+            }
+        }
+
+        // The value cell beside a label of the sheet "Eintragungen" (labels in column B, values in C).
+        private static Excel.Range Setting(Excel.Workbook workbook, string label)
+        {
+            Excel.Worksheet sheet = Books.Sheet(workbook, "Eintragungen");
+            Excel.Range found = sheet.Columns[2].Find(label, LookAt: 1);
+            return (Excel.Range)sheet.Cells[found.Row, 3];
+        }
+
+        private static string[] Cells(Excel.Worksheet sheet, int row, params int[] columns) =>
+            columns.Select(c => Convert.ToString((object)((Excel.Range)sheet.Cells[row, c]).Value2, CultureInfo.InvariantCulture)).ToArray();
+
+        private static string[] Texts(User user, Form form, params string[] names) =>
+            user.On(form, () => names.Select(n => User.Find(form, n).Text).ToArray());
+
+        // The text of the control once it shows what is expected (a message's button returns before the dialog goes on).
+        private static string Eventually(User user, Form form, string name, string expected)
+        {
+            string text = null;
+            for (int i = 0; i < 50 && (text = Texts(user, form, name)[0]) != expected; i++)
+                System.Threading.Thread.Sleep(100);
+            return text;
+        }
+
+        private static string HeaderFooter(Excel.Worksheet sheet)
+        {
+            Excel.PageSetup page = sheet.PageSetup;
+            return string.Join("|", page.LeftHeader, page.CenterHeader, page.RightHeader, page.LeftFooter, page.CenterFooter, page.RightFooter);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control root) =>
+            root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+    }
+}
