@@ -6,6 +6,11 @@
 // An argument "sheet:<name>" is that worksheet of the workbook, "range:<sheet>!<address>" a range of it, "workbook"
 // the workbook itself; any other argument is converted to the method's parameter type (number, True/False, text).
 // Example: ExcelHost Kasse.xlsm KWEBuchen.Buchen sheet:01.2025 13 False
+//
+//   ExcelHost <program.exe>
+//
+// runs a program of the product (the launcher) beside this Excel; a book its Neuanlage left open is then saved with
+// the book's own Speichern (KWEDokument.Speichern), as the user does with its button.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -16,6 +21,14 @@ internal static class Program
     [STAThread]
     private static int Main(string[] args)
     {
+        if (args.Length == 1 && args[0].EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+        {
+            // The program picks its content by its entry assembly: it runs in an application domain of its own.
+            AppDomain program = AppDomain.CreateDomain(System.IO.Path.GetFileNameWithoutExtension(args[0]), null, AppDomain.CurrentDomain.SetupInformation);
+            program.ExecuteAssembly(System.IO.Path.GetFullPath(args[0]));
+            program.DoCallBack(SaveNewBooks);
+            return 0;
+        }
         if (args.Length < 2)
         {
             Console.Error.WriteLine("ExcelHost <workbook> <Class.Method> [argument ...]");
@@ -57,6 +70,17 @@ internal static class Program
         foreach (Application running in Application.Running.ToList())
             running.Quit();
         return 0;
+    }
+
+    private static void SaveNewBooks()
+    {
+        foreach (Workbook open in Application.Running.ToList().SelectMany(a => a.Workbooks.Cast<Workbook>()).ToList())
+        {
+            var dokument = new Torderel.SolvaVel.Server.KWEDokument { XlWorkbook = open };
+            Console.WriteLine("KWEDokument.Speichern = {0}: {1} {2}", dokument.Speichern(false), open.FullName, dokument.LastError);
+        }
+        foreach (Application running in Application.Running.ToList())
+            running.Quit();
     }
 
     private static object Argument(Workbook workbook, string value, Type type)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
@@ -8,7 +7,6 @@ using TORDEREL.Framework.Interop.Office.Goal.Common;
 using TORDEREL.Framework.Interop.Office.Goal.MSOTypes;
 using Torderel.SolvaVel.GoalExtension;
 using Xunit;
-using Forms = System.Windows.Forms;
 
 namespace Torderel.SolvaVel.Tests.GoalExtension
 {
@@ -60,7 +58,6 @@ namespace Torderel.SolvaVel.Tests.GoalExtension
         public void SaveFormatChangeOnASavedWorkbookUpdatesIt()
         {
             using (var store = new TestStore())
-            using (var answer = new Forms.Timer { Interval = 300 })
             {
                 // A cash book of an older tool build (42) with master data, saved before.
                 var excel = new Application();
@@ -71,17 +68,15 @@ namespace Torderel.SolvaVel.Tests.GoalExtension
                 document.WasEverSaved = true;
 
                 // The user confirms the update, the kind of transfer and the closing message.
-                var answered = new List<string>();
-                answer.Tick += (s, e) => Forms.Application.OpenForms.Cast<Forms.Form>().Where(f => f.Modal && f.AcceptButton != null).ToList()
-                    .ForEach(f => { answered.Add(f.Controls["text"]?.Text ?? f.Name); f.AcceptButton.PerformClick(); });
-                answer.Start();
-                Assert.Equal(0, Connect(excel).Execute(1, new string[0]));
-
+                Assert.Equal(0, Ui.Run(() => Connect(excel).Execute(1, new string[0]), user =>
+                {
+                    Assert.Contains("'Kasse.xlsm' wurde mit einer älteren Programmversion erstellt", user.Answer("Yes"));
+                    user.Click(user.Wait("JahresDatenUebernahmeView"), "btOk");
+                    Assert.StartsWith("Die Übernahme wurde erfolgreich abgeschlossen.", user.Answer());
+                }));
                 Assert.Equal("NativeDocMacroEnabled", MetaData["999933"]);
-                Assert.Equal(3, answered.Count);
-                Assert.Contains("'Kasse.xlsm' wurde mit einer älteren Programmversion erstellt", answered[0]);
-                Assert.Equal("JahresDatenUebernahmeView", answered[1]);
-                Assert.StartsWith("Die Übernahme wurde erfolgreich abgeschlossen.", answered[2]);
+                foreach (Application running in Application.Running.ToList())
+                    running.Quit();
             }
         }
 
