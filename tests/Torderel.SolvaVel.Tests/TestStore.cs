@@ -24,6 +24,9 @@ namespace Torderel.SolvaVel.Tests
 
         public void Dispose()
         {
+            // The Excel instances a test started end with it, as its files do.
+            foreach (var excel in Microsoft.Office.Interop.Excel.Application.Running.ToArray())
+                excel.Quit();
             Environment.SetEnvironmentVariable("TORDEREL_CONFIGDB", previous);
             try { Directory.Delete(Folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
