@@ -16,23 +16,13 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
     /// The workbook's export button: KWEExport.ExportDaten(sheet) with the wizard driven as a user would, on bookings
     /// typed into January of a book made from the shipped template.
     /// </summary>
-    public class ExportTests : IDisposable
+    public class ExportTests
     {
         private static readonly Encoding Cp1252 = Encoding.GetEncoding(1252);
-
-        /// <summary>Closes the Excel instances a test leaves open, so that the next test (of any folder) finds none.</summary>
-        public void Dispose() => QuitExcel();
-
-        internal static void QuitExcel()
-        {
-            foreach (var excel in Excel.Application.Running.ToList())
-                excel.Quit();
-        }
 
         /// <summary>A book with an income and an expense typed into the booking columns of January, which is active.</summary>
         internal static Excel.Worksheet January(AnlageTyp typ, out SheetConstants sc)
         {
-            QuitExcel(); // left open by an earlier test
             sc = new SheetConstants(Books.Kasse(typ));
             var sheet = Books.Sheet(Books.Create(Books.Kasse(typ)), "01.2025");
             Type(sheet, 13, sc.COL_BS_SOLL, 100.0, sc.COL_BS_GEGENKTO, 8400, sc.COL_BS_DATUM, "15.01.", sc.COL_BS_TEXT, "Einnahme", sc.COL_BS_BELEG1, "R1");

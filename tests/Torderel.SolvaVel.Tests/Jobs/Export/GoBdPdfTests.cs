@@ -14,10 +14,8 @@ using Xunit;
 namespace Torderel.SolvaVel.Tests.Jobs.Export
 {
     /// <summary>The GoBD PDF/A-3: the workbook printed to PDF by its macro, then the files embedded.</summary>
-    public class GoBdPdfTests : IDisposable
+    public class GoBdPdfTests
     {
-        public void Dispose() => ExportTests.QuitExcel();
-
         private static string[] Printers()
         {
             using (var devices = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Devices"))

@@ -13,10 +13,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
     using Excel = Microsoft.Office.Interop.Excel;
 
     /// <summary>The workbook's import button: Manager.ImportDaten(sheet) with its dialog driven as a user would.</summary>
-    public class ImportTests : IDisposable
+    public class ImportTests
     {
-        public void Dispose() => QuitExcel();
-
         internal static bool Import(Excel.Worksheet sheet, Action<User, Form> user) =>
             Ui.Run(() => new Torderel.SolvaVel.Server.Manager().ImportDaten(sheet), u => user(u, u.Wait("ImportDatenView")));
 
