@@ -84,6 +84,18 @@ namespace Torderel.SolvaVel.Tests
 
         public static Excel.Worksheet Sheet(Excel.Workbook workbook, string name) => (Excel.Worksheet)workbook.Worksheets[name];
 
+        /// <summary>The value cell beside a label of the sheet "Eintragungen" (labels in column B, values in C).</summary>
+        public static Excel.Range Setting(Excel.Workbook workbook, string label)
+        {
+            Excel.Worksheet sheet = Sheet(workbook, "Eintragungen");
+            Excel.Range found = sheet.Columns[2].Find(label, LookAt: 1);
+            return (Excel.Range)sheet.Cells[found.Row, 3];
+        }
+
+        /// <summary>The values of the cells of a row, as invariant text.</summary>
+        public static string[] Cells(Excel.Worksheet sheet, int row, params int[] columns) =>
+            columns.Select(c => Convert.ToString((object)((Excel.Range)sheet.Cells[row, c]).Value2, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+
         public static string[] SheetNames(Excel.Workbook workbook) =>
             workbook.Worksheets.Cast<Excel.Worksheet>().Where(s => s.Visible == Excel.XlSheetVisibility.xlSheetVisible).Select(s => s.Name).ToArray();
 

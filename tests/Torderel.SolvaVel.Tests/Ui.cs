@@ -161,7 +161,8 @@ namespace Torderel.SolvaVel.Tests
                 try { form.Invoke(new Action(form.Close)); } catch (Exception) { }
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root) =>
+        /// <summary>The controls below <paramref name="root"/>, at every depth.</summary>
+        public static System.Collections.Generic.IEnumerable<Control> All(Control root) =>
             root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
     }
 }

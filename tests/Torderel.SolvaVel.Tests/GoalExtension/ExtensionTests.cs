@@ -62,8 +62,8 @@ namespace Torderel.SolvaVel.Tests.GoalExtension
                 // A cash book of an older tool build (42) with master data, saved before.
                 var excel = new Application();
                 Workbook old = excel.Workbooks.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dvkabuch.xltm"));
-                Setting(old, "ToolStand").Value = 42;
-                Setting(old, "Angelegt").Value = true;
+                Books.Setting(old, "ToolStand").Value = 42;
+                Books.Setting(old, "Angelegt").Value = true;
                 old.SaveAs(Path.Combine(store.Folder, "Kasse.xlsm"));
                 document.WasEverSaved = true;
 
@@ -75,17 +75,7 @@ namespace Torderel.SolvaVel.Tests.GoalExtension
                     Assert.StartsWith("Die Übernahme wurde erfolgreich abgeschlossen.", user.Answer());
                 }));
                 Assert.Equal("NativeDocMacroEnabled", MetaData["999933"]);
-                foreach (Application running in Application.Running.ToList())
-                    running.Quit();
             }
-        }
-
-        // The value cell next to a label on the sheet "Eintragungen" (labels in column B, values in C).
-        private static Range Setting(Workbook workbook, string label)
-        {
-            Worksheet sheet = workbook.Worksheets["Eintragungen"];
-            Range found = sheet.Columns[2].Find(label, LookAt: 1);
-            return sheet.Cells[found.Row, 3];
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
             using (new TestStore())
             {
                 Excel.Workbook book = Books.Create(Books.Kasse());
-                Setting(book, "OptSpalteKostMenge").Value2 = true; // Kost-Menge shown, KOST1 not
+                Books.Setting(book, "OptSpalteKostMenge").Value2 = true; // Kost-Menge shown, KOST1 not
                 Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
                 bool booked = Ui.Run(() => new KWEBuchen().Buchen(sheet, 13, false), user =>
                 {
@@ -50,9 +50,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
 
                 Assert.True(booked);
                 sheet = Books.Sheet(book = Books.Reopen(book), "01.2025");
-                Assert.Equal(new[] { "100.5", "", "8400", "RE-0099", "15.01.", "3", "Einnahme" }, Cells(sheet, 13, 5, 6, 10, 11, 13, 16, 18));
-                Assert.Equal(new[] { "", "39.9", "4930", "RE-0100", "15.01.", "", "Bürobedarf" }, Cells(sheet, 14, 5, 6, 10, 11, 13, 16, 18));
-                book.Application.Quit();
+                Assert.Equal(new[] { "100.5", "", "8400", "RE-0099", "15.01.", "3", "Einnahme" }, Books.Cells(sheet, 13, 5, 6, 10, 11, 13, 16, 18));
+                Assert.Equal(new[] { "", "39.9", "4930", "RE-0100", "15.01.", "", "Bürobedarf" }, Books.Cells(sheet, 14, 5, 6, 10, 11, 13, 16, 18));
             }
         }
 
@@ -88,16 +87,15 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 Assert.True(booked);
                 sheet = Books.Sheet(book = Books.Reopen(book), "01.2025");
                 // GoBD: the original stays, marked; the parts follow it with the split id, number and time.
-                Assert.Equal(new[] { "100.5", "", "Einnahme", "" }, Cells(sheet, 13, 5, 6, 18, 53));
-                Assert.Equal(new[] { "60", "", "Teil 1", "17.1" }, Cells(sheet, 14, 5, 6, 18, 53));
-                Assert.Equal(new[] { "50", "", "Teil 2", "17.2" }, Cells(sheet, 15, 5, 6, 18, 53));
-                Assert.Equal(new[] { "", "9.5", "Rückgabe", "17.3" }, Cells(sheet, 16, 5, 6, 18, 53));
-                string[] split = Cells(sheet, 13, 52, 54);
+                Assert.Equal(new[] { "100.5", "", "Einnahme", "" }, Books.Cells(sheet, 13, 5, 6, 18, 53));
+                Assert.Equal(new[] { "60", "", "Teil 1", "17.1" }, Books.Cells(sheet, 14, 5, 6, 18, 53));
+                Assert.Equal(new[] { "50", "", "Teil 2", "17.2" }, Books.Cells(sheet, 15, 5, 6, 18, 53));
+                Assert.Equal(new[] { "", "9.5", "Rückgabe", "17.3" }, Books.Cells(sheet, 16, 5, 6, 18, 53));
+                string[] split = Books.Cells(sheet, 13, 52, 54);
                 for (int row = 14; row <= 16; row++)
-                    Assert.Equal(split, Cells(sheet, row, 52, 54));
+                    Assert.Equal(split, Books.Cells(sheet, row, 52, 54));
                 Assert.True(Guid.TryParse(split[0], out _));
                 Assert.InRange(DateTime.ParseExact(split[1], "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), DateTime.Now.AddMinutes(-5), DateTime.Now); // 24-hour clock
-                book.Application.Quit();
             }
         }
 
@@ -128,8 +126,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                     Assert.Contains("noch nicht übernommen", user.Answer("Yes"));
                 });
 
-                Assert.Equal(new[] { "", "", "" }, Cells(sheet, 13, 6, 11, 13)); // cancelled: nothing booked
-                book.Application.Quit();
+                Assert.Equal(new[] { "", "", "" }, Books.Cells(sheet, 13, 6, 11, 13)); // cancelled: nothing booked
             }
         }
 
@@ -151,7 +148,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 Assert.Equal(Path.Combine(store.Folder, "Daten", "T0000180", "KB_0029098_01000_2025_EUR.xlsm"), workbook.FullName);
                 Assert.Equal(generated, workbook.FullName);
                 // Saved again in place, without a question.
-                Setting(workbook, "MName").Value2 = "Gespeichert";
+                Books.Setting(workbook, "MName").Value2 = "Gespeichert";
                 Assert.Equal(dokument.FILESAVE_OK, Ui.Run(() => dokument.Speichern(false)));
                 Assert.Equal("", dokument.LastError);
                 // Speichern unter proposes the open file itself: choosing no other name cancels.
@@ -162,7 +159,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 }));
                 workbook.Application.Quit();
                 Excel.Workbook saved = new Excel.Application().Workbooks.Open(generated);
-                Assert.Equal("Gespeichert", Setting(saved, "MName").Value2);
+                Assert.Equal("Gespeichert", Books.Setting(saved, "MName").Value2);
                 saved.Application.Quit();
 
                 var none = new KWEDokument();
@@ -186,12 +183,11 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 });
 
                 book = Books.Reopen(book);
-                Assert.Equal("Neu GmbH", Setting(book, "MName").Value2);
-                Assert.Equal(750.25, Convert.ToDouble(Setting(book, "KtoSaldoStart").Value2));
+                Assert.Equal("Neu GmbH", Books.Setting(book, "MName").Value2);
+                Assert.Equal(750.25, Convert.ToDouble(Books.Setting(book, "KtoSaldoStart").Value2));
                 // A book whose Neuanlage is not finished is not edited.
-                Setting(book, "Angelegt").Value2 = false;
+                Books.Setting(book, "Angelegt").Value2 = false;
                 Ui.Run(() => new KWEDokument { XlWorkbook = book }.Stammdaten(), user => Assert.Contains("noch nicht vollständig angelegt", user.Answer()));
-                book.Application.Quit();
             }
         }
 
@@ -205,11 +201,11 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 int result = Ui.Run(() => new KWEOptionen().Einstellungen(sheet), user =>
                 {
                     Form form = user.Wait("Einstellungen Servicetool");
-                    TreeView pages = user.On(form, () => Controls(form).OfType<TreeView>().Single());
+                    TreeView pages = user.On(form, () => User.All(form).OfType<TreeView>().Single());
                     Action<string> page = title => user.On(form, () => pages.SelectedNode = pages.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == title));
                     Assert.Equal(9, user.On(form, () => pages.Nodes[0].Nodes.Count));
                     page("Sortierung");
-                    user.On(form, () => Controls(User.Find(form, "ddSpalten")).OfType<ComboBox>().Single().SelectedIndex = 5); // Belegfeld 1
+                    user.On(form, () => User.All(User.Find(form, "ddSpalten")).OfType<ComboBox>().Single().SelectedIndex = 5); // Belegfeld 1
                     page("Spalten");
                     user.Click(form, "cbOptKostmenge");
                     page("E-Mail");
@@ -221,18 +217,17 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 });
 
                 Assert.Equal(1, result);
-                Assert.Equal(true, Setting(book, "OptSpalteKostMenge").Value2);
+                Assert.Equal(true, Books.Setting(book, "OptSpalteKostMenge").Value2);
                 // Kost-Menge shown on every month sheet; the Skonto column gives way to it, its saldo captions move there.
                 foreach (string month in new[] { "01.2025", "12.2025" })
                 {
                     Excel.Worksheet monthSheet = Books.Sheet(book, month);
                     Assert.Equal(0, (double)((Excel.Range)monthSheet.Columns[17]).ColumnWidth);
-                    Assert.Equal("Anfangssaldo ", Cells(monthSheet, 7, 16)[0]);
+                    Assert.Equal("Anfangssaldo ", Books.Cells(monthSheet, 7, 16)[0]);
                 }
-                Assert.Equal("11", Cells(sheet, 7, 31)[0]); // the sheet's sort column: Belegfeld 1
+                Assert.Equal("11", Books.Cells(sheet, 7, 31)[0]); // the sheet's sort column: Belegfeld 1
                 using (var host = new Business.ServiceHost())
                     Assert.Equal("kanzlei@example.com", host.Get<ISettingsService>().ReadEmailSettings().AktivEMail.Empfaenger);
-                book.Application.Quit();
             }
         }
 
@@ -257,7 +252,6 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 Assert.Equal("&A", Books.Sheet(book, "03.2025").PageSetup.CenterHeader);
                 // The report preparation of older books is retired.
                 Ui.Run(() => new KweBericht().SetupHeaderFoorter(), user => Assert.Contains("nicht mehr unterstützt", user.Answer()));
-                book.Application.Quit();
             }
         }
 
@@ -267,7 +261,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
             using (new TestStore())
             {
                 Excel.Workbook book = Books.Create(Books.Kasse());
-                Setting(book, "ToolStand").Value2 = 42;
+                Books.Setting(book, "ToolStand").Value2 = 42;
                 Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
                 ((Excel.Range)sheet.Cells[13, 5]).Value2 = 100.5;
                 ((Excel.Range)sheet.Cells[13, 13]).Value2 = "15.01.";
@@ -284,27 +278,14 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 Assert.Equal(0, result);
                 Excel.Workbook updated = Excel.Application.Running.ToList().Where(a => a != book.Application)
                     .SelectMany(a => a.Workbooks.Cast<Excel.Workbook>()).Single();
-                Assert.Equal(43d, Convert.ToDouble(Setting(updated, "ToolStand").Value2));
-                Assert.Equal("Muster GmbH", Setting(updated, "MName").Value2);
-                Assert.Equal(new[] { "100.5", "15.01.", "Einnahme" }, Cells(Books.Sheet(updated, "01.2025"), 13, 5, 13, 18));
+                Assert.Equal(43d, Convert.ToDouble(Books.Setting(updated, "ToolStand").Value2));
+                Assert.Equal("Muster GmbH", Books.Setting(updated, "MName").Value2);
+                Assert.Equal(new[] { "100.5", "15.01.", "Einnahme" }, Books.Cells(Books.Sheet(updated, "01.2025"), 13, 5, 13, 18));
                 // A current book needs no update: a silent call asks nothing.
                 Assert.Equal(0, Ui.Run(() => new KWEDokument { XlWorkbook = updated }.Aktualisieren(true)));
                 Assert.Single(Excel.Application.Running.ToList().Where(a => a != book.Application));
-                foreach (Excel.Application excel in Excel.Application.Running.ToList())
-                    excel.Quit();
             }
         }
-
-        // The value cell beside a label of the sheet "Eintragungen" (labels in column B, values in C).
-        private static Excel.Range Setting(Excel.Workbook workbook, string label)
-        {
-            Excel.Worksheet sheet = Books.Sheet(workbook, "Eintragungen");
-            Excel.Range found = sheet.Columns[2].Find(label, LookAt: 1);
-            return (Excel.Range)sheet.Cells[found.Row, 3];
-        }
-
-        private static string[] Cells(Excel.Worksheet sheet, int row, params int[] columns) =>
-            columns.Select(c => Convert.ToString((object)((Excel.Range)sheet.Cells[row, c]).Value2, CultureInfo.InvariantCulture)).ToArray();
 
         private static string[] Texts(User user, Form form, params string[] names) =>
             user.On(form, () => names.Select(n => User.Find(form, n).Text).ToArray());
@@ -323,8 +304,5 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
             Excel.PageSetup page = sheet.PageSetup;
             return string.Join("|", page.LeftHeader, page.CenterHeader, page.RightHeader, page.LeftFooter, page.CenterFooter, page.RightFooter);
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> Controls(Control root) =>
-            root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
     }
 }

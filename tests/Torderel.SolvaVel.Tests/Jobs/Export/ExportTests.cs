@@ -68,13 +68,11 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
 
         /// <summary>The texts of the visible fields on the page in front (a deck shows its last page on top).</summary>
         internal static string Shown(User user, Form wizard) => user.On(wizard, () => string.Join("|",
-            All(All(wizard).OfType<Torderel.Framework.Windows.Forms.DeckWorkspace>().First().Controls[0]).OfType<TextBox>().Where(t => t.Visible).Select(t => t.Text)));
+            User.All(User.All(wizard).OfType<Torderel.Framework.Windows.Forms.DeckWorkspace>().First().Controls[0]).OfType<TextBox>().Where(t => t.Visible).Select(t => t.Text)));
 
         /// <summary>The text with the active data path (the default export folder, written with or without the closing backslash) as "&lt;Daten&gt;".</summary>
         internal static string Daten(TestStore store, string text) =>
             System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(Path.Combine(store.Folder, "Daten", "T0000180")) + @"\\?", "<Daten>");
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         /// <summary>Marks the rows as an earlier export left them: its date and the status "exported".</summary>
         internal static void MarkExported(Excel.Worksheet sheet, SheetConstants sc, int row, DateTime date) =>

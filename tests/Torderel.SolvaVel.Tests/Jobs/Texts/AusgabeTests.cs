@@ -43,9 +43,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 Assert.Equal(new[] { "Kasse", "Grafik", "Druckeinstellungen", "Eintragungen" }, Books.SheetNames(report));
                 Assert.Equal(new[] { "Tagesbericht", "15.01.2025" }, Names(report, "BerichtInfo", "BerichtZeitraum"));
                 Excel.Worksheet kasse = Books.Sheet(report, "Kasse");
-                Assert.Equal(new[] { "100", "8400", "Einnahme" }, Cells(kasse, 13, 5, 10, 18));
-                Assert.Equal("", Cells(kasse, 14, 18)[0]); // the booking of the 20th lies outside the day
-                Quit();
+                Assert.Equal(new[] { "100", "8400", "Einnahme" }, Books.Cells(kasse, 13, 5, 10, 18));
+                Assert.Equal("", Books.Cells(kasse, 14, 18)[0]); // the booking of the 20th lies outside the day
             }
         }
 
@@ -61,10 +60,9 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
 
                 Excel.Worksheet month = Report(sheet, "Monatsbericht", "01.01.2025 - 31.01.2025", "Monatsbericht", "Gesamter Monat");
-                Assert.Equal(new[] { "Einnahme", "Bürobedarf", "Miete Januar", "" }, Enumerable.Range(13, 4).Select(r => Cells(month, r, 18)[0]));
+                Assert.Equal(new[] { "Einnahme", "Bürobedarf", "Miete Januar", "" }, Enumerable.Range(13, 4).Select(r => Books.Cells(month, r, 18)[0]));
                 Excel.Worksheet year = Report(sheet, "Jahresbericht", "01.01.2025 - 31.12.2025", "Bewegungsliste des Wirtschaftsjahres");
-                Assert.Equal(new[] { "Einnahme", "Bürobedarf", "Miete Januar", "Porto" }, Enumerable.Range(13, 4).Select(r => Cells(year, r, 18)[0]));
-                Quit();
+                Assert.Equal(new[] { "Einnahme", "Bürobedarf", "Miete Januar", "Porto" }, Enumerable.Range(13, 4).Select(r => Books.Cells(year, r, 18)[0]));
             }
         }
 
@@ -98,7 +96,6 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 });
                 Assert.False(printed);
                 Assert.Contains("'" + book.Name + "'!ZaehlprotokollDrucken", trace.Text);
-                Quit();
             }
         }
 
@@ -133,12 +130,9 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
 
                 sheet = Books.Sheet(book = Books.Reopen(book), "Zählprotokoll");
                 Assert.Equal(new DateTime(2025, 1, 15), DateTime.FromOADate((double)((Excel.Range)sheet.Cells[6, 2]).Value2));
-                Assert.Equal(new[] { "7", "0", "3", "0", "Meier" }, Cells(sheet, 6, 3, 4, 13, 17, 19));
-                Quit();
+                Assert.Equal(new[] { "7", "0", "3", "0", "Meier" }, Books.Cells(sheet, 6, 3, 4, 13, 17, 19));
             }
         }
-
-        internal static void Quit() => Excel.Application.Running.ToList().ForEach(a => a.Quit());
 
         // Two January bookings on the January page.
         private static Excel.Workbook Booked(Excel.Workbook book)
@@ -180,8 +174,6 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
         private static string[] Names(Excel.Workbook workbook, params string[] names) =>
             names.Select(n => Convert.ToString((object)Books.Sheet(workbook, "Eintragungen").Range[n].Value2)).ToArray();
 
-        internal static string[] Cells(Excel.Worksheet sheet, int row, params int[] columns) =>
-            columns.Select(c => Convert.ToString((object)((Excel.Range)sheet.Cells[row, c]).Value2, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 
         /// <summary>Records the errors the program traces (a failed macro call among them) in a file for one test.</summary>
         internal sealed class TraceFile : IDisposable

@@ -32,8 +32,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 Assert.Equal("Es wurden 3 Datensätze exportiert.", Export(() => new Manager().ExportTexte3(Books.Sheet(book, "Kostenstellen")), "Neue Excel-Arbeitsmappe"));
                 Excel.Worksheet exported = (Excel.Worksheet)Opened().Last().Worksheets[1];
                 Assert.Equal(new[] { "Kostenstelle", "Beschreibung", "100", "Filiale Nord", "300", "Lager" },
-                    new[] { 1, 2, 4 }.SelectMany(r => Cells(exported, r, 1, 2)));
-                Quit();
+                    new[] { 1, 2, 4 }.SelectMany(r => Books.Cells(exported, r, 1, 2)));
             }
         }
 
@@ -59,7 +58,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 }));
 
                 Assert.EndsWith("Es wurden 1 Datensätze importiert\n - 1 Datensätze waren bereits vorhanden", message);
-                Assert.Equal(new[] { "8400", "Erlöse 19%", "4930", "Bürobedarf", "4910", "Porto" }, new[] { 6, 7, 8 }.SelectMany(r => Cells(sheet, r, 2, 3)));
+                Assert.Equal(new[] { "8400", "Erlöse 19%", "4930", "Bürobedarf", "4910", "Porto" }, new[] { 6, 7, 8 }.SelectMany(r => Books.Cells(sheet, r, 2, 3)));
                 // The next import offers its file in the folder used last.
                 Ui.Run(() => new KWEVorlagen().ImportTexte(29098, 1000, 2025, "", 4, sheet), user =>
                 {
@@ -67,7 +66,6 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Assert.Equal(Path.Combine(Path.GetDirectoryName(file), "KBTextvorlagen_1000.txt"), user.On(form, () => User.Find(form, "txtFilepath").Text));
                     user.Click(form, "btCancel");
                 });
-                Quit();
             }
         }
 
@@ -100,7 +98,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Assert.EndsWith("Es wurden 2 Datensätze importiert", user.Answer());
                 }));
 
-                Assert.Equal(new[] { "100", "Filiale Nord", "200", "Filiale Süd" }, new[] { 6, 7 }.SelectMany(r => Cells(sheet, r, 2, 3)));
+                Assert.Equal(new[] { "100", "Filiale Nord", "200", "Filiale Süd" }, new[] { 6, 7 }.SelectMany(r => Books.Cells(sheet, r, 2, 3)));
                 // The columns and the first row were kept apart and come back.
                 Ui.Run(() => new Manager().ImportTexte3(sheet), user =>
                 {
@@ -108,7 +106,6 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Assert.Equal(new[] { "2", "1", "4" }, new[] { "txtSpalteKonto", "txtText", "txtRowStart" }.Select(c => user.On(form, () => User.Find(form, c).Text)));
                     user.Click(form, "btCancel");
                 });
-                Quit();
             }
         }
 
@@ -129,8 +126,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Assert.EndsWith("Es wurden 24 Datensätze importiert", user.Answer());
                 }));
 
-                Assert.Equal(new[] { "1000", "Kasse", "8400", "Erlöse 19 % USt", "70001", "Mühle Bergmann" }, new[] { 6, 26, 27 }.SelectMany(r => Cells(sheet, r, 2, 3)));
-                Quit();
+                Assert.Equal(new[] { "1000", "Kasse", "8400", "Erlöse 19 % USt", "70001", "Mühle Bergmann" }, new[] { 6, 26, 27 }.SelectMany(r => Books.Cells(sheet, r, 2, 3)));
             }
         }
 
@@ -143,11 +139,10 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
                 // From the text column: the whole template, chosen among those sorted by Buchungstext.
                 Assert.True(Select(() => new KWEVorlagen().AuswahlText(sheet.Range["R13"]), "SelectorTextvorlagenView", "gridTextvorlagen", "Erlöse 19%"));
-                Assert.Equal(new[] { "8400", "100", "", "Erlöse 19%" }, Cells(sheet, 13, 10, 14, 15, 18));
+                Assert.Equal(new[] { "8400", "100", "", "Erlöse 19%" }, Books.Cells(sheet, 13, 10, 14, 15, 18));
                 // From a Kost1 cell: the cost centre alone.
                 Assert.True(Select(() => new KWEVorlagen().AuswahlKost(sheet.Range["N14"]), "SelectorKostenstellenView", "gridKostenstellen", "300"));
-                Assert.Equal(new[] { "", "300", "" }, Cells(sheet, 14, 10, 14, 18));
-                Quit();
+                Assert.Equal(new[] { "", "300", "" }, Books.Cells(sheet, 14, 10, 14, 18));
             }
         }
 
@@ -163,9 +158,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 string row = "1#Text#4930#" + vorlagen.EncodeBase64("Bürobedarf") + "##" + vorlagen.EncodeBase64("7") + "#";
                 Assert.True(Ui.Run(() => vorlagen.AuswahlSchreiben(sheet.Range["R13"], 18, row, false)));
                 Assert.True(Ui.Run(() => new Manager().AuswahlSchreiben(sheet.Range["O14"], 15, "K2", true)));
-                Assert.Equal(new[] { "4930", "7", "", "Bürobedarf" }, Cells(sheet, 13, 10, 14, 15, 18));
-                Assert.Equal(new[] { "", "K2", "" }, Cells(sheet, 14, 10, 15, 18));
-                Quit();
+                Assert.Equal(new[] { "4930", "7", "", "Bürobedarf" }, Books.Cells(sheet, 13, 10, 14, 15, 18));
+                Assert.Equal(new[] { "", "K2", "" }, Books.Cells(sheet, 14, 10, 15, 18));
             }
         }
 
