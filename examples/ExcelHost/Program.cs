@@ -59,7 +59,7 @@ internal static class Program
             (com as IDisposable)?.Dispose();
         }
         // As the user would in Excel: save the workbook, and the new ones the job opened, beside it.
-        foreach (Workbook open in Application.Running.ToList().SelectMany(a => a.Workbooks.Cast<Workbook>()).ToList())
+        foreach (Workbook open in OpenWorkbooks())
         {
             if (open != workbook && string.IsNullOrEmpty(open.Path))
                 open.SaveAs(System.IO.Path.Combine(workbook.Path, open.Name + ".xlsm"), XlFileFormat.xlOpenXMLWorkbookMacroEnabled);
@@ -67,18 +67,26 @@ internal static class Program
                 open.Save();
             Console.WriteLine("saved: {0}", open.FullName);
         }
-        foreach (Application running in Application.Running.ToList())
-            running.Quit();
+        QuitAll();
         return 0;
     }
 
     private static void SaveNewBooks()
     {
-        foreach (Workbook open in Application.Running.ToList().SelectMany(a => a.Workbooks.Cast<Workbook>()).ToList())
+        foreach (Workbook open in OpenWorkbooks())
         {
             var dokument = new Torderel.SolvaVel.Server.KWEDokument { XlWorkbook = open };
             Console.WriteLine("KWEDokument.Speichern = {0}: {1} {2}", dokument.Speichern(false), open.FullName, dokument.LastError);
         }
+        QuitAll();
+    }
+
+    // The workbooks open in the Excel instances, those the job opened among them.
+    private static System.Collections.Generic.List<Workbook> OpenWorkbooks() =>
+        Application.Running.ToList().SelectMany(a => a.Workbooks.Cast<Workbook>()).ToList();
+
+    private static void QuitAll()
+    {
         foreach (Application running in Application.Running.ToList())
             running.Quit();
     }
