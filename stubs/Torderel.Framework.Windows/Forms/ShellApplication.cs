@@ -35,7 +35,19 @@ namespace Torderel.Framework.ApplicationModel
                     if (shell.CloseRequested)
                         shell.RaiseClosed();
                     else
-                        Application.Run(shell);
+                    {
+                        // The loop ends once the shell is closed and the loop is idle again. Mono drops the quit
+                        // that Application.Run(shell) posts to the shell's window when the window is gone first, and
+                        // one that a nested message pump (as windows close) takes from the queue.
+                        bool closed = false;
+                        EventHandler quit = (s, e) => { if (closed) Application.ExitThread(); };
+                        shell.FormClosed += (s, e) => closed = true;
+                        Application.Idle += quit;
+                        shell.Show();
+                        shell.Activate();
+                        Application.Run();
+                        Application.Idle -= quit;
+                    }
                 }
             }
             finally

@@ -23,8 +23,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Programs
         /// <summary>Runs <paramref name="steps"/> in <paramref name="program"/>'s domain; a failure there fails the test.</summary>
         public static void Run(string program, CrossAppDomainDelegate steps)
         {
-            // A domain per start, as a process per start: Mono, run again in one domain, now and then loses the quit
-            // of the message loop whose window was closed (an unloaded domain takes Mono down: it stays).
+            // A domain per start, as a process per start (an unloaded domain takes Mono down: it stays).
             string folder = ApplicationBase<WorkItem>.ApplicationFolder;
             AppDomain domain = AppDomain.CreateDomain(program, null, new AppDomainSetup
             {
