@@ -231,7 +231,28 @@ namespace Microsoft.Office.Interop.Excel
                 Xl.Put(cell, array == null ? value
                     : i < array.GetLength(0) && j < array.GetLength(1) ? array[array.GetLowerBound(0) + i, array.GetLowerBound(1) + j] : "#N/A", r1c1);
             }
+            ExpandTables();
             Changed();
+        }
+
+        // As Excel's tables do: an entry in the row below a table makes the table take in the rows written, and its
+        // calculated columns (the formulas of its last row) fill the cells left empty there.
+        private void ExpandTables()
+        {
+            foreach (var table in Sheet.X.Tables.ToList())
+            {
+                var a = table.RangeAddress;
+                int last = a.LastAddress.RowNumber, left = Math.Max(C1, a.FirstAddress.ColumnNumber), right = Math.Min(C2, a.LastAddress.ColumnNumber);
+                if (R1 > last + 1 || R2 <= last || left > right || !Sheet.X.Range(last + 1, left, R2, right).CellsUsed(XLCellsUsedOptions.Contents).Any()) continue;
+                var calculated = Sheet.X.Range(last, a.FirstAddress.ColumnNumber, last, a.LastAddress.ColumnNumber).CellsUsed(c => c.HasFormula).ToList();
+                table.Resize(Sheet.X.Range(a.FirstAddress.RowNumber, a.FirstAddress.ColumnNumber, R2, a.LastAddress.ColumnNumber));
+                foreach (var above in calculated)
+                    for (int r = last + 1; r <= R2; r++)
+                    {
+                        var cell = Sheet.X.Cell(r, above.Address.ColumnNumber);
+                        if (!cell.HasFormula && cell.Value.IsBlank) cell.FormulaR1C1 = above.FormulaR1C1;
+                    }
+            }
         }
     }
 }

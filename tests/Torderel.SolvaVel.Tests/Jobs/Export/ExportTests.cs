@@ -370,7 +370,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
         {
             using (new TestStore())
             {
-                var sheet = January(AnlageTyp.EinnahmenAusgaben, out var sc);
+                var sheet = January(AnlageTyp.Kasse, out var sc);
                 string summary = null, success = null;
                 int result = Export(sheet, (user, wizard) =>
                 {
@@ -387,11 +387,12 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 Assert.Contains("Buchungssätze exportiert", success);
                 var copy = Excel.Application.Running.SelectMany(a => a.Workbooks.Cast<Excel.Workbook>()).Single(w => w != sheet.Parent);
                 var target = Books.Sheet(copy, "Januar");
-                string Line(int row) => string.Join("|", Enumerable.Range(1, 17).Select(c => Convert.ToString(Cell(target, row, c).Value2)));
-                Assert.StartsWith("Lfd. Nr.|Status|Einnahmen|Ausgaben|Bestand|B|U|Gegenkto|", Line(1));
+                string Line(int row) => string.Join("|", Enumerable.Range(1, 18).Select(c => Convert.ToString(Cell(target, row, c).Value2)));
+                Assert.StartsWith("Lfd. Nr.|Aufteilung|Status|Einnahmen|Ausgaben|Bestand|B|U|Gegenkto|", Line(1));
                 Assert.EndsWith("|Text|Buchungsdatum", Line(1));
-                Assert.Equal("||100|||||8400|R1||15.01.|||||Einnahme|45672", Line(2));
-                Assert.Equal("|||39,9||||4930|||20.01.|||||Bürobedarf|45677", Line(3));
+                Assert.Equal("|||100|||||8400|R1||15.01.|||||Einnahme|45672", Line(2));
+                Assert.Equal("||||39,9||||4930|||20.01.|||||Bürobedarf|45677", Line(3));
+                Assert.Equal("", Line(4).Trim('|')); // one row per booking, none for the rows below
                 Assert.Null(Exported(sheet, sc, 13));
             }
         }

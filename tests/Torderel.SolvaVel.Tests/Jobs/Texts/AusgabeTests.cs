@@ -31,6 +31,9 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Form form = user.Wait("PrintView");
                     user.Click(form, "Bericht erstellen");
                     user.Click(form, "Tagesbericht");
+                    // The day of the last booking is proposed.
+                    Assert.Equal(new[] { new DateTime(2025, 1, 20), new DateTime(2025, 1, 20) },
+                        user.On(form, () => new[] { "dtpVon", "dtpBis" }.Select(n => ((DateTimePicker)User.Find(form, n)).Value.Date).ToArray()));
                     user.On(form, () => ((DateTimePicker)User.Find(form, "dtpVon")).Value = ((DateTimePicker)User.Find(form, "dtpBis")).Value = new DateTime(2025, 1, 15));
                     user.Click(form, "btOk");
                     Assert.StartsWith("Die Kopf- und Fußzeilen", user.Answer()); // no macro SetupHeaderFooter in the stand-in
