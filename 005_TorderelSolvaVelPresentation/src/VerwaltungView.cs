@@ -16,7 +16,8 @@ namespace Torderel.SolvaVel.Presentation
 {
 	/// <summary>
 	/// Inhalt der Verwaltung: die Datenpfade (State "Datenpfade") und die Arbeitsmappen im gewählten Pfad.
-	/// Die markierten Arbeitsmappen stehen in State "SelectedDatei" für die Aktionen der Verwaltung.
+	/// Die markierten Arbeitsmappen stehen in State "SelectedDatei" für die Aktionen der Verwaltung; nach dem Löschen
+	/// (State "GeloeschteDateien") werden die Arbeitsmappen des gewählten Pfads neu gelesen.
 	/// </summary>
 	[SmartPart("Torderel.SolvaVel.Presentation.VerwaltungView")]
 	public partial class VerwaltungView : UserControl
@@ -80,6 +81,12 @@ namespace Torderel.SolvaVel.Presentation
 		public void OnDatenpfadeChanged(object sender, StateChangedEventArgs e)
 		{
 			FillPfade(listPfade, e.NewValue as IList<Pfad>);
+		}
+
+		[StateChanged("GeloeschteDateien", ThreadOption.UserInterface)]
+		public void OnGeloeschteDateienChanged(object sender, StateChangedEventArgs e)
+		{
+			ListPfadeSelectedIndexChanged(sender, e);
 		}
 
 		private void VerwaltungViewLoad(object sender, EventArgs e)

@@ -78,6 +78,8 @@ namespace Torderel.SolvaVel.Workflow
 						noDeleteCounter++;
 					}
 				}
+				// The view reads the chosen path's books anew.
+				this.State["GeloeschteDateien"] = selectedFiles;
 
 				if (noDeleteCounter <= 0) return;
 				// A single message sums up all skipped files, worded in the singular for one and

@@ -3,8 +3,9 @@
 //
 //   ExcelHost <workbook> <Class.Method> [argument ...]
 //
-// An argument "sheet:<name>" is that worksheet of the workbook, "range:<sheet>!<address>" a range of it, "workbook"
-// the workbook itself; any other argument is converted to the method's parameter type (number, True/False, text).
+// An argument "sheet:<name>" is that worksheet of the workbook, made the active one (the user runs the macro from it),
+// "range:<sheet>!<address>" a range of it, "workbook" the workbook itself; any other argument is converted to the
+// method's parameter type (number, True/False, text).
 // Example: ExcelHost Kasse.xlsm KWEBuchen.Buchen sheet:01.2025 13 False
 //
 //   ExcelHost <program.exe>
@@ -96,7 +97,11 @@ internal static class Program
         if (value == "workbook")
             return workbook;
         if (value.StartsWith("sheet:"))
-            return workbook.Worksheets[value.Substring(6)];
+        {
+            Worksheet sheet = workbook.Worksheets[value.Substring(6)];
+            sheet.Activate();
+            return sheet;
+        }
         if (value.StartsWith("range:"))
         {
             string[] parts = value.Substring(6).Split('!');

@@ -1,7 +1,7 @@
 // Example: does the Office extension host's part for the extension of part 011. It creates the host's context with a
 // document (and, given a workbook, the Excel stand-in with that workbook open as the application's native instance),
 // connects the extension, calls Execute with the id and arguments from the command line, prints the return code and
-// the document's metadata, and saves the workbook.
+// the document's metadata, and saves the workbook and the new ones the job opened.
 //   OfficeExtensionHost <id> [<workbook>] [<key> <value> ...]
 using System;
 using System.Collections.Generic;
@@ -37,8 +37,15 @@ internal static class Program
 
         if (workbook != null)
         {
-            workbook.Save();
-            Console.WriteLine("Gespeichert: {0}", workbook.FullName);
+            // As the user would in Excel: save the workbook, and the new ones the job opened (the updated book), beside it.
+            foreach (Workbook open in Application.Running.ToList().SelectMany(a => a.Workbooks.Cast<Workbook>()).ToList())
+            {
+                if (open != workbook && string.IsNullOrEmpty(open.Path))
+                    open.SaveAs(Path.Combine(workbook.Path, open.Name + ".xlsm"), XlFileFormat.xlOpenXMLWorkbookMacroEnabled);
+                else
+                    open.Save();
+                Console.WriteLine("Gespeichert: {0}", open.FullName);
+            }
         }
         extension.Disconnect();
         return result;

@@ -118,19 +118,27 @@ namespace Microsoft.Office.Interop.Excel
             return comment;
         }
 
-        // The width of the columns, or null when they differ.
+        // The width of the columns, or null when they differ. As in Excel, width 0 hides the columns and a hidden
+        // column reads 0; another width shows them again.
         public dynamic ColumnWidth
         {
             get
             {
-                var width = Sheet.X.Column(C1).Width;
+                Func<int, double> width = c => Sheet.X.Column(c).IsHidden ? 0 : Sheet.X.Column(c).Width;
                 for (int c = C1 + 1; c <= C2; c++)
                 {
-                    if (Sheet.X.Column(c).Width != width) return null;
+                    if (width(c) != width(C1)) return null;
                 }
-                return width;
+                return width(C1);
             }
-            set { Sheet.X.Columns(C1, C2).Width = Convert.ToDouble(value); Changed(); }
+            set
+            {
+                var columns = Sheet.X.Columns(C1, C2);
+                var width = Convert.ToDouble(value);
+                if (width == 0) columns.Hide();
+                else { columns.Unhide(); columns.Width = width; }
+                Changed();
+            }
         }
 
         // Wildcards * and ?; by rows or columns, forwards or backwards from the cell after After, wrapping round.

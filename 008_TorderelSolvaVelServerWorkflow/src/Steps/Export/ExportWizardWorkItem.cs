@@ -86,8 +86,9 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			(wizardWorkItem as WorkItem)?.Terminate();
 			wizardWorkItem = null;
 			Context = Input.Context;
-			// The preselected month counts toward the export only when it still has open bookings.
-			if (Input.SelectedMonth.Offen > 0)
+			// The preselected month counts toward the export only when it still has open bookings; there is none
+			// when the active sheet has no bookings.
+			if (Input.SelectedMonth?.Offen > 0)
 			{
 				Item.SelectedMonthsForExport.Add(Input.SelectedMonth.Monat);
 			}
@@ -495,7 +496,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 					e.Cancel = true;
 				}
 			}
-			else if (Input.SelectedMonth.Exportiert == 0 && exportRedo != null && nodeToSelect == exportRedo.Node)
+			else if ((Input.SelectedMonth?.Exportiert ?? 0) == 0 && exportRedo != null && nodeToSelect == exportRedo.Node)
 			{
 				MessageManager.Show<MessageResult>("KB10040");
 				e.Cancel = true;

@@ -226,6 +226,10 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                     Assert.Equal("Anfangssaldo ", Books.Cells(monthSheet, 7, 16)[0]);
                 }
                 Assert.Equal("11", Books.Cells(sheet, 7, 31)[0]); // the sheet's sort column: Belegfeld 1
+                // Width 0 hides the column, as in Excel: the saved book has it hidden, and it reads 0 after a reopen.
+                book = Books.Reopen(book);
+                Assert.True(new ClosedXML.Excel.XLWorkbook(book.FullName).Worksheet("01.2025").Column(17).IsHidden);
+                Assert.Equal(0, (double)((Excel.Range)Books.Sheet(book, "01.2025").Columns[17]).ColumnWidth);
                 using (var host = new Business.ServiceHost())
                     Assert.Equal("kanzlei@example.com", host.Get<ISettingsService>().ReadEmailSettings().AktivEMail.Empfaenger);
             }

@@ -200,6 +200,21 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                     refused.Add(Refused(user, wizard));
                     user.Click(wizard, "Abbrechen");
                 }));
+                // Started from a month without bookings: no export to redo, no month chosen, January to choose.
+                var february = Books.Sheet(sheet.Parent, "02.2025");
+                february.Activate();
+                Assert.Equal(0, Export(february, (user, wizard) =>
+                {
+                    user.Click(wizard, "Export wiederholen");
+                    refused.Add(Refused(user, wizard));
+                    user.Click(wizard, "Export von Belegdaten");
+                    Next(user, wizard);
+                    refused.Add(Refused(user, wizard));
+                    Tick(user, wizard, "lvMonate", "01.2025");
+                    Next(user, wizard);
+                    user.Click(wizard, "Abbrechen");
+                }));
+                sheet.Activate();
                 // All exported: no month to export; a redo needs an export chosen.
                 MarkExported(sheet, sc, 13, new DateTime(2025, 2, 3));
                 MarkExported(sheet, sc, 14, new DateTime(2025, 2, 3));
@@ -211,7 +226,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                     refused.Add(Refused(user, wizard));
                     user.Click(wizard, "Abbrechen");
                 }));
-                Assert.Equal(new[] { "KB10040", "KB10081", "KB10037", "KB10050" }.Select(Message), refused);
+                Assert.Equal(new[] { "KB10040", "KB10081", "KB10040", "KB10081", "KB10037", "KB10050" }.Select(Message), refused);
                 Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(sheet.Parent.FullName), "DTVF_*"));
             }
         }

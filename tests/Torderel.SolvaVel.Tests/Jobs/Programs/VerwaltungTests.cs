@@ -71,6 +71,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Programs
                 Form shell = user.Shell();
                 user.Press(shell, "btLoeschen");
                 Assert.Equal("Ausgewählte Datei in den Papierkorb verschieben?", user.Answer("Yes"));
+                // The list shows the path's books as they are now: without the deleted one.
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => user.On(shell, () => ((DataGridView)User.Find(shell, "gridDateien")).Rows.Count) == 0, 5000));
                 user.Menu(user.Activate(shell), "File.Exit");
             });
             Assert.False(File.Exists(file));
