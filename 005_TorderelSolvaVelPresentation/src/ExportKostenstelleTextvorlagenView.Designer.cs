@@ -92,7 +92,6 @@ namespace Torderel.SolvaVel.Presentation
             // panel1
             this.panel1.AutoSize = true;
             this.panel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.tableLayoutPanel1.SetColumnSpan(this.panel1, 2);
             this.panel1.Controls.Add(this.button4);
             this.panel1.Controls.Add(this.btExport);
             this.panel1.Location = new System.Drawing.Point(262, 133);

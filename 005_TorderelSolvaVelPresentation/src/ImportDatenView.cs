@@ -242,7 +242,7 @@ namespace Torderel.SolvaVel.Presentation {
 			// 
 			tableLayoutPanel1.AutoSize = true;
 			tableLayoutPanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			tableLayoutPanel1.ColumnCount = 3;
+			tableLayoutPanel1.ColumnCount = 5;
 			tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 75F));
 			tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
 			tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
@@ -334,7 +334,7 @@ namespace Torderel.SolvaVel.Presentation {
 			// 
 			// labelNoOpenWorkbook
 			// 
-			labelNoOpenWorkbook.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+			labelNoOpenWorkbook.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			labelNoOpenWorkbook.AutoSize = true;
 			labelNoOpenWorkbook.Location = new System.Drawing.Point(0, 20);
 			labelNoOpenWorkbook.Margin = new Padding(3, 50, 3, 0);
@@ -507,6 +507,7 @@ namespace Torderel.SolvaVel.Presentation {
 			// 
 			// panel1
 			// 
+			panel1.Anchor = AnchorStyles.Right;
 			panel1.AutoSize = true;
 			panel1.Controls.Add(btCancel);
 			panel1.Controls.Add(btImport);

@@ -68,7 +68,7 @@ namespace Torderel.SolvaVel.Presentation
       // 
       this.tableLayoutPanel1.AutoSize = true;
       this.tableLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-      this.tableLayoutPanel1.ColumnCount = 3;
+      this.tableLayoutPanel1.ColumnCount = 5;
       this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 75F));
       this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
       this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
@@ -217,7 +217,7 @@ namespace Torderel.SolvaVel.Presentation
       // 
       // labelNoOpenWorkbook
       // 
-      this.labelNoOpenWorkbook.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+      this.labelNoOpenWorkbook.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
       this.labelNoOpenWorkbook.AutoSize = true;
       this.labelNoOpenWorkbook.Location = new System.Drawing.Point(0, 13);
       this.labelNoOpenWorkbook.Margin = new System.Windows.Forms.Padding(3, 50, 3, 0);
@@ -512,6 +512,7 @@ namespace Torderel.SolvaVel.Presentation
       // 
       // panel1
       // 
+      this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Right;
       this.panel1.AutoSize = true;
       this.panel1.Controls.Add(this.btCancel);
       this.panel1.Controls.Add(this.btImport);

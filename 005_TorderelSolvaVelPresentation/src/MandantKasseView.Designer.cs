@@ -239,7 +239,6 @@ namespace Torderel.SolvaVel.Presentation
             // 
             this.txtMandant.CaptionAlign = Torderel.Framework.Windows.Controls.CaptionAlignment.Left;
             this.txtMandant.CaptionWidth = 130;
-            this.tableLayoutPanel3.SetColumnSpan(this.txtMandant, 2);
             this.txtMandant.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mandantControllerBindingSource, "Mandant", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtMandant.TorderelFormatType = Torderel.Framework.Windows.Controls.FormatType.Number;
             this.txtMandant.FormatString = "####0";
@@ -547,7 +546,6 @@ namespace Torderel.SolvaVel.Presentation
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.AutoSize = true;
-            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.tableLayoutPanel5);
             this.Name = "MandantKasseView";
             this.Padding = new System.Windows.Forms.Padding(15);

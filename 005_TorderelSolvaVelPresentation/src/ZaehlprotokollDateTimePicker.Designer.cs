@@ -20,6 +20,7 @@ namespace Torderel.SolvaVel.Presentation
             // 
             // monthCalendar1
             // 
+            this.monthCalendar1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
             this.monthCalendar1.Location = new System.Drawing.Point(1, 1);
             this.monthCalendar1.Margin = new System.Windows.Forms.Padding(0);
             this.monthCalendar1.Name = "monthCalendar1";

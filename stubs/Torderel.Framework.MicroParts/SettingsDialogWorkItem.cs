@@ -203,6 +203,9 @@ namespace Torderel.Framework.MicroParts.SettingsDialog
             Controls.Add(right);
             Controls.Add(navigation);
             Controls.Add(buttons);
+            // Sized for the designers' font as the pages are: with a wider font it grows as they do.
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             Load += (s, e) =>
             {
                 var first = pages.FirstOrDefault();

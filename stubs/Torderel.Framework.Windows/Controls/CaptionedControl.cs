@@ -76,7 +76,8 @@ namespace Torderel.Framework.Windows.Controls
             }
             else if (captionAlign == CaptionAlignment.Above)
             {
-                int h = caption.PreferredHeight + 2;
+                // A line of the font, as much as the designers' sizes leave for a caption above.
+                int h = FontHeight + 2;
                 caption.TextAlign = ContentAlignment.BottomLeft;
                 caption.Bounds = new Rectangle(r.X, r.Y, r.Width, h);
                 inner.Bounds = new Rectangle(r.X, r.Y + h, r.Width, Math.Max(0, r.Height - h));

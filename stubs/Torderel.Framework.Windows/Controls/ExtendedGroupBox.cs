@@ -47,6 +47,18 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>As a group box, an auto-sized one leaves room for the caption strip above docked content.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            var size = base.GetPreferredSize(proposedSize);
+            foreach (Control child in Controls)
+            {
+                if (child.Visible && child.Dock != DockStyle.None)
+                    return new Size(size.Width, size.Height + CaptionHeight);
+            }
+            return size;
+        }
+
         /// <summary>The height of the caption strip: one line of the font.</summary>
         private int CaptionHeight => System.Math.Max(FontHeight, TextRenderer.MeasureText("Ag", Font).Height);
 

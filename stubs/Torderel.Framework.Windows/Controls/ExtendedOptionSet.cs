@@ -134,7 +134,8 @@ namespace Torderel.Framework.Windows.Controls
             {
                 int index = i;
                 // Only the user's choice selects an option (Mono's radio buttons would check themselves on focus).
-                var radio = new RadioButton { Text = TextOf(entries[i]), AutoSize = true, Margin = new Padding(3, 2, 12, 2), Checked = i == selectedIndex, AutoCheck = false };
+                // An option is a line of the font high, so the options fit the set's designed height in one column.
+                var radio = new RadioButton { Text = TextOf(entries[i]), AutoSize = true, MaximumSize = new Size(0, FontHeight + 2), Margin = new Padding(3, 0, 12, 0), Checked = i == selectedIndex, AutoCheck = false };
                 radio.Click += (s, e) => Select(index);
                 panel.Controls.Add(radio);
             }
