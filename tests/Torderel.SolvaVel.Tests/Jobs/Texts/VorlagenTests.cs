@@ -90,7 +90,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Form form = user.Wait("ImportKostenstellenTextvorlagenView");
                     user.Click(form, "Import aus geöffneter Excel-Arbeitsmappe");
                     user.On(form, () => User.Find(form, "cobWorkbooks").Controls.OfType<ComboBox>().Single().SelectedIndex = 0);
-                    user.On(form, () => { var writeBack = (CheckBox)User.Find(form, "chkWriteBack"); writeBack.Focus(); return writeBack.Checked = true; });
+                    // Ticked and handed on to the dialog, as leaving the box does (its binding waits for the validation).
+                    user.On(form, () => { var writeBack = (CheckBox)User.Find(form, "chkWriteBack"); writeBack.Checked = true; writeBack.DataBindings["Checked"].WriteValue(); return 0; });
                     user.Type(form, "txtSpalteKonto", "2");
                     user.Type(form, "txtText", "1");
                     user.Type(form, "txtRowStart", "4");
