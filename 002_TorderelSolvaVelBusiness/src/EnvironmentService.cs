@@ -562,9 +562,9 @@ namespace Torderel.SolvaVel.Business
                 // of order.
                 for (int i = index; i < pathSettings.Count; i++)
                 {
-                    if (i < pathSettings.Count)
+                    if (settings.ContainsKey($"KWEDatenpfad_{i + 1}"))
                     {
-                        string value = pathSettings[i].Value;
+                        string value = settings[$"KWEDatenpfad_{i + 1}"];
                         settings.Add($"KWEDatenpfad_{i}", value);
                     }
 
