@@ -33,8 +33,9 @@ namespace Torderel.SolvaVel.Business
             {
                 // Passing flush=true treats a truncated multi-byte sequence at the end of the file
                 // as invalid, so it also falls back to 1252.
-                var chars = new char[dec.GetCharCount(rawdata, 0, rawdata.Length, true)];
-                dec.GetChars(rawdata, 0, rawdata.Length, chars, 0);
+                var offset = rawdata.Length >= 3 && rawdata[0] == 0xEF && rawdata[1] == 0xBB && rawdata[2] == 0xBF ? 3 : 0;
+                var chars = new char[dec.GetCharCount(rawdata, offset, rawdata.Length - offset, true)];
+                dec.GetChars(rawdata, offset, rawdata.Length - offset, chars, 0);
                 Array.ForEach(chars, c => sb.Append(c));
             }
             catch (DecoderFallbackException)
