@@ -172,8 +172,15 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
         /// </returns>
         public short GetStatus(out int SetsOK, out int SetsTried, out string DestFile)
         {
-            // Unlike Close, this does not check for a missing document, and the counts always come
-            // back as zero.
+            // Without a document this returns 8, and the counts always come back as zero.
+            if (this.dokument == null)
+            {
+                DestFile = string.Empty;
+                SetsOK = 0;
+                SetsTried = 0;
+                return 8;
+            }
+
             DestFile = this.dokument.ExportPath + "\\" + this.dokument.ExportFile;
             SetsOK = 0;
             SetsTried = 0;
@@ -534,16 +541,15 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                     Wert = Wert.Replace(@"""", @"""""");
                     fieldname = this.Normalize(fieldname);
 
-                    // The name has been lowercased, so this matches only enum members whose names
-                    // are all lowercase. Any other unknown name returns 6.
-                    if (!Enum.IsDefined(typeof(FieldNames), fieldname))
+                    // The name has been lowercased, so it is matched against the enum member
+                    // names without regard to case. An unknown name returns 6.
+                    if (!Array.Exists(Enum.GetNames(typeof(FieldNames)), n => string.Equals(n, fieldname, StringComparison.OrdinalIgnoreCase)))
                     {
                         return 6;
                     }
 
-                    // Enum.Parse is case-sensitive here as well, which agrees with the IsDefined
-                    // check above.
-                    FieldNames fn = (FieldNames)Enum.Parse(typeof(FieldNames), fieldname);
+                    // Enum.Parse ignores case here as well, which agrees with the check above.
+                    FieldNames fn = (FieldNames)Enum.Parse(typeof(FieldNames), fieldname, true);
 
                     return this.SetField(fn, Wert, out Fehler);
                 }
@@ -559,8 +565,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
         public bool WriteHeader(SortedList<FieldNames, string> itemHeaderInfo)
         {
             // The return values of CreateTempSet and SetField are ignored, so a refused set or an
-            // unknown field still reports success as long as WriteTempSet returns 0 in its out
-            // value.
+            // unknown field still reports success as long as WriteTempSet succeeds.
             this.CreateTempSet("Torderel-FBOP-Vollvorlauf-KNE");
             int result;
             foreach (var item in itemHeaderInfo)
@@ -568,10 +573,8 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                 this.SetField(item.Key, item.Value);
             }
             result = 0;
-            // WriteTempSet always sets its out value to 0, so this result reflects only that and
-            // never the short return code.
-            this.WriteTempSet(out result);
-            return result == 0;
+            // Both the short return code and the out value of WriteTempSet decide the result.
+            return this.WriteTempSet(out result) == 0 && result == 0;
         }
         #endregion
 
@@ -585,8 +588,7 @@ namespace Torderel.SolvaVel.Business.TorderelFormat
                 this.SetField(item.Key, item.Value);
             }
             result = 0;
-            this.WriteTempSet(out result);
-            return result == 0;
+            return this.WriteTempSet(out result) == 0 && result == 0;
         }
         #endregion
         #region WriteTempSet
