@@ -238,7 +238,7 @@ namespace Torderel.SolvaVel.ExcelAccess
                                       new
                                       {
                                           t,
-                                          range = t.sheet.UsedRange.get_Range("ToolKasse", Type.Missing)
+                                          range = TryGetComValue(() => t.sheet.UsedRange.get_Range("ToolKasse", Type.Missing))
                                       })
                                     .Where(t => t.range != null)
                                     .Select(t => new OpenWorkbook(t.t.workbook.FullName, t.t.workbook)));
@@ -261,6 +261,18 @@ namespace Torderel.SolvaVel.ExcelAccess
                 }
 
                 return list;
+            }
+        }
+
+        private static T TryGetComValue<T>(Func<T> getter) where T : class
+        {
+            try
+            {
+                return getter();
+            }
+            catch (COMException)
+            {
+                return null;
             }
         }
 
