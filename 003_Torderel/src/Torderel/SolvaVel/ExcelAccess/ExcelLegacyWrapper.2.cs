@@ -63,13 +63,17 @@ namespace Torderel.SolvaVel.ExcelAccess
 
             try
             {
-                // Events stay off only for the SaveAs call; if SaveAs throws, the flag is not
-                // restored, but the application reference is still released.
+                // Events stay off only for the SaveAs call; if SaveAs throws, the flag is still
+                // restored and the application reference is still released.
                 var oldFlag = SetEnableEvents(false, application);
-
-                workbook.SaveAs(filePath, XlFileFormat.xlOpenXMLWorkbookMacroEnabled);
-
-                SetEnableEvents(oldFlag, application);
+                try
+                {
+                    workbook.SaveAs(filePath, XlFileFormat.xlOpenXMLWorkbookMacroEnabled);
+                }
+                finally
+                {
+                    SetEnableEvents(oldFlag, application);
+                }
             }
             finally
             {
