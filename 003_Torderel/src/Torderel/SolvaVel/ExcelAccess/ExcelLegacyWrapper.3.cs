@@ -32,7 +32,8 @@ namespace Torderel.SolvaVel.ExcelAccess
                     string range = arr.Length == 2 ? arr[1] : arr[0];
 
                     using (ISheetWrapper currentSheet = FindSheet(wbname, workbook))
-                        tokens[key] = ((object)currentSheet.GetRangeValue(range) ?? "").ToString().Replace("&", "&&");
+                        if (currentSheet != null)
+                            tokens[key] = ((object)currentSheet.GetRangeValue(range) ?? "").ToString().Replace("&", "&&");
                 }
                 // Each COM name is released inside the loop, so a workbook with many names does
                 // not hold a reference for every one.
