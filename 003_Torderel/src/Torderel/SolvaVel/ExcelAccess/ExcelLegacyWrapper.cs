@@ -128,8 +128,14 @@ namespace Torderel.SolvaVel.ExcelAccess
         var savedEnableEvents = SetEnableEvents(false, app);
         // Events are switched off so that workbook event handlers do not run during the save; the
         // previous setting is put back afterwards so the caller's event state is left as it was.
-        workbook.Save();
-        SetEnableEvents(savedEnableEvents, app);
+        try
+        {
+          workbook.Save();
+        }
+        finally
+        {
+          SetEnableEvents(savedEnableEvents, app);
+        }
       }
       finally
       {
