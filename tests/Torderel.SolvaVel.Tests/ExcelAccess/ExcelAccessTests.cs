@@ -22,7 +22,7 @@ namespace Torderel.SolvaVel.Tests.ExcelAccess
                 Workbook wb = new Application().Workbooks.Add();
                 Worksheet ws = wb.Worksheets.Add();
                 ws.Name = "Eintragungen";
-                // Labels in column B, values in C (ExcelSheet StartColumn 1); the last row of the sheet is never read.
+                // Labels in column B, values in C (ExcelSheet StartColumn 1); the last row of the sheet is read as well.
                 ws.Range["B1:C8"].Value = new object[,]
                 {
                     { "ToolKasse", true }, { "ToolVersion", "Version 3" }, { "KtoLänge", 5 }, { "MNR", 12345 },
@@ -37,7 +37,7 @@ namespace Torderel.SolvaVel.Tests.ExcelAccess
                 Assert.Equal(new DateTime(2024, 7, 1), settings.WJBeginn);
                 Assert.Equal(100.5m, settings.KtoSaldoStart);
                 Assert.Equal("EUR", settings.EingabeWaehrung);
-                Assert.Null(settings.MName);
+                Assert.Equal("Ende", settings.MName);
                 Assert.Null(settings.BNR);
 
                 settings.MNR = 999;

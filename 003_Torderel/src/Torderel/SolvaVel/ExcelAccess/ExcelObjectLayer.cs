@@ -75,20 +75,20 @@ namespace Torderel.SolvaVel.ExcelAccess
 
 			int searchColumn = 1 + startColumn;
 			// Walks down from the first row until a cell one column right of the start column
-			// holds both ">" and "Sortierung"; that marker row begins the sort block. Returns null
-			// when the last row is reached without a marker, so callers then see no sort entries
-			// at all.
+			// holds both ">" and "Sortierung"; that marker row begins the sort block. Returns an
+			// empty dictionary when the last row is reached without a marker, so callers then see
+			// no sort entries at all.
 			while (data[lb0, searchColumn] == null || (!data[lb0, searchColumn].ToString().Contains(">") ||
 				!data[lb0, searchColumn].ToString().Contains("Sortierung")))
 			{
 				lb0++;
 				if (lb0 >= data.GetUpperBound(0))
-					return null;
+					return dictionary;
 			}
 
-			// The upper bound is exclusive here, so the last row of the sheet data is never picked
-			// up as a sort entry, nor as a setting in GetFilledSettings.
-			for (int i = lb0 + 1; i < data.GetUpperBound(0); i++)
+			// The upper bound is inclusive here, so the last row of the sheet data is also picked
+			// up as a sort entry, as it is as a setting in GetFilledSettings.
+			for (int i = lb0 + 1; i <= data.GetUpperBound(0); i++)
 			{
 				string str = (data[i, data.GetLowerBound(1) + startColumn] ?? "").ToString().Trim();
 				// Rows starting with ">" and header rows starting with "Bezeichnung" are skipped.
@@ -108,7 +108,7 @@ namespace Torderel.SolvaVel.ExcelAccess
 		{
 			Dictionary<string, int> dictionary = new Dictionary<string, int>();
 			int cl = data.GetLowerBound(1) + startColumn;
-			for (int i = data.GetLowerBound(0); i < data.GetUpperBound(0); i++)
+			for (int i = data.GetLowerBound(0); i <= data.GetUpperBound(0); i++)
 			{
 				string str = (data[i, cl] ?? "").ToString().Trim();
 				if (!string.IsNullOrEmpty(str) && !str.StartsWith(">") && !dictionary.ContainsKey(str))
@@ -284,7 +284,7 @@ namespace Torderel.SolvaVel.ExcelAccess
 						// Empty Spalte and DataOption cells become 0. AlphaNum is set only when
 						// its cell parses as an int.
 						setting.Spalte = Convert.ToInt32(data[filledSortSettings[key], startCol + 1] ?? "0");
-						setting.Zusatzspalte = data[filledSortSettings[key], startCol + 2].ToString();
+						setting.Zusatzspalte = (data[filledSortSettings[key], startCol + 2] ?? "").ToString();
 						setting.DataOption = Convert.ToInt32(data[filledSortSettings[key], startCol + 3] ?? "0");
 
 						int alphaNum;
@@ -305,7 +305,8 @@ namespace Torderel.SolvaVel.ExcelAccess
 		{
 			DataObjects.ExcelSheetAttribute attribute = this.ReadSheetName(businessObject.GetType());
 			// The sheet is read with true here, while reading uses false. The data is then written
-			// back to the sheet named by the ExcelSheet attribute, not to sortsetting.Sheet.
+			// back to the sheet named by the ExcelSheet attribute, which is the sort settings attribute
+			// itself.
 			object[,] data = excel.ReadSheetData(sortsetting.Sheet, true);
 			object[,] names = excel.ReadRangeData(sortsetting.Sheet, sortsetting.Range);
 			Dictionary<string, int> filledSortSettings = FilledSortSettings(data, sortsetting.StartColumn);
