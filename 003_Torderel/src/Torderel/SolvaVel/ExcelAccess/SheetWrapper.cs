@@ -226,8 +226,8 @@ namespace Torderel.SolvaVel.ExcelAccess
     private int LastUsedColumn(int colstart)
     {
       var usedrange = sh.UsedRange;
-      var cols = sh.Columns;
-      var last = cols.Count + 1;
+      var cols = usedrange.Columns;
+      var last = usedrange.Column + cols.Count - 1;
       if (last < colstart)
       {
         last = colstart;
@@ -301,10 +301,6 @@ namespace Torderel.SolvaVel.ExcelAccess
     {
       using (Tracer.TraceMethod("SolvaVel", this, password, rowstart, colstart, rowend, colend, formular))
       {
-        if (rowend == -1)
-        {
-          rowend = LastUsedRow(rowstart, colend);
-        }
         if (colend == -1)
         {
           colend = LastUsedColumn(colstart);
@@ -313,6 +309,10 @@ namespace Torderel.SolvaVel.ExcelAccess
           {
             colend = colstart + 100;
           }
+        }
+        if (rowend == -1)
+        {
+          rowend = LastUsedRow(rowstart, colend);
         }
         // Excel rows and columns start at 1. A zero index or a reversed range yields null before
         // the sheet is unprotected.
@@ -593,7 +593,7 @@ namespace Torderel.SolvaVel.ExcelAccess
         var row = rowstart - 1;
         var cells = sh.Cells;
 
-        for (int i = comments.GetLowerBound(0); i < comments.GetUpperBound(0); i++)
+        for (int i = comments.GetLowerBound(0); i <= comments.GetUpperBound(0); i++)
         {
           try
           {
