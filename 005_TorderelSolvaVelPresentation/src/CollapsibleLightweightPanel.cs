@@ -164,7 +164,6 @@ namespace Torderel.SolvaVel.Presentation
                 }
             }
 
-            g.Dispose();
         }
 
         /// <summary>
