@@ -81,6 +81,11 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         {
             get
             {
+                if (this.EinstellungenSettings == null)
+                {
+                    return false;
+                }
+
                 var toolStand = EinstellungenSettings.ToolStand;
                 // Direct change becomes editable only from tool stand 22 upward; at 21 or below
                 // the checkbox is disabled.
