@@ -199,10 +199,10 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
 		{
 			get
 			{
-				// Unlike the other members there is no null check here, so this throws while
-				// EinstellungenSettings is null. Stand 22 and above enables both cost-centre
+				// Like the other members this reads false while EinstellungenSettings is null.
+				// Stand 22 and above enables both cost-centre
 				// options.
-				return EinstellungenSettings.ToolStand >= 22;
+				return EinstellungenSettings != null && EinstellungenSettings.ToolStand >= 22;
 			}
 		}
 
