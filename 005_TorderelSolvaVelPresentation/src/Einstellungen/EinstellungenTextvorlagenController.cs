@@ -68,6 +68,8 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
                 // The notification is raised even when there are no settings, so bound views
                 // re-read the dependent Enabled flags.
                 OnPropertyChanged(nameof(AutoTextInsert));
+                OnPropertyChanged(nameof(AutoTextInsertSingleEnabled));
+                OnPropertyChanged(nameof(AutoTextInsertAlwaysEnabled));
             }
         }
 
@@ -79,6 +81,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
             {
                 if (EinstellungenSettings != null) EinstellungenSettings.AutoKontoInsert = value;
                 OnPropertyChanged(nameof(AutoKontoInsert));
+                OnPropertyChanged(nameof(AutoTextInsertAlwaysEnabled));
             }
         }
 
@@ -105,7 +108,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         [UsedImplicitly]
         public string AccModifier
         {
-            get { return EinstellungenSettings.InsertTextKey1 == "^" ? Strg : Alt; }
+            get { return EinstellungenSettings?.InsertTextKey1 == "^" ? Strg : Alt; }
             set
             {
                 // Only Strg maps to "^"; any other value, including Alt or null, is stored as "%",
@@ -124,8 +127,8 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
             get
             {
                 // The stored key is kept in braces, so "{F2}" reads as "F2"; DefaultKey is used
-                // only when InsertTextKey1 is null.
-                string inputKey = EinstellungenSettings.InsertTextKey1 != null ? EinstellungenSettings.InsertTextKey2.Replace("{", "").Replace("}", "") : DefaultKey;
+                // only when InsertTextKey2, or the settings, are null.
+                string inputKey = EinstellungenSettings?.InsertTextKey2 != null ? EinstellungenSettings.InsertTextKey2.Replace("{", "").Replace("}", "") : DefaultKey;
                 // A key of more than one character starting with F is shown in angle brackets, so
                 // "F2" becomes "<F2>", while a single letter such as "F" or "X" is shown lowercase
                 // as "f" or "x".
@@ -144,20 +147,20 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         /// Depends on AutoTextInsert, which is why that setter raises a change notification.
         /// </summary>
         [UsedImplicitly]
-        public bool AutoTextInsertSingleEnabled => EinstellungenSettings.ToolStand >= 22 && AutoTextInsert;
+        public bool AutoTextInsertSingleEnabled => EinstellungenSettings?.ToolStand >= 22 && AutoTextInsert;
 
         /// <summary>
         /// Available only from ToolStand 22 and when either automatic text or account insertion is
         /// switched on.
         /// </summary>
         [UsedImplicitly]
-        public bool AutoTextInsertAlwaysEnabled => EinstellungenSettings.ToolStand >= 22 && (AutoTextInsert || AutoKontoInsert);
+        public bool AutoTextInsertAlwaysEnabled => EinstellungenSettings?.ToolStand >= 22 && (AutoTextInsert || AutoKontoInsert);
 
         [UsedImplicitly]
-        public bool AutoTextInsertEnabled => EinstellungenSettings.ToolStand >= 22;
+        public bool AutoTextInsertEnabled => EinstellungenSettings?.ToolStand >= 22;
 
         [UsedImplicitly]
-        public bool NoOverwriteWithEmptyEnabled => EinstellungenSettings.ToolStand >= 22;
+        public bool NoOverwriteWithEmptyEnabled => EinstellungenSettings?.ToolStand >= 22;
 
         /// <summary>
         /// With Strg and "&lt;F2&gt;" this reads "&lt;STRG&gt;+&lt;F2&gt;"; the plus is left out
