@@ -86,7 +86,7 @@ namespace Torderel.SolvaVel.Presentation.Export
         /// </summary>
         private void extendedLinkLabel2_LinkClicked(object sender, EventArgs e)
         {
-            foreach (var t in extendedGrid1.Selection.Rows.Select(item => item.BindedObject.ToString()))
+            foreach (var t in extendedGrid1.Selection.Rows.Select(item => item.BindedObject.ToString()).ToList())
             {
                 Controller.Files.Remove(t);
             }
