@@ -59,11 +59,11 @@ namespace Torderel.SolvaVel.Presentation.Export
 
         /// <summary>
         /// This reads the field, not the argument, so it must be called after filename is assigned.
-        /// A null value clears both parts.
+        /// A null, empty or blank value clears both parts.
         /// </summary>
         private void GetFilenameAndPath(string value)
         {
-            if (value != null)
+            if (!string.IsNullOrWhiteSpace(value))
             {
                 var tmp = new FileInfo(filename);
                 Path = tmp.DirectoryName;
