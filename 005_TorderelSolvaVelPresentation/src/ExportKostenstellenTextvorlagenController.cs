@@ -145,7 +145,7 @@ namespace Torderel.SolvaVel.Presentation
 
         private void GetFilenameAndPath(string value)
         {
-            if (value != null)
+            if (!string.IsNullOrWhiteSpace(value))
             {
                 // Reads the field, already set to value by the setter before this call.
                 var fileInfo = new FileInfo(filename);
