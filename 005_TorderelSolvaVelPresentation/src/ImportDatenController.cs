@@ -112,12 +112,12 @@ namespace Torderel.SolvaVel.Presentation
 		internal string StandardPath { get; set; }
 
 		/// <summary>
-		/// The argument is only tested for null; the name is read from the filename field, so this
+		/// The argument is only tested for null or blank; the name is read from the filename field, so this
 		/// must run after the field is assigned.
 		/// </summary>
 		private void GetFilenameAndPath(string value)
 		{
-			if (value != null)
+			if (!string.IsNullOrWhiteSpace(value))
 			{
 				var info = new FileInfo(filename);
 				FilenameWithoutPath = info.Name;

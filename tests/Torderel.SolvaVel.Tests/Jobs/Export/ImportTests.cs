@@ -52,6 +52,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 string message = null;
                 bool result = Import(sheet, (user, dialog) =>
                 {
+                    // A cleared or blank box is taken as no file.
+                    user.Type(dialog, "txtFilepath", " ");
                     user.Type(dialog, "txtFilepath", file);
                     user.Press(dialog, "btImport");
                     message = user.Answer();
