@@ -415,12 +415,12 @@ namespace Torderel.SolvaVel.Presentation
 		internal string StandardPath { get; set; }
 
 		/// <summary>
-		/// The argument is only tested for null; the name is read from the filename field, so this
+		/// The argument is only tested for null or blank; the name is read from the filename field, so this
 		/// must run after the field is assigned.
 		/// </summary>
 		private void GetFilenameAndPath(string value)
 		{
-			if (value != null)
+			if (!string.IsNullOrWhiteSpace(value))
 			{
 				var info = new FileInfo(filename);
 				FilenameWithoutPath = info.Name;
@@ -560,7 +560,7 @@ namespace Torderel.SolvaVel.Presentation
 				case KontoTyp.Personenkonten:
 					return KontenplanVon >= VonPerson;
 				case KontoTyp.Sachkonten:
-					return KontenplanBis > VonPerson;
+					return KontenplanBis <= BisSachkonto;
 				default: return true;
 			}
 	    }

@@ -128,6 +128,16 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 }));
 
                 Assert.Equal(new[] { "1000", "Kasse", "8400", "Erlöse 19 % USt", "70001", "Mühle Bergmann" }, new[] { 6, 26, 27 }.SelectMany(r => Books.Cells(sheet, r, 2, 3)));
+
+                // The ledger accounts alone, in the range the dialog proposes for them.
+                Assert.True(Ui.Run(() => new Manager().ImportTexte3(sheet), user =>
+                {
+                    Form form = user.Wait("ImportKostenstellenTextvorlagenView");
+                    user.Click(form, "Import aus dem Rechnungswesen");
+                    user.Click(form, "Sachkonten");
+                    user.Press(form, "btImport");
+                    Assert.Contains("Datensätze importiert", user.Answer());
+                }));
             }
         }
 
