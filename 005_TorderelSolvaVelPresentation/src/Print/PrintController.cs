@@ -300,6 +300,9 @@ namespace Torderel.SolvaVel.Presentation.Print
                 this.OnPropertyChanged("SelectedTarget");
                 this.OnPropertyChanged("ReportVisible");
                 this.OnPropertyChanged("ZaehlprotokollVisible");
+                this.OnPropertyChanged("DayVisible");
+                this.OnPropertyChanged("MonthVisible");
+                this.OnPropertyChanged("YearVisible");
             }
         }
 
@@ -421,6 +424,7 @@ namespace Torderel.SolvaVel.Presentation.Print
                 // even when the value is the same.
                 this.selectedZaehlprotokollTarget = value;
                 OnPropertyChanged("ZaehlprotokollDaysEnabled");
+                OnPropertyChanged("BlankodruckEnabled");
             }
         }
 
