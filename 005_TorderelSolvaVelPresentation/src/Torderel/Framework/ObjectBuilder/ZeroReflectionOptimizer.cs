@@ -118,6 +118,10 @@ namespace Torderel.Framework.ObjectBuilder.Generated
 		{
 			global::Torderel.SolvaVel.Presentation.MandantView mandantView0 = (global::Torderel.SolvaVel.Presentation.MandantView) item;
 			global::Torderel.Framework.ActionModel.IActionManager actionManager0 = global::Torderel.Framework.ObjectBuilder.ZeroReflectionHelper.GetItem<global::Torderel.Framework.ActionModel.IActionManager>(context, null);
+			if (actionManager0 != null)
+			{
+				global::Torderel.Framework.ObjectBuilder.ExtendedZeroReflectionHelper.RemoveActionContext(actionManager0.GetActionContextLevel("View"), mandantView0);
+			}
 			global::Torderel.Framework.ObjectBuilder.ZeroReflectionHelper.HandleObjectBuiltNotification(context, mandantView0, true);
 			global::Torderel.Framework.ObjectBuilder.ExtendedZeroReflectionHelper.HandleSmartPart(context, type, mandantView0, null, true);
 			global::Torderel.Framework.ObjectBuilder.ZeroReflectionHelper.GetItem<global::Torderel.Framework.WorkItemModel.WorkItem>(context, null).EventTopics["topic://IActionManager/ActivateActionContext"].RemovePublication(mandantView0, "ActivateActionContext");
