@@ -72,6 +72,23 @@ namespace Torderel.SolvaVel.Presentation
                 OnPropertyChanged("Anzahl13");
                 OnPropertyChanged("Wert14");
                 OnPropertyChanged("Anzahl14");
+                OnPropertyChanged("Summe0");
+                OnPropertyChanged("Summe1");
+                OnPropertyChanged("Summe2");
+                OnPropertyChanged("Summe3");
+                OnPropertyChanged("Summe4");
+                OnPropertyChanged("Summe5");
+                OnPropertyChanged("Summe6");
+                OnPropertyChanged("Summe7");
+                OnPropertyChanged("Summe8");
+                OnPropertyChanged("Summe9");
+                OnPropertyChanged("Summe10");
+                OnPropertyChanged("Summe11");
+                OnPropertyChanged("Summe12");
+                OnPropertyChanged("Summe13");
+                OnPropertyChanged("Summe14");
+                OnPropertyChanged("Gesamtsumme");
+                OnPropertyChanged("Abweichung");
             }
         }
 
@@ -159,9 +176,9 @@ namespace Torderel.SolvaVel.Presentation
             // Reads 0 when no sheet is selected, so the view shows an empty count instead of
             // failing.
             get { return SelectedZaehlprotokoll?.ZeilenListe[0].Anzahl ?? 0; }
-            // Only Summe0 is announced here. Gesamtsumme and Abweichung change as well but get no
-            // notification from this setter.
-            set { SelectedZaehlprotokoll.ZeilenListe[0].Anzahl = value; OnPropertyChanged("Summe0"); }  
+            // Summe0 is announced here, together with Gesamtsumme and Abweichung, which change as
+            // well.
+            set { SelectedZaehlprotokoll.ZeilenListe[0].Anzahl = value; OnPropertyChanged("Summe0"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         
@@ -173,7 +190,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl1
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[1].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[1].Anzahl = value; OnPropertyChanged("Summe1"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[1].Anzahl = value; OnPropertyChanged("Summe1"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe1 => Wert1 * Anzahl1;
@@ -184,7 +201,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl2
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[2].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[2].Anzahl = value; OnPropertyChanged("Summe2"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[2].Anzahl = value; OnPropertyChanged("Summe2"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe2 => Wert2 * Anzahl2;
@@ -195,7 +212,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl3
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[3].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[3].Anzahl = value; OnPropertyChanged("Summe3"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[3].Anzahl = value; OnPropertyChanged("Summe3"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe3 => Anzahl3 * Wert3;
@@ -206,7 +223,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl4
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[4].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[4].Anzahl = value; OnPropertyChanged("Summe4"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[4].Anzahl = value; OnPropertyChanged("Summe4"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe4 => Wert4 * Anzahl4;
@@ -217,7 +234,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl5
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[5].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[5].Anzahl = value; OnPropertyChanged("Summe5"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[5].Anzahl = value; OnPropertyChanged("Summe5"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe5 => Wert5 * Anzahl5;
@@ -228,7 +245,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl6
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[6].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[6].Anzahl = value; OnPropertyChanged("Summe6"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[6].Anzahl = value; OnPropertyChanged("Summe6"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe6 => Wert6 * Anzahl6;
@@ -239,7 +256,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl7
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[7].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[7].Anzahl = value; OnPropertyChanged("Summe7"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[7].Anzahl = value; OnPropertyChanged("Summe7"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe7 => Wert7 * Anzahl7;
@@ -250,7 +267,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl8 
         { 
             get { return SelectedZaehlprotokoll?.ZeilenListe[8].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[8].Anzahl = value; OnPropertyChanged("Summe8"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[8].Anzahl = value; OnPropertyChanged("Summe8"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe8 => Wert8 * Anzahl8;
@@ -261,7 +278,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl9
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[9].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[9].Anzahl = value; OnPropertyChanged("Summe9"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[9].Anzahl = value; OnPropertyChanged("Summe9"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe9 => Wert9 * Anzahl9;
@@ -272,7 +289,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl10
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[10].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[10].Anzahl = value; OnPropertyChanged("Summe10"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[10].Anzahl = value; OnPropertyChanged("Summe10"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe10 => Wert10 * Anzahl10; 
@@ -283,7 +300,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl11
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[11].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[11].Anzahl = value; OnPropertyChanged("Summe11"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[11].Anzahl = value; OnPropertyChanged("Summe11"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe11 => Wert11 * Anzahl11; 
@@ -294,7 +311,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl12
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[12].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[12].Anzahl = value; OnPropertyChanged("Summe12"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[12].Anzahl = value; OnPropertyChanged("Summe12"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe12 => Wert12 * Anzahl12; 
@@ -305,7 +322,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl13
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[13].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[13].Anzahl = value; OnPropertyChanged("Summe13"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[13].Anzahl = value; OnPropertyChanged("Summe13"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe13 => Wert13 * Anzahl13; 
@@ -316,7 +333,7 @@ namespace Torderel.SolvaVel.Presentation
         public int Anzahl14
         {
             get { return SelectedZaehlprotokoll?.ZeilenListe[14].Anzahl ?? 0; }
-            set { SelectedZaehlprotokoll.ZeilenListe[14].Anzahl = value; OnPropertyChanged("Summe14"); }  
+            set { SelectedZaehlprotokoll.ZeilenListe[14].Anzahl = value; OnPropertyChanged("Summe14"); OnPropertyChanged("Gesamtsumme"); OnPropertyChanged("Abweichung"); }  
         }
         [UsedImplicitly]
         public decimal? Summe14 => Wert14 * Anzahl14;
