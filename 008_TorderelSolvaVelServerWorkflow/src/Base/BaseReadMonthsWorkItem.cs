@@ -30,21 +30,33 @@ namespace Torderel.SolvaVel.Server.Workflow.Base
             bool eventsOld = Context.ExcelLegacyWrapper.SetEnableEvents(false);
             // Read before the loop because DoWork may activate other sheets.
             ActiveSheet = Context.ExcelLegacyWrapper.GetActiveSheet(Context.Workbook);
-            foreach (var sheetName in sheetNames)
+            try
             {
-                if (regex.IsMatch(sheetName))
+                foreach (var sheetName in sheetNames)
                 {
-                    DoWork(sheetName);
+                    if (regex.IsMatch(sheetName))
+                    {
+                        DoWork(sheetName);
+                    }
                 }
             }
-            using (ISheetWrapper sheet = Context.ExcelLegacyWrapper.FindSheet(ActiveSheet, Context.Workbook))
+            finally
             {
-                sheet.Activate();
+                try
+                {
+                    using (ISheetWrapper sheet = Context.ExcelLegacyWrapper.FindSheet(ActiveSheet, Context.Workbook))
+                    {
+                        sheet.Activate();
+                    }
+                }
+                finally
+                {
+                    if (eventsOld) 
+                        Context.ExcelLegacyWrapper.SetEnableEvents(true);
+                    if (updateOld) 
+                        Context.ExcelLegacyWrapper.SetScreenUpdating(true);
+                }
             }
-            if (eventsOld) 
-                Context.ExcelLegacyWrapper.SetEnableEvents(true);
-            if (updateOld) 
-                Context.ExcelLegacyWrapper.SetScreenUpdating(true);
         }
 
 
