@@ -122,8 +122,8 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                         try
                         {
                             // The finally block runs on every path, including the plain return
-                            // after export, so the application is always closed and released, even
-                            // when the setting keeps the workbook open.
+                            // after export. CloseApplication quits only when no workbook is left
+                            // open, so a report kept open by the setting stays open.
                             Context.ExcelLegacyWrapper.CloseApplication(excel);
                             Context.ExcelLegacyWrapper.Release(excel);
                         }
