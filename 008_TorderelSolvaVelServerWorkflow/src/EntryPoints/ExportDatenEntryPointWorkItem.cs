@@ -57,7 +57,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
         {
           InputStruct exportStruct = new InputStruct()
           {
-            SheetName = Worksheet.Name
+            SheetName = Worksheet != null ? Worksheet.Name : Context.ExcelLegacyWrapper.GetActiveSheet(Context.Workbook)
           };
           // Months and earlier exports are read before the wizard opens, so it can offer the
           // selected month and the list of redo exports.
