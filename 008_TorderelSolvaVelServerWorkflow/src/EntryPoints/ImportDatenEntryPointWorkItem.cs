@@ -45,15 +45,19 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 		/// <param name="e"></param>
 		private void DialogClosed(object sender, DataEventArgs<bool> e)
 		{
-			// Only a confirmed dialog imports; closed is set afterwards either way, so an
-			// exception thrown by Import leaves closed false and the wait loop in Show keeps
-			// running.
-			if (e.Data)
+			// Only a confirmed dialog imports; closed is set afterwards either way, also when
+			// Import throws, so the wait loop in Show ends.
+			try
 			{
-				Import();
+				if (e.Data)
+				{
+					Import();
+				}
 			}
-
-			closed = true;
+			finally
+			{
+				closed = true;
+			}
 		}
 
 		/// <summary>
@@ -266,14 +270,14 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			// In welchem Verzeichnis werden die Dateien hinterlegt
 			var importPath = Services.Get<IEnvironmentService>(true).GetImportPath(this);
 
-			// The sheet name is split on dot and space, and tmp[1] is read, so a name with neither
-			// character throws an IndexOutOfRangeException before the dialog appears.
+			// The sheet name is split on dot and space; a name with neither character leaves the
+			// second part empty.
 			string[] tmp = ((string)Worksheet.Name).Split(new[] { '.', ' ' });
 
 			// Dateiname für den ASCII Import
 			State["Filename"] =
 				Path.Combine(importPath,
-						$"{Context.Constants.TOOLPREFIX}_{Context.MdtStammdaten.Mandant.GetValueOrDefault(0)}_{tmp[1]}_{tmp[0]}.txt")
+						$"{Context.Constants.TOOLPREFIX}_{Context.MdtStammdaten.Mandant.GetValueOrDefault(0)}_{(tmp.Length > 1 ? tmp[1] : string.Empty)}_{tmp[0]}.txt")
 					.Replace("__", "_");
 
 			// Kontext für den Import
