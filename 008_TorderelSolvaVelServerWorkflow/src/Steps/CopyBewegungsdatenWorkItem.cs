@@ -184,8 +184,9 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
 
                     var actBlock = new Block();
                     blocks.Add(actBlock);
-                    // The loop stops one column short of the upper bound, so the last column of
-                    // the import table is never read; a row stops the scan when column D is empty
+                    // The upper bound is the Quellzeile column itself, so the loop stops one
+                    // column short of it and still reads every column of the import table; a
+                    // row stops the scan when column D is empty
                     // or column C is not an integer.
                     for (int i = 2; i < values.GetUpperBound(1); i++)
                     {
@@ -195,7 +196,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
                             break;
                         }
                         int shtrowNumber;
-                        if (!int.TryParse(shtrowString.ToString(), out shtrowNumber))
+                        if (!int.TryParse(Convert.ToString(shtrowString), out shtrowNumber))
                         {
                             break;
                         }
