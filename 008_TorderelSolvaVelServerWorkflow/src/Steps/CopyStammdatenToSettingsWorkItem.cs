@@ -34,7 +34,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps {
 				settings.MNR = stammdaten.Mandant;
 				settings.MName = stammdaten.Name;
 				// A missing fiscal year start falls back to the current time.
-				settings.WJBeginn = stammdaten.WjBeginn ?? DateTime.Now;
+				DateTime wjBeginn = stammdaten.WjBeginn ?? DateTime.Now;
+				settings.WJBeginn = wjBeginn;
 				settings.KtoNummer = stammdaten.Konto;
 				settings.KtoLaenge = stammdaten.KtoLaenge;
 				settings.KtoVerrechnung = stammdaten.Verrechnungskonto;
@@ -46,7 +47,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps {
 				// later steps see it too. A start on the 1st of a month gives the last day of the
 				// previous month one year later.
 				if (stammdaten.WjEnde == null){
-					stammdaten.WjEnde = stammdaten.WjBeginn.GetValueOrDefault().AddYears(1).AddDays(-1);
+					stammdaten.WjEnde = wjBeginn.AddYears(1).AddDays(-1);
 				}
 				settings.WJEnde = stammdaten.WjEnde ?? DateTime.Now;
 			}
