@@ -30,13 +30,13 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
 
                 if (this.Datenuebernahme == true)
                 {
-                    // The test reads the target's WjEnde but changes the source's WjEnde.
+                    // The test reads and changes the target's WjEnde.
                     if (ContextTarget.MdtStammdaten.WjEnde == null || ContextTarget.MdtStammdaten.WjEnde == refDate)
                     {
                         // The end is one year after the start, minus one day. A start on the first
                         // of a month gives an end on the last day of the month before, one year
                         // later.
-                        ContextSource.MdtStammdaten.WjEnde = ContextSource.MdtStammdaten.WjBeginn.GetValueOrDefault().AddYears(1).AddDays(-1);
+                        ContextTarget.MdtStammdaten.WjEnde = ContextTarget.MdtStammdaten.WjBeginn.GetValueOrDefault(DateTime.Now).AddYears(1).AddDays(-1);
                     }
 
                     this.Success = true;
