@@ -159,6 +159,12 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		         	Services.Get<IMessageManager>(true).Show<MessageResult>("KB10074", ex.Message);
 					Success = false;
 				}
+                catch (DirectoryNotFoundException ex)
+                {
+					Tracer.Error("SolvaVel", ex);
+                    Services.Get<IMessageManager>(true).Show<MessageResult>("KB10074", ex.Message);
+					Success = false;
+				}
                 catch (InvalidOperationException ex)
                 {
 					Tracer.Error("SolvaVel", ex);
