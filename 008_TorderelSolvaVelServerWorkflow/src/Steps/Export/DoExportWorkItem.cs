@@ -273,13 +273,13 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                     }
                     else if (rowExport.NoExport)
                     {
-                        // Status for skipped rows is written at rowExport.Row as it stands. The
-                        // exported branch below adjusts the index for a zero-based array.
-                        Item.ExportStatusColumn[rowExport.Row, Item.ExportStatusColumn.GetLowerBound( 1 )] = (int)ExportStatus.NoExportNecessary;
+                        // Status for skipped rows is written at rowExport.Row, shifted down by one
+                        // for a zero-based array, as in the exported branch below.
+                        Item.ExportStatusColumn[rowExport.Row - (Item.ExportStatusColumn.GetLowerBound( 0 ) == 0 ? 1 : 0), Item.ExportStatusColumn.GetLowerBound( 1 )] = (int)ExportStatus.NoExportNecessary;
                     }
                     else if (rowExport.Ignore)
                     {
-                        Item.ExportStatusColumn[rowExport.Row, Item.ExportStatusColumn.GetLowerBound( 1 )] = (int)ExportStatus.Ignore;
+                        Item.ExportStatusColumn[rowExport.Row - (Item.ExportStatusColumn.GetLowerBound( 0 ) == 0 ? 1 : 0), Item.ExportStatusColumn.GetLowerBound( 1 )] = (int)ExportStatus.Ignore;
                     }
                     else
                     {
