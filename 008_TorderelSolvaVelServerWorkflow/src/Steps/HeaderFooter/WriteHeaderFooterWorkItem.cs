@@ -43,9 +43,6 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.HeaderFooter
                 values[firstRow + 3, firstCol] = this.HeaderFooterStruct.FooterLeft;
                 values[firstRow + 4, firstCol] = this.HeaderFooterStruct.FooterCenter;
                 values[firstRow + 5, firstCol] = this.HeaderFooterStruct.FooterRight;
-                
-                if (unprotectOk)
-                    printsetSheetWrapper.ProtectSheet(Context.MdtStammdaten.SupportGoBd);
 
                 try
                 {
@@ -65,6 +62,11 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.HeaderFooter
                     // The message carries the starting row and column so the failing block can be
                     // found.
                     throw new SolvaVelException($"Konnte Werte für Kopf- und Fusszeilen nicht setzen ({row}, {col})", ex);
+                }
+                finally
+                {
+                    if (unprotectOk)
+                        printsetSheetWrapper.ProtectSheet(Context.MdtStammdaten.SupportGoBd);
                 }
             }
         }
