@@ -123,10 +123,10 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportData
         return;
       }
       jahr = "";
-      if (Sheet.Contains("."))
+      if (Sheet.Contains(".") || Sheet.Contains(" "))
       {
         // For a sheet named like "3.2024", the year is the second token. It stays empty when the
-        // name has no dot.
+        // name has neither a dot nor a space.
         jahr = Sheet.Split('.', ' ')[1];
       }
       if (CanCheckHeader() == false)
@@ -169,13 +169,13 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportData
         return;
 
       CopyStruct cs = FillData(blocks);
-      WriteData(cs, blocks);
       // Importet is only raised in FillData, once for each line that passed IsValid.
       if (ImportDataItem.Importet <= 0)
       {
         MessageManager.Show<MessageResult>("KB10031", new object[0]);
         return;
       }
+      WriteData(cs, blocks);
       Success = true;
       int rowCount = ImportDataItem.RawData.Count;
       string rowText = (rowCount != 1) ? $"wurden {rowCount} Zeilen" : "wurde 1 Datenzeile";

@@ -106,5 +106,22 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 Assert.Equal(new[] { "|400|4210||21.01.|Miete", "|||||" }, Enumerable.Range(15, 2).Select(r => Row(sheet, sc, r)));
             }
         }
+
+        [Fact]
+        public void OverwriteKeepsTheBookingsWhenNoRowFits()
+        {
+            using (new TestStore())
+            {
+                var sheet = January(AnlageTyp.Kasse, out var sc);
+                var plain = sheet.Application.Workbooks.Add();
+                var list = (Excel.Worksheet)plain.Worksheets[1];
+                Type(list, 1, 1, "Belegdatum", 2, "Text", 3, "Einnahmen", 4, "Ausgaben", 5, "Gegenkonto");
+                Type(list, 2, 1, "05.02.2025", 2, "Februar", 3, 1.0);
+                string message = null;
+                Assert.False(Import(sheet, (user, dialog) => { user.Click(dialog, "chkOverwrite"); message = ImportFromWorkbook(user, dialog, plain.Name, list.Name); }));
+                Assert.Equal("Es wurden keine Daten importiert.", message.Trim());
+                Assert.Equal(new[] { "100||8400|R1|15.01.|Einnahme", "|39.9|4930||20.01.|Bürobedarf" }, Enumerable.Range(13, 2).Select(r => Row(sheet, sc, r)));
+            }
+        }
     }
 }
