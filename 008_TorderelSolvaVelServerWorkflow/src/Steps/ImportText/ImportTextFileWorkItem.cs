@@ -190,8 +190,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportText {
         
         /// <summary>
         /// Splits on semicolons and rejoins fields that start with a double quote until one ends
-        /// with a quote, so quoted text may contain semicolons. A lone quote character both starts
-        /// and ends a field.
+        /// with a quote, so quoted text may contain semicolons. A lone quote character only starts
+        /// a field.
         /// </summary>
         private Textzeile ParseLine(string parseStr, SetupHeaderColumns columns)
         {
@@ -202,7 +202,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportText {
                 string sValue = parts[j];
                 if (sValue.StartsWith("\"")) {
                     //Zeichenkette Starten
-                    while (!sValue.EndsWith("\"")) {
+                    while (sValue.Length == 1 || !sValue.EndsWith("\"")) {
                         j++;
                         if (j == parts.Length) {
                             // Ende der Zeile zu frueh erreicht
