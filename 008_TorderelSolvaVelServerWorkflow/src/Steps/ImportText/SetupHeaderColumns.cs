@@ -18,7 +18,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportText {
             MaxColumns = kostenstellen ? 2 : kasse ? 4 : 6;
             // First personal account number: 10000 for length 4, otherwise 1 followed by
             // kontenlaenge zeros.
-            FirstPersonenKonto = kontenlaenge == 4 ? 1000 : int.Parse("1" + "0".PadLeft(kontenlaenge, '0'));
+            FirstPersonenKonto = kontenlaenge == 4 ? 10000 : int.Parse("1" + "0".PadLeft(kontenlaenge, '0'));
         }
 
         public int MaxColumns { get; set; }
