@@ -112,6 +112,10 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
                         return;
                     }
                     ExceptionInfo.ShowException(this, exc);
+                    // No report is made from partly read data; with Error set, AfterWork adds no
+                    // second message.
+                    Error = exc.Message;
+                    return;
 				}
                 finally
                 {
@@ -229,8 +233,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
 		protected abstract void ReadStartEndDate();
 
 		/// <summary>
-		/// An Error set by a COMException skips all checks here. Otherwise a missing reportData or
-		/// workbook throws, and an empty report only shows message KB10053.
+		/// An Error set in DoWork (a COMException, or an error already shown) skips all checks here.
+		/// Otherwise a missing reportData or workbook throws, and an empty report only shows message KB10053.
 		/// </summary>
 		protected override void AfterWork()
         {
