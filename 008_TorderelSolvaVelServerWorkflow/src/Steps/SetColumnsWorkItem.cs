@@ -143,8 +143,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
         }
 
         /// <summary>
-        /// When discount is on, the column is unlocked only if the width call reports a change, and
-        /// never in report mode. When discount is off and a cost column is shown, the discount
+        /// When discount is on, the column is shown and unlocked, except in report mode. When
+        /// discount is off and a cost column is shown, the discount
         /// column is hidden and the balance captions move to the last shown cost column (quantity,
         /// then Kost2, then Kost1). With no cost column, the discount column stays visible but
         /// locked.
@@ -155,9 +155,9 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
             {
                 if (Context.WorkbookSettings.OptSpalteSkonto)
                 {
-                    // The unlock depends on the width call returning true, so the column is
-                    // unlocked only when that call reports a change.
-                    if (Sheet.CheckAndSetOptionalColumnWidth(rowstart, Context.Constants.COL_BS_SKONTO, Context.Constants.COL_WIDTH_ZUSATZ) && !Bericht)
+                    // The column is unlocked whether or not the width call reports a change.
+                    Sheet.CheckAndSetOptionalColumnWidth(rowstart, Context.Constants.COL_BS_SKONTO, Context.Constants.COL_WIDTH_ZUSATZ);
+                    if (!Bericht)
                     {
                         Sheet.SetColumnColorAndLocked(Context.Constants.ROW_BS_START, Context.Constants.COL_BS_SKONTO, Context.Constants.COLOR_STANDARD, false);
                     }

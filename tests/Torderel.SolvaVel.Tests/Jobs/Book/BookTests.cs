@@ -236,6 +236,32 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
         }
 
         [Fact]
+        public void EinstellungenUnlocksTheSkontoColumnWhenSkontoIsTicked()
+        {
+            using (new TestStore())
+            {
+                Excel.Workbook book = Books.Create(Books.Kasse());
+                Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                Excel.Range skonto = (Excel.Range)sheet.Cells[13, new Interface.DataObjects.SheetConstants(Books.Kasse()).COL_BS_SKONTO];
+                Func<bool, int> einstellungen = tick => Ui.Run(() => new KWEOptionen().Einstellungen(sheet), user =>
+                {
+                    Form form = user.Wait("Einstellungen Servicetool");
+                    TreeView pages = user.On(form, () => User.All(form).OfType<TreeView>().Single());
+                    user.On(form, () => pages.SelectedNode = pages.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Spalten"));
+                    if (tick)
+                        user.Click(form, "cbOptSkonto");
+                    user.Click(form, "OK");
+                });
+                // Without Skonto and cost columns the column stays visible but locked.
+                Assert.Equal(1, einstellungen(false));
+                Assert.True((bool)skonto.Locked);
+                Assert.Equal(1, einstellungen(true));
+                Assert.Equal(true, Books.Setting(book, "OptSpalteSkonto").Value2);
+                Assert.False((bool)skonto.Locked);
+            }
+        }
+
+        [Fact]
         public void DruckenSetsTheHeadersAndFootersOfDruckeinstellungen()
         {
             using (new TestStore())
