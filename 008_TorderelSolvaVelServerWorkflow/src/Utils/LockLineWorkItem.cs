@@ -56,8 +56,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Utils
 
                 if (!DoLock)
                 {
-                    // The import-status column is shifted by the array's lower bound, but the
-                    // exported, checked and deleted columns below are used as raw column numbers.
+                    // The import-status column is shifted by the array's lower bound, and so are
+                    // the exported, checked and deleted columns below.
                     object wert = EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_IMPORT_STATUS - EingabezeileLowerBound];
                     // A non-null zero import status ends the unlock with no cell touched; a null
                     // status falls through to the remaining checks.
@@ -69,20 +69,20 @@ namespace Torderel.SolvaVel.Server.Workflow.Utils
 
                     // An empty or unreadable date is taken as DateTime.MinValue, so only a real
                     // date keeps the row locked.
-                    if (Utilities.GetDate(EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_DAT_EXPORTED]) != DateTime.MinValue)
+                    if (Utilities.GetDate(EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_DAT_EXPORTED - EingabezeileLowerBound]) != DateTime.MinValue)
                     {
                         // Der Buchungssatz wurde exportiert => Zeile bleibt gesperrt
                         return;
                     }
 
-                    if (Utilities.GetDate(EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_DAT_CHECKED]) != DateTime.MinValue)
+                    if (Utilities.GetDate(EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_DAT_CHECKED - EingabezeileLowerBound]) != DateTime.MinValue)
                     {
                         // Der Buchungssatz wurde kontrolliert => Zeile bleibt gesperrt
                         return;
                     }
 
                     // Unlocking goes ahead only when the deleted status is null or non-zero.
-                    wert = EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_DELETED_STATUS];
+                    wert = EingabezeileZelle[EingabezeileUpperBound, Context.Constants.COL_AW_DELETED_STATUS - EingabezeileLowerBound];
                     if (wert != null && Convert.ToInt32(wert) == 0)
                     {
                         // Der Buchungssatz ist nicht gelöscht => Zeile darf gesperrt bleiben
