@@ -109,15 +109,14 @@ namespace Torderel.SolvaVel.Workflow
 
 				var excelaccessService = this.Services.Get<IExcelAccessService>(true);
 				bool bFinish = false;
-				// Open is called lazily inside the loop, so each file is opened just before its
+				// Open is called inside the loop, so each file is opened just before its
 				// result is checked and released.
-				foreach (dynamic worksheet in from datei
-					in selectedFiles
-					let wbSheets = excelaccessService.Open(datei, this, false, true)
-					select wbSheets)
+				foreach (Datei datei in selectedFiles)
 				{
+					dynamic worksheet = null;
 					try
 					{
+						worksheet = excelaccessService.Open(datei, this, false, true);
 						if (worksheet != null)
 						{
 							bFinish = true;
