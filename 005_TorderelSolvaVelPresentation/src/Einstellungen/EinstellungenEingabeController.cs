@@ -101,6 +101,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
                 // SpaltenUeberspringenEnabled depends on this value, so listeners need the
                 // notification to refresh it.
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(SpaltenUeberspringenEnabled));
             }
         }
 
@@ -137,15 +138,15 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         }
 
         /// <summary>
-        /// Unlike the value getters, these Enabled getters do not check for null and throw if
-        /// EinstellungenSettings is missing.
+        /// Like the value getters, these Enabled getters read false while EinstellungenSettings is
+        /// missing.
         /// </summary>
         [UsedImplicitly()]
         public bool BUerzwingtGegenKtoEnabled
         {
             get
             {
-                return EinstellungenSettings.OptSpalteGegenkonto;
+                return EinstellungenSettings?.OptSpalteGegenkonto == true;
             }
         }
 
@@ -154,7 +155,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         {
             get
             {
-                return EinstellungenSettings.OptSpalteGegenkonto;
+                return EinstellungenSettings?.OptSpalteGegenkonto == true;
             }
         }
 
@@ -163,7 +164,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         {
             get
             {
-                return EinstellungenSettings.OptSpalteGegenkonto && BUmitGegenKto;
+                return EinstellungenSettings?.OptSpalteGegenkonto == true && BUmitGegenKto;
             }
         }
 
@@ -173,7 +174,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
             get
             {
                 // Settings written by a tool stand below 24 cannot use this option.
-                return EinstellungenSettings.ToolStand >= 24;
+                return EinstellungenSettings?.ToolStand >= 24;
             }
         }
 
@@ -202,7 +203,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         {
             get
             {
-                return EinstellungenSettings.ToolStand >= 29;
+                return EinstellungenSettings?.ToolStand >= 29;
             }
         }
 
