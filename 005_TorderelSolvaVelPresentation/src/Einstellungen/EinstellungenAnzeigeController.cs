@@ -179,7 +179,7 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         {
             get
             {
-                var toolStand = EinstellungenSettings.ToolStand;
+                var toolStand = EinstellungenSettings?.ToolStand;
                 // Same stand threshold as on the general page: editable from 22 upward.
                 return toolStand >= 22;
             }
