@@ -56,13 +56,19 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 
         private void DialogClosed(object sender, DataEventArgs<bool> e)
         {
-            if (e.Data)
+            try
             {
-                // Only a confirmed close writes back; the flag ends the wait loop in Show either
-                // way.
-                WriteZaehlprotokolle();
+                if (e.Data)
+                {
+                    // Only a confirmed close writes back; the flag ends the wait loop in Show either
+                    // way, also when the write throws.
+                    WriteZaehlprotokolle();
+                }
             }
-            closed = true;
+            finally
+            {
+                closed = true;
+            }
         }
 
         /// <summary>
