@@ -1,5 +1,5 @@
 // Example: Excel's part in the jobs the workbooks' macros start. It opens a workbook in the Excel stand-in, calls one
-// method of a COM class of part 007 the way the macro does, prints what the method returns and saves the workbooks.
+// method of a COM class of Torderel.SolvaVel.Server the way the macro does, prints what the method returns and saves the workbooks.
 //
 //   ExcelHost <workbook> <Class.Method> [argument ...]
 //

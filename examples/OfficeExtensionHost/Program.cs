@@ -1,4 +1,4 @@
-// Example: does the Office extension host's part for the extension of part 011. It creates the host's context with a
+// Example: does the Office extension host's part for the extension of Torderel.SolvaVel.GoalExtension. It creates the host's context with a
 // document (and, given a workbook, the Excel stand-in with that workbook open as the application's native instance),
 // connects the extension, calls Execute with the id and arguments from the command line, prints the return code and
 // the document's metadata, and saves the workbook and the new ones the job opened.

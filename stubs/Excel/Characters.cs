@@ -1,4 +1,4 @@
-// Stand-in for the Excel host: characters of a text frame (Excel's interface, moved here from part 003).
+// Stand-in for the Excel host: characters of a text frame (Excel's interface, moved here from Torderel.SolvaVel.ExcelAccess).
 namespace Microsoft.Office.Interop.Excel
 {
     using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Office extension host ("Goal"): the extension model an add-in such as part 011 implements.
+// Stand-in for the Office extension host ("Goal"): the extension model an add-in such as Torderel.SolvaVel.GoalExtension implements.
 namespace TORDEREL.Framework.Interop.Office.Goal
 {
     public enum ExtensionExecuteMode { Startup }
