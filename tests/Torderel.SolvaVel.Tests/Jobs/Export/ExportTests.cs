@@ -122,7 +122,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 DateTime exported = Exported(sheet, sc, 13).Value;
                 Assert.Equal(exported, Exported(sheet, sc, 14));
                 Assert.Equal((int)ExportStatus.Exported, Convert.ToInt32(Cell(sheet, 13, sc.COL_AW_EXPORTSTATUS).Value2));
-                // The file name carries the export time on the 24-hour clock (issue 13 #6).
+                // The file name carries the export time on the 24-hour clock.
                 string file = Directory.GetFiles(store.Folder, "DTVF_*.csv", SearchOption.AllDirectories).Single();
                 Assert.Equal($"DTVF_KB_0029098_01000_2025_01_{exported:yyyy-MM-dd_HHmmss}.csv", Path.GetFileName(file));
                 string[] lines = File.ReadAllLines(file, Cp1252);
@@ -169,7 +169,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                         File.Delete(file);
                     return result;
                 }
-                // The summary names the chosen exports and whether they are joined (issue 13 #4); a joined redo writes one file
+                // The summary names the chosen exports and whether they are joined; a joined redo writes one file
                 // named after the first export, with the rows of both.
                 Assert.Equal(new[] { "03.02.2025 14:05:09, 10.02.2025 09:30:00|Ja", "DTVF_KB_0029098_01000_2025_01_2025-02-03_140509" + ":100,00/39,90" },
                     Redo(true, first, second));
@@ -298,7 +298,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 Assert.Null(Exported(sheet, sc, 13));
                 Assert.Null((object)Cell(sheet, 13, sc.COL_AW_EXPORTSTATUS).Value2);
                 Assert.Equal(sc.COLOR_LOCKED, Convert.ToInt32(Cell(sheet, 13, sc.COL_BS_STATUS).Interior.Color));
-                // The row after the reset one keeps its lock (issue 13 #7).
+                // The row after the reset one keeps its lock.
                 Assert.True((bool)Cell(sheet, 14, sc.COL_BS_GEGENKTO).Locked);
             }
         }
@@ -316,7 +316,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                     Next(user, wizard);
                     user.Type(wizard, "txtFilename", file.Replace('/', '\\'));
                     Next(user, wizard);
-                    summary = Shown(user, wizard); // the ASCII summary page (issue 13 #5)
+                    summary = Shown(user, wizard); // the ASCII summary page
                     user.Click(wizard, "chkSendEmail");
                     user.Press(wizard, "Fertig stellen");
                     success = user.Answer();
@@ -440,7 +440,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                     Assert.Equal(new[] { "15012025|100.00|Einnahme", "20012025|-39.90|Bürobedarf" },
                         ledgers.Select(l => string.Join("|", new[] { "date", "amount", "bookingText" }.Select(n => l.Elements().Single(e => e.Name.LocalName == n).Value))));
                 }
-                // The package is written in a temporary folder named after the time of day on the 24-hour clock (issue 13 #6).
+                // The package is written in a temporary folder named after the time of day on the 24-hour clock.
                 var folder = new DirectoryInfo(Path.GetTempPath()).GetDirectories("KaWa*").Where(d => d.CreationTime >= start).Single();
                 DateTime made = DateTime.ParseExact(folder.Name.Substring(4), "yyyyMMdd_HHmmss", null);
                 Assert.InRange(made, start.AddSeconds(-1), DateTime.Now);

@@ -31,7 +31,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 string file = Path.Combine(store.Folder, "Export.csv");
                 File.WriteAllText(file, "x");
                 string[] printers = Printers();
-                // The macro hands its Variant array of (name, path) pairs on as object[] (issue 13 #12); the workbook's own
+                // The macro hands its Variant array of (name, path) pairs on as object[]; the workbook's own
                 // print macro PrintPdfDocument can't run here (no VBA), and that is where the call ends.
                 var error = Assert.ThrowsAny<Exception>(() => Ui.Run(() =>
                     new Torderel.SolvaVel.Server.PdfManager().CreatePdfA3Document(workbook, store.Folder, "Bericht", new object[] { "Export", file })));
