@@ -63,8 +63,7 @@ namespace Torderel.SolvaVel.Presentation
 			Berater = rr.Berater;
 			Mandant = rr.Mandant;
 			Name = rr.Name;
-			// The explicit cast throws if the source length is null.
-			Sachkontenlaenge = (int)rr.Sachkontenlaenge;
+			Sachkontenlaenge = rr.Sachkontenlaenge;
 			WjBeginn = rr.WjBeginn;
 			WjEnde = rr.WjEnde;
 			Waehrung = rr.Waehrung;
