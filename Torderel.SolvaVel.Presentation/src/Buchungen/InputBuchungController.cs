@@ -260,9 +260,7 @@ namespace Torderel.SolvaVel.Presentation.Buchungen
         [UsedImplicitly]
         public string BuSchluessel
         {
-            // Unlike most getters this one does not check for null, so it throws while InternalRow
-            // is null.
-            get { return InternalRow.BuSchluessel; }
+            get { return InternalRow?.BuSchluessel; }
             set
             {
                 if (InternalRow == null)
@@ -503,9 +501,7 @@ namespace Torderel.SolvaVel.Presentation.Buchungen
         [UsedImplicitly]
         public decimal? Ust
         {
-            // Unlike most getters this one does not check for null, so it throws while InternalRow
-            // is null.
-            get { return InternalRow.Ust; }
+            get { return InternalRow?.Ust; }
             set
             {
                 if (InternalRow == null)

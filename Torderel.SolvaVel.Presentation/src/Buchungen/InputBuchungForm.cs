@@ -54,6 +54,10 @@ namespace Torderel.SolvaVel.Presentation.Buchungen
             txtKonto.MaxLength = Controller.KontoLaenge;
             txtGegenkonto.MaxLength = Controller.KontoLaenge + 1;
 
+            // Mono's box raises no TextChanged for the letter it showed before it was cleared, so its
+            // binding misses that letter typed or chosen again: both hand the box's text on themselves.
+            cbEinnahmeAusgabe.TextUpdate += (s, args) => Controller.EinnahmeAusgabe = cbEinnahmeAusgabe.Text;
+            cbEinnahmeAusgabe.SelectedIndexChanged += (s, args) => Controller.EinnahmeAusgabe = cbEinnahmeAusgabe.Text;
             Controller.PropertyChanged += (s, args) => UpdateView();
             UpdateView();
             // Filling the fields from the preset row is no input of the user.
@@ -63,6 +67,12 @@ namespace Torderel.SolvaVel.Presentation.Buchungen
         private void UpdateView()
         {
             Text = Controller.Split ? "Buchung aufteilen" : "Buchen";
+            // A cleared E/A leaves the box empty with no item selected, so the same letter is taken again.
+            if (Controller.EinnahmeAusgabe == null)
+            {
+                cbEinnahmeAusgabe.SelectedIndex = -1;
+                cbEinnahmeAusgabe.Text = "";
+            }
             btSplit.Enabled = Controller.SplitEnabled;
             btEdit.Enabled = Controller.EditEnabled;
             btDelete.Enabled = Controller.DeleteEnabled;

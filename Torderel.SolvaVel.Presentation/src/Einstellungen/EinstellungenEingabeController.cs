@@ -242,8 +242,13 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         public void OnSettingsPageSwitching(object sender, SettingsDialogPageSwitchingEventArgs e)
         {
             // Switching pages may have changed the contra-account column on another page, so the
-            // enabled state is re-announced on every switch.
+            // states and values that depend on it are re-announced on every switch.
             OnPropertyChanged("BUerzwingtGegenKtoEnabled");
+            OnPropertyChanged("BUmitGegenKtoEnabled");
+            OnPropertyChanged("SpaltenUeberspringenEnabled");
+            OnPropertyChanged("BUmitGegenKto");
+            OnPropertyChanged("BUerzwingtGegenKto");
+            OnPropertyChanged("SpaltenUeberspringen");
         }
         #endregion
 

@@ -66,11 +66,13 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
                 }
                 this.selectedBuchungstext = value;
                 // Exactly one of the three flags ends up true, so the getter's derivation stays
-                // consistent with the stored settings. This throws if EinstellungenSettings is
-                // null, unlike the other setters.
-                this.EinstellungenSettings.TextWarenArt = value == Buchungstext.WareArt;
-                this.EinstellungenSettings.TextNameOrt = value == Buchungstext.NameOrt;
-                this.EinstellungenSettings.TextBeide = value == Buchungstext.Beides;
+                // consistent with the stored settings.
+                if (this.EinstellungenSettings != null)
+                {
+                    this.EinstellungenSettings.TextWarenArt = value == Buchungstext.WareArt;
+                    this.EinstellungenSettings.TextNameOrt = value == Buchungstext.NameOrt;
+                    this.EinstellungenSettings.TextBeide = value == Buchungstext.Beides;
+                }
                 // NameOrtZuerstEnabled depends on the selection, so the bound control has to be
                 // told to re-evaluate it. No notification is raised for SelectedBuchungstext
                 // itself.
@@ -106,10 +108,8 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
         [DisplayName("Beraternummer")]
         public int? Berater
         {
-            // A missing BNR is shown as 0 rather than empty. The getter dereferences
-            // EinstellungenSettings without a null check, while the setter silently ignores a null
-            // settings object.
-            get => (int?)this.EinstellungenSettings.BNR ?? 0;
+            // A missing BNR is shown as 0 rather than empty.
+            get => (int?)this.EinstellungenSettings?.BNR ?? 0;
 
             set
             {

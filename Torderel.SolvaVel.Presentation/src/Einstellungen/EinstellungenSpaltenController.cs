@@ -299,10 +299,11 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
 				{
 					State["DirtyColumns"] = true;
 				}
-				// Raised so bindings refresh this property. SpalteGegenkontoEnabled and
-				// SpalteGegenkonto both derive from it but get no change notification of their own
-				// here.
+				// Raised so bindings refresh this property and SpalteGegenkontoEnabled and
+				// SpalteGegenkonto, which both derive from it.
 				OnPropertyChanged("NeedGegenkonto");
+				OnPropertyChanged("SpalteGegenkontoEnabled");
+				OnPropertyChanged("SpalteGegenkonto");
 			}
 		}
 		[UsedImplicitly]
@@ -340,6 +341,8 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
 					State["DirtyColumns"] = true;
 				}
 				OnPropertyChanged("NeedKost1");
+				OnPropertyChanged("SpalteKost1Enabled");
+				OnPropertyChanged("SpalteKost1");
 			}
 		}
 		[UsedImplicitly]
@@ -359,6 +362,8 @@ namespace Torderel.SolvaVel.Presentation.Einstellungen
 					State["DirtyColumns"] = true;
 				}
 				OnPropertyChanged("NeedKost2");
+				OnPropertyChanged("SpalteKost2Enabled");
+				OnPropertyChanged("SpalteKost2");
 			}
 		}
 		

@@ -37,12 +37,12 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                 NoUpdate = true;
                 return;
             }
-            // Missing master data only sets status -1 and a message; the update still goes on, and
-            // a later outcome may overwrite both.
+            // Missing master data ends the run with status -1 and a message.
             if (!Context.WorkbookSettings.Angelegt)
             {
                 ErrorMessage = "In der Arbeitsmappe sind noch keine Stammdaten angelegt.";
                 ErrorStatus = -1;
+                return;
             }
 
             // Excel alerts are switched off for the version check and transfer; the finally block

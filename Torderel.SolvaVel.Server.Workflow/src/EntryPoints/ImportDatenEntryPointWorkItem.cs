@@ -277,7 +277,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 			// Dateiname für den ASCII Import
 			State["Filename"] =
 				Path.Combine(importPath,
-						$"{Context.Constants.TOOLPREFIX}_{Context.MdtStammdaten.Mandant.GetValueOrDefault(0)}_{(tmp.Length > 1 ? tmp[1] : string.Empty)}_{tmp[0]}.txt")
+						$"{Context.Constants.TOOLPREFIX}_{Context.MdtStammdaten.Mandant.GetValueOrDefault(0):D5}_{(tmp.Length > 1 ? tmp[1] : string.Empty)}_{tmp[0]}.txt")
 					.Replace("__", "_");
 
 			// Kontext für den Import

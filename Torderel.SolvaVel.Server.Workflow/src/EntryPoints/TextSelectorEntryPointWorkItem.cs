@@ -112,8 +112,9 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
             var constants = Context.Constants;
 
             // textColumn is the column WriteValues later writes to. It starts as the clicked
-            // column, but the text fallbacks below move it to COL_BS_TEXT, so this method must run
-            // before WriteValues.
+            // column, but the text fallbacks below move it to the text column (COL_BS_TEXT in cash
+            // workbooks, COL_BS_NAMEORT in goods workbooks), so this method must run before
+            // WriteValues.
             textColumn = column;
             if (column == constants.COL_BS_GEGENKTO) return "Gegenkonto";
             if (column == constants.COL_BS_KOST1) return "Kost1";
@@ -130,7 +131,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 
             if (column == constants.COL_BS_KONTO) return "Konto";
             if (column == constants.COL_BS_WARENART) return "Warenart";
-            textColumn = constants.COL_BS_TEXT;
+            textColumn = constants.COL_BS_NAMEORT;
             return "Text";
         }
 

@@ -53,49 +53,47 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
 
                 excelAccessService.WriteSingleSetting("ToolDatenImport", true, ContextTarget.Workbook, this);
 
-                List<string> sheetNamesTarget = ContextTarget.ExcelLegacyWrapper.GetSheetNames(ContextTarget.Workbook);
-                List<string> sheetNamesSource = ContextSource.ExcelLegacyWrapper.GetSheetNames(ContextSource.Workbook);
-
-                // Screen refresh stays off for the whole copy and is switched back on at both
-                // exits; an exception escaping this method would leave it off.
-                ContextTarget.ExcelLegacyWrapper.SetScreenUpdating(false, ContextTarget.Workbook.Application);
-
-                List<Block> blocks = GetCopyBlocks();
-
-                // A single named sheet skips the month scan, but the settings and screen refresh
-                // still have to be restored before returning.
-                if (TargetSheet != null)
+                // Screen refresh stays off for the whole copy; the finally block switches it and
+                // the import flag back, also when an exception escapes.
+                try
                 {
-                    ReadAndWrite(TargetSheet, sheetNamesSource, blocks);
+                    List<string> sheetNamesTarget = ContextTarget.ExcelLegacyWrapper.GetSheetNames(ContextTarget.Workbook);
+                    List<string> sheetNamesSource = ContextSource.ExcelLegacyWrapper.GetSheetNames(ContextSource.Workbook);
 
+                    ContextTarget.ExcelLegacyWrapper.SetScreenUpdating(false, ContextTarget.Workbook.Application);
+
+                    List<Block> blocks = GetCopyBlocks();
+
+                    // A single named sheet skips the month scan.
+                    if (TargetSheet != null)
+                    {
+                        ReadAndWrite(TargetSheet, sheetNamesSource, blocks);
+
+                        return;
+
+                    }
+
+                    // Only target sheets whose name contains two digits, a dot and four digits, as in
+                    // a month and year, are copied.
+                    var x = sheetNamesTarget
+                       .Select(sheetName => new { sheetName, strReg = "\\d{2}\\.\\d{4}" })
+                       .Select(e => new { e, match = Regex.Match(e.sheetName, e.strReg) })
+                       .Where(e => e.match.Success)
+                       .Select(e => e.e.sheetName);
+
+                    foreach (string sheetName in x)
+                    {
+                        ReadAndWrite(sheetName, sheetNamesSource, blocks);
+                    }
+                }
+                finally
+                {
                     ContextTarget.WorkbookSettings.ToolDatenImport = false;
 
                     excelAccessService.WriteSingleSetting("ToolDatenImport", false, ContextTarget.Workbook, this);
 
                     ContextTarget.ExcelLegacyWrapper.SetScreenUpdating(true, ContextTarget.Workbook.Application);
-
-                    return;
-
                 }
-
-                // Only target sheets whose name contains two digits, a dot and four digits, as in
-                // a month and year, are copied.
-                var x = sheetNamesTarget
-                   .Select(sheetName => new { sheetName, strReg = "\\d{2}\\.\\d{4}" })
-                   .Select(e => new { e, match = Regex.Match(e.sheetName, e.strReg) })
-                   .Where(e => e.match.Success)
-                   .Select(e => e.e.sheetName);
-
-                foreach (string sheetName in x)
-                {
-                    ReadAndWrite(sheetName, sheetNamesSource, blocks);
-                }
-
-                ContextTarget.WorkbookSettings.ToolDatenImport = false;
-
-                excelAccessService.WriteSingleSetting("ToolDatenImport", false, ContextTarget.Workbook, this);
-
-                ContextTarget.ExcelLegacyWrapper.SetScreenUpdating(true, ContextTarget.Workbook.Application);
             }
         }
 

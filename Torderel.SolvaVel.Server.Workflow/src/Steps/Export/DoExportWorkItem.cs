@@ -444,7 +444,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 
                         if (Item.Dates != null)
                         {
-                            sheet.SetValue2Data( false, 1, Item.RawData.GetUpperBound( 1 ) + 1, Item.Dates, true );
+                            sheet.SetValue2Data( false, 1, Item.RawData.GetLength( 1 ) + 1, Item.Dates, true );
                         }
 
                         // Counts one less than the number of rows in RawData.

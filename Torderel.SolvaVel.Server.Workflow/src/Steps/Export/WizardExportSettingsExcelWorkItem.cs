@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -49,9 +50,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
             {
 	            return true;
             }
-			// Without overwrite, the sheet name must not exist yet; the comparison is exact and
-			// case-sensitive.
-			return Item.SelectedWorkbook.Sheets.Find(item => item.Name.Equals(Item.Tablename)) == null ;
+			// Without overwrite, the sheet name must not exist yet, in any case.
+			return Item.SelectedWorkbook.Sheets.Find(item => item.Name.Equals(Item.Tablename, StringComparison.CurrentCultureIgnoreCase)) == null ;
 		}
 
 		protected override void OnRunStarted()

@@ -153,9 +153,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
                 var exports = Item.ExportDates.Select(item => item.Exportdatum).ToList();
                 exports.Sort();
                 State["Monate"] = string.Join(", ", exports);
-				// The redo label is chosen from the month count and not from the number of
-				// exports.
-				State["MonthLabel"] = (Item.SelectedMonthsForExport.Count == 1 ? "Export" : "Exporte" );
+				State["MonthLabel"] = (exports.Count == 1 ? "Export" : "Exporte" );
 			}
 		}
 

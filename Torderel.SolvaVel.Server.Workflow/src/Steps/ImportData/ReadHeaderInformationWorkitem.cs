@@ -45,10 +45,9 @@ internal class ReadHeaderInformationWorkitem : StepWorkItem
 
     private void ReadBlocksFromColumns(List<Column> columnTarget, List<Column> columnsSource)
     {
-        // Converts the 1-based sheet column into a position in the import rows, whatever their
-        // lower bound is. With a lower bound of 0 the offset is 1, so sheet column 5 maps to
-        // import index 4; with a lower bound of 1 the offset is 0.
-        var offset = 1 - Import.RawData[0].GetLowerBound(0);
+        // Converts the 1-based sheet column into a position in the import rows, which are always
+        // zero-based (GetRawData): sheet column 5 maps to import index 4.
+        var offset = 1;
 
         for (var i = 0; i < columnsSource.Count; i++)
         {

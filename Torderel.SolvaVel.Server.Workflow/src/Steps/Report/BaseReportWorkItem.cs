@@ -375,10 +375,11 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Report
                         try
                         {
                             // Passes a flag for GoBD mode when the real running-number column is
-                            // not used, along with the running-number column. The output row order
+                            // not used, along with the running-number column as an index into the
+                            // row's data, which starts at COL_BS_START. The output row order
                             // matches GetDates and GetStates, which are written to the same start
                             // row.
-                            object[,] a = data.GetData(Context.MdtStammdaten.SupportGoBd && !Context.WorkbookSettings.SpalteLfdNrReal, Context.Constants.COL_BS_LFDNR);
+                            object[,] a = data.GetData(Context.MdtStammdaten.SupportGoBd && !Context.WorkbookSettings.SpalteLfdNrReal, Context.Constants.COL_BS_LFDNR - Context.Constants.COL_BS_START);
                             if (Context.Constants.COL_BS_SPLITNR > 0)
                             {
                                 for (int rowIndex = a.GetLowerBound(0); rowIndex <= a.GetUpperBound(0); rowIndex++)

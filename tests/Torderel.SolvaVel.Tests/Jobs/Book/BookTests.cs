@@ -45,6 +45,12 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                     user.Type(form, "txtGegenkonto", "4930");
                     user.Type(form, "txtBuchungstext", "Bürobedarf");
                     user.Click(form, "btUebernehmen");
+                    // A second expense: the cleared E/A box takes the same letter again.
+                    user.Type(form, "cbEinnahmeAusgabe", "A");
+                    user.Type(form, "txtUmsatz", "5");
+                    user.Type(form, "txtBuchungstext", "Porto");
+                    user.Press(form, "btUebernehmen");
+                    Assert.Equal("Gesamtbetrag: 55,60 E", Eventually(user, form, "lblGesamt", "Gesamtbetrag: 55,60 E"));
                     user.Click(form, "btOk");
                 });
 
@@ -52,6 +58,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 sheet = Books.Sheet(book = Books.Reopen(book), "01.2025");
                 Assert.Equal(new[] { "100.5", "", "8400", "RE-0099", "15.01.", "3", "Einnahme" }, Books.Cells(sheet, 13, 5, 6, 10, 11, 13, 16, 18));
                 Assert.Equal(new[] { "", "39.9", "4930", "RE-0100", "15.01.", "", "Bürobedarf" }, Books.Cells(sheet, 14, 5, 6, 10, 11, 13, 16, 18));
+                Assert.Equal(new[] { "", "5", "4930", "RE-0101", "15.01.", "", "Porto" }, Books.Cells(sheet, 15, 5, 6, 10, 11, 13, 16, 18));
             }
         }
 
@@ -206,8 +213,18 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                     Assert.Equal(9, user.On(form, () => pages.Nodes[0].Nodes.Count));
                     page("Sortierung");
                     user.On(form, () => User.All(User.Find(form, "ddSpalten")).OfType<ComboBox>().Single().SelectedIndex = 5); // Belegfeld 1
+                    page("Eingabe");
                     page("Spalten");
                     user.Click(form, "cbOptKostmenge");
+                    // A required column shows as shown, locked; the Gegenkonto column off, its BU options are off.
+                    user.Click(form, "cbNeedsKost1");
+                    Assert.Equal("True|False", States(user, form, "cbOptKost1"));
+                    user.Click(form, "cbNeedsKost1");
+                    user.Click(form, "cbOptGegenkonto");
+                    page("Eingabe");
+                    Assert.Equal("False|False False|False False|False", States(user, form, "cbBUErzwingtGegenkonto", "cbBUmitGegenKto", "cbBUSpaltenSprung"));
+                    page("Spalten");
+                    user.Click(form, "cbOptGegenkonto");
                     page("E-Mail");
                     user.Click(form, "linkLabelAdd");
                     user.Type(form, "extendedTextBox2", "kanzlei@example.com");
@@ -292,6 +309,11 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
             {
                 Excel.Workbook book = Books.Create(Books.Kasse());
                 Books.Setting(book, "ToolStand").Value2 = 42;
+                // A book without master data is not updated: nothing is asked, no book is made.
+                Books.Setting(book, "Angelegt").Value2 = false;
+                Assert.Equal(0, Ui.Run(() => new Manager().Aktualisieren(book)));
+                Assert.Empty(Excel.Application.Running.ToList().Where(a => a != book.Application));
+                Books.Setting(book, "Angelegt").Value2 = true;
                 Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
                 ((Excel.Range)sheet.Cells[13, 5]).Value2 = 100.5;
                 ((Excel.Range)sheet.Cells[13, 13]).Value2 = "15.01.";
@@ -316,6 +338,10 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 Assert.Single(Excel.Application.Running.ToList().Where(a => a != book.Application));
             }
         }
+
+        // Checked|Enabled of each check box.
+        private static string States(User user, Form form, params string[] names) =>
+            string.Join(" ", user.On(form, () => names.Select(n => User.Find<CheckBox>(form, n)).Select(c => c.Checked + "|" + c.Enabled).ToArray()));
 
         private static string[] Texts(User user, Form form, params string[] names) =>
             user.On(form, () => names.Select(n => User.Find(form, n).Text).ToArray());

@@ -402,13 +402,38 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 Assert.Contains("Buchungssätze exportiert", success);
                 var copy = Excel.Application.Running.SelectMany(a => a.Workbooks.Cast<Excel.Workbook>()).Single(w => w != sheet.Parent);
                 var target = Books.Sheet(copy, "Januar");
-                string Line(int row) => string.Join("|", Enumerable.Range(1, 18).Select(c => Convert.ToString(Cell(target, row, c).Value2)));
+                string Line(int row) => string.Join("|", Enumerable.Range(1, 19).Select(c => Convert.ToString(Cell(target, row, c).Value2)));
                 Assert.StartsWith("Lfd. Nr.|Aufteilung|Status|Einnahmen|Ausgaben|Bestand|B|U|Gegenkto|", Line(1));
-                Assert.EndsWith("|Text|Buchungsdatum", Line(1));
-                Assert.Equal("|||100|||||8400|R1||15.01.|||||Einnahme|45672", Line(2));
-                Assert.Equal("||||39,9||||4930|||20.01.|||||Bürobedarf|45677", Line(3));
+                Assert.EndsWith("|Text|USt in %|Buchungsdatum", Line(1));
+                Assert.Equal("|||100|||||8400|R1||15.01.|||||Einnahme||45672", Line(2));
+                Assert.Equal("||||39,9||||4930|||20.01.|||||Bürobedarf||45677", Line(3));
                 Assert.Equal("", Line(4).Trim('|')); // one row per booking, none for the rows below
                 Assert.Null(Exported(sheet, sc, 13));
+
+                // Into an open book of the same Excel that has a sheet "Januar": sheet names are the same in any case, so
+                // "JANUAR" is that sheet, taken only when it may be overwritten.
+                var open = sheet.Application.Workbooks.Add();
+                ((Excel.Worksheet)open.Worksheets[1]).Name = "Januar";
+                sheet.Activate();
+                string refused = null;
+                Assert.Equal(1, Export(sheet, (user, wizard) =>
+                {
+                    user.Click(wizard, "... nach Excel");
+                    Next(user, wizard);
+                    user.Click(wizard, "In eine geöffnete Arbeitsmappe");
+                    var workbooks = User.Find<Torderel.Framework.Windows.Controls.ExtendedComboBox>(wizard, "cobWorkbooks");
+                    user.On(wizard, () => workbooks.SelectedItem = ((System.Collections.IEnumerable)workbooks.DataSource).Cast<WorkbooksExcelInstance>().Single(w => w.Name == open.Name));
+                    user.Type(wizard, "txtSheetName", "JANUAR");
+                    refused = Refused(user, wizard);
+                    user.Click(wizard, "chkOverwrite");
+                    Next(user, wizard);
+                    user.Press(wizard, "Fertig stellen");
+                    user.Answer();
+                }));
+                Assert.Equal(Message("KB10049"), refused);
+                Assert.Equal(new[] { "Januar" }, Books.SheetNames(open));
+                target = Books.Sheet(open, "Januar");
+                Assert.Equal("|||100|||||8400|R1||15.01.|||||Einnahme||45672", Line(2));
             }
         }
 

@@ -52,6 +52,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 string message = null;
                 bool result = Import(sheet, (user, dialog) =>
                 {
+                    // Proposed: the file the ASCII export of the month writes.
+                    Assert.EndsWith("KB_01000_2025_01.txt", user.On(dialog, () => User.Find(dialog, "txtFilepath").Text));
                     // A cleared or blank box is taken as no file.
                     user.Type(dialog, "txtFilepath", " ");
                     user.Type(dialog, "txtFilepath", file);
@@ -76,6 +78,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 var other = Books.Create(Books.Kasse(AnlageTyp.EinnahmenAusgaben));
                 var osc = new SheetConstants(Books.Kasse(AnlageTyp.EinnahmenAusgaben));
                 Type(Books.Sheet(other, "01.2025"), 13, osc.COL_BS_SOLL, 70.0, osc.COL_BS_GEGENKTO, 8400, osc.COL_BS_DATUM, "30.01.", osc.COL_BS_TEXT, "Nachtrag");
+                Books.Sheet(other, "02.2025").Range["13:13"].ClearContents(); // February: nothing below its headings
                 string file = other.FullName;
                 other.Save();
                 other.Application.Quit();
@@ -85,6 +88,9 @@ namespace Torderel.SolvaVel.Tests.Jobs.Export
                 Assert.Contains("1 Zeile wurde importiert.", message);
                 Assert.Equal(new[] { "100||8400|R1|15.01.|Einnahme", "|39.9|4930||20.01.|Bürobedarf", "70||8400||30.01.|Nachtrag", "|||||" },
                     Enumerable.Range(13, 4).Select(r => Row(sheet, sc, r)));
+                // A month of that book with nothing to import.
+                Assert.False(Import(sheet, (user, dialog) => message = ImportFromWorkbook(user, dialog, Path.GetFileName(file), "02.2025")));
+                Assert.Equal("Es wurden keine Daten importiert.", message.Trim());
             }
         }
 

@@ -25,13 +25,14 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
             {
                 Excel.Workbook book = Booked(Books.Create(Books.Kasse()));
                 Excel.Worksheet sheet = Books.Sheet(book, "01.2025");
+                Book(sheet, 15, "18.01.", 10, "8400", "Nachtrag"); // rows stay in the order booked
                 Excel.Workbook report = null;
                 bool done = Ui.Run(() => new Manager().Output(sheet), user =>
                 {
                     Form form = user.Wait("PrintView");
                     user.Click(form, "Bericht erstellen");
                     user.Click(form, "Tagesbericht");
-                    // The day of the last booking is proposed.
+                    // The day of the latest booking is proposed.
                     Assert.Equal(new[] { new DateTime(2025, 1, 20), new DateTime(2025, 1, 20) },
                         user.On(form, () => new[] { "dtpVon", "dtpBis" }.Select(n => ((DateTimePicker)User.Find(form, n)).Value.Date).ToArray()));
                     user.On(form, () => ((DateTimePicker)User.Find(form, "dtpVon")).Value = ((DateTimePicker)User.Find(form, "dtpBis")).Value = new DateTime(2025, 1, 15));
@@ -64,6 +65,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
 
                 Excel.Worksheet month = Report(sheet, "Monatsbericht", "01.01.2025 - 31.01.2025", "Monatsbericht", "Gesamter Monat");
                 Assert.Equal(new[] { "Einnahme", "Bürobedarf", "Miete Januar", "" }, Enumerable.Range(13, 4).Select(r => Books.Cells(month, r, 18)[0]));
+                // GoBD: the rows are numbered anew in Lfd. Nr.; Status keeps its own values.
+                Assert.Equal(new[] { "1|", "2|", "3|", "|" }, Enumerable.Range(13, 4).Select(r => string.Join("|", Books.Cells(month, r, 2, 4))));
                 Excel.Worksheet year = Report(sheet, "Jahresbericht", "01.01.2025 - 31.12.2025", "Bewegungsliste des Wirtschaftsjahres");
                 Assert.Equal(new[] { "Einnahme", "Bürobedarf", "Miete Januar", "Porto" }, Enumerable.Range(13, 4).Select(r => Books.Cells(year, r, 18)[0]));
             }

@@ -154,6 +154,15 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 // From a Kost1 cell: the cost centre alone.
                 Assert.True(Select(() => new KWEVorlagen().AuswahlKost(sheet.Range["N14"]), "SelectorKostenstellenView", "gridKostenstellen", "300"));
                 Assert.Equal(new[] { "", "300", "" }, Books.Cells(sheet, 14, 10, 14, 18));
+
+                // In a goods-in book, from the Name/Ort column (E): the template's text alone goes into that column.
+                Interface.Stammdaten wareneingang = Books.Kasse(Interface.AnlageTyp.Ware);
+                wareneingang.Eingang = true;
+                Excel.Workbook ware = Books.Create(wareneingang);
+                Books.Sheet(ware, "Textvorlagen").Range["D6"].Value2 = "Mühle Bergmann"; // Konto B, Gegenkonto C, Text D
+                Excel.Worksheet januar = Books.Sheet(ware, "01.2025");
+                Assert.True(Select(() => new KWEVorlagen().AuswahlText(januar.Range["E13"]), "SelectorTextvorlagenView", "gridTextvorlagen", "Mühle Bergmann", "rbWert"));
+                Assert.Equal("Mühle Bergmann", Books.Cells(januar, 13, 5)[0]);
             }
         }
 
@@ -206,10 +215,12 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
             return message;
         }
 
-        // Opens the selector from the cell, picks the row showing the value and confirms.
-        private static bool Select(Func<bool> auswahl, string view, string grid, string value) => Ui.Run(auswahl, user =>
+        // Opens the selector from the cell, picks the row showing the value (and the way it is taken over) and confirms.
+        private static bool Select(Func<bool> auswahl, string view, string grid, string value, string modus = null) => Ui.Run(auswahl, user =>
         {
             Form form = user.Wait(view);
+            if (modus != null)
+                user.Click(form, modus);
             user.On(form, () =>
             {
                 var rows = ((dynamic)User.Find(form, grid)).InnerGrid.Rows as DataGridViewRowCollection;

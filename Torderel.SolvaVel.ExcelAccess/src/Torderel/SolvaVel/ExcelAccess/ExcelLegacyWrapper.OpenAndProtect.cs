@@ -22,25 +22,26 @@ namespace Torderel.SolvaVel.ExcelAccess
 				}
 				application.Visible = true;
 				object workbooks = application.Workbooks;
-				// Open is invoked by reflection with an en-US culture, so the COM call runs under
-				// a fixed locale rather than the current thread culture.
-				dynamic workbook = workbooks.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, workbooks, new object[] { filename }, new CultureInfo("en-US"));
+				dynamic workbook;
 				try
 				{
+					// Open is invoked by reflection with an en-US culture, so the COM call runs under
+					// a fixed locale rather than the current thread culture.
+					workbook = workbooks.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, workbooks, new object[] { filename }, new CultureInfo("en-US"));
 					workbook.Activate();
 					if (enableEvents)
 					{
 						workbook.GetType().InvokeMember("RunAutoMacros", BindingFlags.InvokeMethod, null, workbook, new object[] { 1 }, new CultureInfo("en-US"));
 					}
-					// DisplayAlerts is restored only if it was on before and only after activation
-					// and auto macros succeed; an exception here leaves alerts muted.
+				}
+				finally
+				{
+					// DisplayAlerts is restored if it was on before, also when opening, activating
+					// or the auto macros throw.
 					if (displayAlerts)
 					{
 						application.DisplayAlerts = true;
 					}
-				}
-				finally
-				{
 					// Only the Workbooks collection is released; the workbook itself goes to the
 					// caller.
 					Release(workbooks);

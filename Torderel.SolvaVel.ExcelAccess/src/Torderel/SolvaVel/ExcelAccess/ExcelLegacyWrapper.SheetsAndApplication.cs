@@ -40,11 +40,10 @@ namespace Torderel.SolvaVel.ExcelAccess
             ISheetWrapper result = null;
             try
             {
-                // Name comparison is exact and case-sensitive, so a sheet differing only in case
-                // is not found and a new one is added.
+                // Sheet names are compared without case, as Excel treats them.
                 foreach (Excel.Worksheet worksheet1 in worksheets)
                 {
-                    if (worksheet1.Name.Equals(sheetname))
+                    if (worksheet1.Name.Equals(sheetname, StringComparison.CurrentCultureIgnoreCase))
                     {
                         result = new SheetWrapper(worksheet1);
                         break;

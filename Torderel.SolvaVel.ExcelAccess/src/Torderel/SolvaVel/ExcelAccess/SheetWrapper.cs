@@ -253,29 +253,20 @@ namespace Torderel.SolvaVel.ExcelAccess
     }
     public object GetMax(int row1, int col1, int row2, int col2)
     {
-      var cells = sh.Cells;
-      var cell1 = cells[row1, col1];
-      var cell2 = cells[row2, col2];
+      var cells = GetRange(row1, col1, row2, col2);
       var wsf = GetWorksheetFunctions();
-      // The two cells are passed as two separate arguments, so only those two cells are evaluated.
-      dynamic val = wsf.Max(cell1, cell2);
+      dynamic val = wsf.Max(cells);
       Release(wsf);
-      Release(cell2);
-      Release(cell1);
       Release(cells);
       return val;
     }
 
     public object GetMin(int row1, int col1, int row2, int col2)
     {
-      var cells = sh.Cells;
-      var cell1 = cells[row1, col1];
-      var cell2 = cells[row2, col2];
+      var cells = GetRange(row1, col1, row2, col2);
       var wsf = GetWorksheetFunctions();
-      dynamic val = wsf.Min(cell1, cell2);
+      dynamic val = wsf.Min(cells);
       Release(wsf);
-      Release(cell2);
-      Release(cell1);
       Release(cells);
       return val;
     }
