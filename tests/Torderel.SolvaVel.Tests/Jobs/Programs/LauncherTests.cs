@@ -231,6 +231,8 @@ namespace Torderel.SolvaVel.Tests.Jobs.Programs
                 user.Press(shell, "btRwDaten");
                 Choose(user, "Café am Markt, Inh. Petra Vogel");
                 Control view = user.On(shell, () => User.Find(shell, "MandantView"));
+                // The view is filled once the chosen client's data are read.
+                System.Threading.SpinWait.SpinUntil(() => user.On(view, () => User.Find(view, "txtName").Text) != "", 5000);
                 Assert.Equal(("Café am Markt, Inh. Petra Vogel", "29098", "10002"),
                     user.On(view, () => (User.Find(view, "txtName").Text, User.Find(view, "txtBerater").Text, User.Find(view, "txtMandant").Text)));
                 user.Press(view, "btAuswahl");
