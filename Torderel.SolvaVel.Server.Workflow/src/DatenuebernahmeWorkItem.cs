@@ -76,9 +76,9 @@ namespace Torderel.SolvaVel.Server.Workflow
                 // the COM reference to the application is released.
                 ContextTarget.ExcelLegacyWrapper.SetEnableEvents(true, app);
                 ContextTarget.ExcelLegacyWrapper.Release(app);
-                // Overwrites any Success = false set by the copy steps, so a failed step only
-                // shows through Error.
-                Success = true;
+                // A failed step shows through Error; steps that never report success leave Success
+                // false, so Success is taken from Error.
+                Success = string.IsNullOrEmpty(Error);
             }
         } 
 

@@ -10,6 +10,7 @@ namespace Torderel.SolvaVel.Workflow
   {
     private IProgressForm progressForm;
     private BackgroundWorker backgroundWorker;
+    private Exception workError;
 
     protected override void OnTerminated()
     {
@@ -53,11 +54,14 @@ namespace Torderel.SolvaVel.Workflow
             this.backgroundWorker.RunWorkerAsync();
             this.CreateProgressForm();
             this.progressForm?.ShowProgress(this.Hwnd);
+            // As on this thread, a failure of the work reaches the caller and AfterWork is left out.
+            if (this.workError != null)
+              System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(this.workError).Throw();
           }
           finally
           {
             // Disposing here does not stop the running worker, whose completion handler still
-            // closes the form and calls AfterWork.
+            // closes the form and, after success, calls AfterWork.
             this.backgroundWorker.Dispose();
           }
         }
@@ -89,12 +93,14 @@ namespace Torderel.SolvaVel.Workflow
 
     private void BwRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+      this.workError = e.Error;
       if (e.Error != null)
         Tracer.Error("SolvaVel", e.Error);
-      // The form is closed before AfterWork, and a worker error is logged rather than rethrown, so
-      // AfterWork runs even after a failure.
+      // The form is closed before AfterWork; a worker error is logged and kept for the caller, and
+      // AfterWork runs only after work that succeeded.
       this.progressForm?.Close();
-      this.AfterWork();
+      if (e.Error == null)
+        this.AfterWork();
     }
 
     private void DoWork(object sender, DoWorkEventArgs e)

@@ -11,6 +11,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Base
     {
         IProgressForm progressForm;
         BackgroundWorker backgroundWorker;
+        Exception workError;
 
         /// <summary>
         /// Starten des WorkerThreads
@@ -61,6 +62,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Base
                         CreateProgressForm();
                         if (progressForm != null) progressForm.ShowProgress(Hwnd);
                     }
+                    // As on this thread, a failure of the work reaches the caller and AfterWork is left out.
+                    if (workError != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(workError).Throw();
                 }
             }
         }
@@ -106,8 +109,9 @@ namespace Torderel.SolvaVel.Server.Workflow.Base
         /// </summary>
         void BwRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Errors from the background work are only traced, and the dialog is still closed and
-            // AfterWork still runs.
+            // An error from the background work is traced and kept for the caller; the dialog is
+            // still closed, and AfterWork runs only after work that succeeded.
+            workError = e.Error;
             if (e.Error != null)
             {
                 Tracer.Error("SolvaVel", e.Error);
@@ -116,7 +120,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Base
             {
                 progressForm.Close();
             }
-            AfterWork();
+            if (e.Error == null) AfterWork();
         }
 
         void DoWork(object sender, DoWorkEventArgs e)

@@ -348,8 +348,8 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
 					// stale value would be stored.
 					Context.WorkbookSettings.AllowLongText = (Context.WorkbookSettings.StandardTextLen.Equals(210d)); // AllowLongText wird nicht direkt darüber gesteuert, daher muss es vorher gesetzt werden
 					// With SortAllPages set, the chosen sort column also becomes the workbook-wide
-					// default key SKey1. This throws if no sort setting was selected.
-					if (Context.WorkbookSettings.SortAllPages == true)
+					// default key SKey1, when a sort setting was selected.
+					if (Context.WorkbookSettings.SortAllPages == true && sortSetting != null)
 					{
 						Context.WorkbookSettings.SKey1 = sortSetting.Spalte;
 					}

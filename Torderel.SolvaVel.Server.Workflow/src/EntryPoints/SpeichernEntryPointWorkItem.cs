@@ -58,9 +58,8 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
         private bool CheckExtension(string filepath)
         {
            FileInfo fileInfo = new FileInfo(filepath);
-           // Matches ".xlsm" in any letter case. The extension is checked only after the overwrite
-           // handling, so an accepted overwrite of a non-.xlsm file still deletes it before the
-           // dialog reopens.
+           // Matches ".xlsm" in any letter case. An existing file with another extension is not
+           // offered for overwriting, so it is kept when the dialog reopens.
            if ((fileInfo.Extension.Equals(".XLSM", StringComparison.CurrentCultureIgnoreCase)))
            {
 	           return true;
@@ -144,7 +143,7 @@ namespace Torderel.SolvaVel.Server.Workflow.EntryPoints
                 }
             }
 
-            if (File.Exists(filePath)) // allready exists
+            if (File.Exists(filePath) && CheckExtension(filePath)) // allready exists
             {
                 // An open workbook with this path cannot be replaced, so the user either picks
                 // again or cancels.

@@ -20,10 +20,10 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
         {
             int sourceSortColumn = ContextSource.WorkbookSettings.SKey1;
             SolvaVel.Interface.DataObjects.SortSetting settingSource = ContextSource.SortSettings.List.Find(item => item.Spalte == sourceSortColumn);
-            // Both lookups assume a match exists; otherwise Find returns null and the next access
-            // throws.
-            SolvaVel.Interface.DataObjects.SortSetting settingTarget = ContextTarget.SortSettings.List.Find(item => item.Name.Equals(settingSource.Name));
-            ContextTarget.WorkbookSettings.SKey1 = settingTarget.Spalte;
+            // Without a match on either side the target keeps its own sort column.
+            SolvaVel.Interface.DataObjects.SortSetting settingTarget = settingSource == null ? null : ContextTarget.SortSettings.List.Find(item => item.Name.Equals(settingSource.Name));
+            if (settingTarget != null)
+                ContextTarget.WorkbookSettings.SKey1 = settingTarget.Spalte;
         }
     }
 }

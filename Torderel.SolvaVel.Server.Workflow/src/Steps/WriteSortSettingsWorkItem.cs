@@ -44,8 +44,8 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps
           using (ISheetWrapper sheet = Context.ExcelLegacyWrapper.FindSheet(strName, Context.Workbook))
           {
             // A null SortAllPages counts as false, so then only the sheet matching Worksheet by
-            // name is changed.
-            if (Context.WorkbookSettings.SortAllPages.GetValueOrDefault() || sheet.Name == Worksheet.Name)
+            // name is changed. Without a selected sort setting no sheet is changed.
+            if (SelectedSortSetting != null && (Context.WorkbookSettings.SortAllPages.GetValueOrDefault() || sheet.Name == Worksheet.Name))
             {
               // The sheet is unprotected before the three header cells are written and protected
               // again afterwards, using the same SupportGoBd flag both times.

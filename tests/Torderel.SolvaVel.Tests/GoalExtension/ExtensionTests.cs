@@ -60,10 +60,9 @@ namespace Torderel.SolvaVel.Tests.GoalExtension
             using (var store = new TestStore())
             {
                 // A cash book of an older tool build (42) with master data, saved before.
-                var excel = new Application();
-                Workbook old = excel.Workbooks.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dvkabuch.xltm"));
+                Workbook old = Books.Create(Books.Kasse());
+                var excel = old.Application;
                 Books.Setting(old, "ToolStand").Value = 42;
-                Books.Setting(old, "Angelegt").Value = true;
                 old.SaveAs(Path.Combine(store.Folder, "Kasse.xlsm"));
                 document.WasEverSaved = true;
 

@@ -175,13 +175,13 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 		}
 
 		/// <summary>
-		/// ASCII rows are not checked row by row here; every other target runs one
-		/// CheckExportRowWorkItem per row of rawData, all sharing the same Stati object, so flags
-		/// that any row sets are what AfterWork reads.
+		/// ASCII and Excel rows (read without the export columns) are not checked row by row here;
+		/// every other target runs one CheckExportRowWorkItem per row of rawData, all sharing the
+		/// same Stati object, so flags that any row sets are what AfterWork reads.
 		/// </summary>
 		private void CheckDates(Object[,] rawData)
 		{
-			if (ExportSettings.Target == ExportTarget.Ascii)
+			if (ExportSettings.Target == ExportTarget.Ascii || ExportSettings.Target == ExportTarget.ExportExcel)
 			{
 				return;
 			}

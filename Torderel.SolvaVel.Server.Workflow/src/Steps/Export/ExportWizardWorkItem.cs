@@ -255,13 +255,13 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.Export
 			};
 			ExportOutput result = exportOutput;
 			// ASCII and Excel targets have no redo page, so a leftover Redo action becomes a plain
-			// Export. This also rewrites Item.Action, but the output object above already took the
-			// old action.
+			// Export, in Item.Action and in the output object above.
 			if (Item.Target == ExportTarget.Ascii || Item.Target == ExportTarget.ExportExcel)
 			{
 				if (Item.Action == ExportAction.RedoExport)
 				{
 					Item.Action = ExportAction.Export;
+					result.Action = ExportAction.Export;
 				}
 			}
 			if (Item.Action == ExportAction.Export)

@@ -50,7 +50,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportText {
                 }
                 ReturnValue = list;
                 RetVal = true;
-            } catch (IOException e) {
+            } catch (Exception e) when (e is IOException || e is FormatException) {
                 Error = "Fehler beim Lesen der Datei " + e.Message;
                 Tracer.Error("SolvaVel", e);
             }
@@ -219,7 +219,7 @@ namespace Torderel.SolvaVel.Server.Workflow.Steps.ImportText {
 
                     // For text templates without a contra column, numbers at or above
                     // FirstPersonenKonto are personal accounts and go to Gegenkonto. int.Parse
-                    // throws on non-numeric values.
+                    // throws on non-numeric values, and the file is then refused.
                     if (columns.Warenart > -1 && spalteGegenkonto == -1 && !string.IsNullOrEmpty(sValue) && int.Parse(sValue) >= columns.FirstPersonenKonto) {
                         // Gegenkonto
                         textzeile.Gegenkonto = sValue;

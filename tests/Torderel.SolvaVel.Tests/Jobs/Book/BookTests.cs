@@ -249,6 +249,13 @@ namespace Torderel.SolvaVel.Tests.Jobs.Book
                 Assert.Equal(0, (double)((Excel.Range)Books.Sheet(book, "01.2025").Columns[17]).ColumnWidth);
                 using (var host = new Business.ServiceHost())
                     Assert.Equal("kanzlei@example.com", host.Get<ISettingsService>().ReadEmailSettings().AktivEMail.Empfaenger);
+
+                // All pages sorted, and a sheet whose sort column has no sort setting: the settings are still saved.
+                sheet = Books.Sheet(book, "01.2025");
+                Books.Setting(book, "SortAllPages").Value2 = true;
+                ((Excel.Range)sheet.Cells[7, 31]).Value2 = 99;
+                Assert.Equal(1, Ui.Run(() => new KWEOptionen().Einstellungen(sheet), user => user.Click(user.Wait("Einstellungen Servicetool"), "OK")));
+                Assert.Equal("99", Books.Cells(sheet, 7, 31)[0]);
             }
         }
 

@@ -66,6 +66,21 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                     Assert.Equal(Path.Combine(Path.GetDirectoryName(file), "KBTextvorlagen_1000.txt"), user.On(form, () => User.Find(form, "txtFilepath").Text));
                     user.Click(form, "btCancel");
                 });
+
+                // In a goods-in book an account that is no number refuses the file with its reason.
+                Interface.Stammdaten wareneingang = Books.Kasse(Interface.AnlageTyp.Ware);
+                wareneingang.Eingang = true;
+                Excel.Worksheet waren = Books.Sheet(Books.Create(wareneingang), "Textvorlagen");
+                File.WriteAllText(file, "Konto;Name;Warenart\r\nK-12;Mühle Bergmann;Mehl\r\n", Encoding.GetEncoding(1252));
+                Assert.False(Ui.Run(() => new Manager().ImportTexte3(waren), user =>
+                {
+                    Form form = user.Wait("ImportKostenstellenTextvorlagenView");
+                    user.Click(form, "Import aus Textdatei");
+                    user.Type(form, "txtFilepath", file);
+                    user.Press(form, "btImport");
+                    message = user.Answer();
+                }));
+                Assert.Contains("Fehler beim Lesen der Datei", message);
             }
         }
 
