@@ -189,17 +189,21 @@ namespace Torderel.SolvaVel.Tests.Jobs.Programs
                     NextYear(next, book.FullName);
                     string sortColumn = Books.Cells(Books.Sheet(next, "01.2026"), 7, 31)[0];
 
+                    // Once more, with the books it made closed.
+                    bool Again()
+                    {
+                        foreach (Excel.Workbook open in OpenBooks().Except(before))
+                            open.Close(false);
+                        return Ui.Run(() => new Server.KWENeuanlage { XlWorkbook = book }.JahresUebernahme(), user => user.Click(user.Wait("Jahres- und Datenübernahme"), "btOk"));
+                    }
+
                     // A sort column that has no sort setting is no fault: the new book keeps its own.
-                    foreach (Excel.Workbook open in OpenBooks().Except(before))
-                        open.Close(false);
                     Books.Setting(book, "SKey1").Value2 = 99;
-                    Assert.True(Ui.Run(() => new Server.KWENeuanlage { XlWorkbook = book }.JahresUebernahme(), user => user.Click(user.Wait("Jahres- und Datenübernahme"), "btOk")));
+                    Assert.True(Again());
                     Assert.Equal(sortColumn, Books.Cells(Books.Sheet(OpenBooks().Except(before).Single(), "01.2026"), 7, 31)[0]);
                     // A step that fails (no sheet Textvorlagen to copy, as the user renamed it) fails the Jahresübernahme.
-                    foreach (Excel.Workbook open in OpenBooks().Except(before))
-                        open.Close(false);
                     Books.Sheet(book, "Textvorlagen").Name = "Texte";
-                    Assert.False(Ui.Run(() => new Server.KWENeuanlage { XlWorkbook = book }.JahresUebernahme(), user => user.Click(user.Wait("Jahres- und Datenübernahme"), "btOk")));
+                    Assert.False(Again());
                 }
                 finally
                 {

@@ -48,14 +48,15 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 File.WriteAllText(file, "Konto;Text;Kost1;Kost2\r\n8400;Erlöse 19%;100;\r\n4910;Porto;;\r\n", Encoding.GetEncoding(1252));
 
                 string message = null;
-                Assert.True(Ui.Run(() => new Manager().ImportTexte3(sheet), user =>
+                bool ImportFile(Excel.Worksheet into) => Ui.Run(() => new Manager().ImportTexte3(into), user =>
                 {
                     Form form = user.Wait("ImportKostenstellenTextvorlagenView");
                     user.Click(form, "Import aus Textdatei");
                     user.Type(form, "txtFilepath", file);
                     user.Press(form, "btImport");
                     message = user.Answer();
-                }));
+                });
+                Assert.True(ImportFile(sheet));
 
                 Assert.EndsWith("Es wurden 1 Datensätze importiert\n - 1 Datensätze waren bereits vorhanden", message);
                 Assert.Equal(new[] { "8400", "Erlöse 19%", "4930", "Bürobedarf", "4910", "Porto" }, new[] { 6, 7, 8 }.SelectMany(r => Books.Cells(sheet, r, 2, 3)));
@@ -72,14 +73,7 @@ namespace Torderel.SolvaVel.Tests.Jobs.Texts
                 wareneingang.Eingang = true;
                 Excel.Worksheet waren = Books.Sheet(Books.Create(wareneingang), "Textvorlagen");
                 File.WriteAllText(file, "Konto;Name;Warenart\r\nK-12;Mühle Bergmann;Mehl\r\n", Encoding.GetEncoding(1252));
-                Assert.False(Ui.Run(() => new Manager().ImportTexte3(waren), user =>
-                {
-                    Form form = user.Wait("ImportKostenstellenTextvorlagenView");
-                    user.Click(form, "Import aus Textdatei");
-                    user.Type(form, "txtFilepath", file);
-                    user.Press(form, "btImport");
-                    message = user.Answer();
-                }));
+                Assert.False(ImportFile(waren));
                 Assert.Contains("Fehler beim Lesen der Datei", message);
             }
         }
